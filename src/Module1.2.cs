@@ -1,0 +1,1198 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+	internal unsafe static void* @new(uint _Size, void* _Where)
+	{
+		void* result = _Where;
+		return result;
+	}
+
+	internal unsafe static void auo(std.exception_ptr* _Ptr)
+	{
+		Module1.__ExceptionPtrDestroy((void*)_Ptr);
+	}
+
+	[SpecialName]
+	internal unsafe static std.exception_ptr* aup(std.exception_ptr* _Left, std.exception_ptr* _Right)
+	{
+		Module1.__ExceptionPtrCopy((void*)_Left, (void*)_Right);
+		return _Left;
+	}
+
+	internal static int auq()
+	{
+		int result = int.MaxValue;
+		return result;
+	}
+
+	internal unsafe static int aur(sbyte* _First1, sbyte* _First2, uint _Count)
+	{
+		int result = Module1.memcmp((void*)_First1, (void*)_First2, _Count);
+		return result;
+	}
+
+	internal unsafe static uint aus(sbyte* _First)
+	{
+		uint result = Module1.strlen(_First);
+		return result;
+	}
+
+	internal unsafe static sbyte* aut(sbyte* _First1, sbyte* _First2, uint _Count)
+	{
+		sbyte* result = (sbyte*)Module1.memcpy((void*)_First1, (void*)_First2, _Count);
+		return result;
+	}
+
+	internal unsafe static sbyte* auu(sbyte* _First, uint _Count, sbyte* _Ch)
+	{
+		sbyte* result = (sbyte*)Module1.memchr((void*)_First, (int)(*_Ch), _Count);
+		return result;
+	}
+
+	internal unsafe static sbyte* auv(sbyte* _First1, sbyte* _First2, uint _Count)
+	{
+		sbyte* result = (sbyte*)Module1.memmove((void*)_First1, (void*)_First2, _Count);
+		return result;
+	}
+
+	internal unsafe static void auw(sbyte* _Left, sbyte* _Right)
+	{
+		*_Left = *_Right;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool aux(sbyte* _Left, sbyte* _Right)
+	{
+		bool result = *_Left == *_Right;
+		return result;
+	}
+
+	internal unsafe static sbyte auy(int* _Meta)
+	{
+		sbyte result = (sbyte)(*_Meta);
+		return result;
+	}
+
+	internal unsafe static int auz(sbyte* _Ch)
+	{
+		int result = (int)(byte)(*_Ch);
+		return result;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool ava(int* _Left, int* _Right)
+	{
+		bool result = *_Left == *_Right;
+		return result;
+	}
+
+	/// <summary>
+	/// End-of-file (-1) maps to 0, any other value passes through unchanged.
+	/// </summary>
+	internal unsafe static int avb(int* _Meta)
+	{
+		int value = -1;
+		int result;
+		if (*_Meta != -1)
+		{
+			result = *_Meta;
+		}
+		else
+		{
+			bool flag = value == 0;
+			result = (flag ? 1 : 0);
+		}
+		return result;
+	}
+
+	internal static int avc()
+	{
+		int result = -1;
+		return result;
+	}
+
+	internal unsafe static void avd(std._Container_base0* __unnamed000)
+	{
+	}
+
+	[SpecialName]
+	internal unsafe static std._Container_base12* ave(std._Container_base12* _Left, std._Container_base12* __unnamed001)
+	{
+		*(int*)_Left = 0;
+		return _Left;
+	}
+
+	internal unsafe static void avh(std._Iterator_base12* _Right, std._Container_base12* _Parent)
+	{
+		if (_Parent != null)
+		{
+			std._Container_proxy* proxy = *(std._Container_proxy**)_Parent;
+			*(std._Container_proxy**)_Right = proxy;
+		}
+	}
+
+	internal static uint avi(uint _Count)
+	{
+		uint result = _Count;
+		return result;
+	}
+
+	internal unsafe static void* avj(uint _Bytes)
+	{
+		void* result = Module1.@new(_Bytes);
+		return result;
+	}
+
+	/// <summary>
+	/// Precondition: *_Ptr must come from azo and *_Bytes is the size given to it.
+	/// </summary>
+	internal unsafe static void avk(void** _Ptr, uint* _Bytes)
+	{
+		*_Bytes += 35u;
+		// Recover the raw pointer stored just below the aligned block and the byte count added on
+		// allocation, so the caller frees the original block with the original size.
+		uint num = (uint)(*(int*)((byte*)*_Ptr - 4));
+		uint num2 = (uint)(*(int*)_Ptr) - num;
+		// The gap between the aligned and raw pointers must be 4..35 bytes, the only range the
+		// aligning allocator can produce; anything else means the block was not made there and the
+		// process is stopped.
+		bool flag = num2 < 4u || num2 > 35u;
+		if (flag)
+		{
+			Module1._invalid_parameter_noinfo_noreturn();
+		}
+		*(int*)_Ptr = (int)num;
+	}
+
+	internal static uint avl(uint _Len)
+	{
+		uint result = _Len;
+		return result;
+	}
+
+	internal unsafe static std.ios_base* awb(std.ios_base* _Iosbase)
+	{
+		// Set the flags in mask 12288 to 8192 and clear the others in that mask.
+		Module1.cnt(_Iosbase, 8192, 12288);
+		return _Iosbase;
+	}
+
+	internal unsafe static std.dq* awc(ProgInfo* _Left)
+	{
+		return (std.dq*)_Left;
+	}
+
+	/// <summary>
+	/// Offset 12 is the product the IsValidatedBy walk sets on a match; offset 16, set by awe, is
+	/// the level.
+	/// </summary>
+	internal unsafe static void awd(ProgInfo* _Left, ProdCode p)
+	{
+		*(int*)((byte*)_Left + 12) = (int)p;
+	}
+
+	internal unsafe static void awe(ProgInfo* _Left, LevCode l)
+	{
+		*(int*)((byte*)_Left + 16) = (int)l;
+	}
+
+	/// <summary>
+	/// Codes map to sequential version numbers starting from 8.0; MsOffice2024 and unknown codes
+	/// both give 0.0, so this does not round-trip with VersionDoubleToVersionCode for those.
+	/// </summary>
+	internal static double VersionCodeToVersionDouble(OfficeVer ver)
+	{
+		OfficeVer officeVer = ver;
+		OfficeVer officeVer2 = officeVer;
+		double result;
+		switch (officeVer2)
+		{
+		case OfficeVer.MsOffice35:
+			result = 3.5;
+			break;
+		case OfficeVer.MsOffice40:
+			result = 4.0;
+			break;
+		case OfficeVer.MsOffice45:
+			result = 4.5;
+			break;
+		case OfficeVer.MsOffice50:
+			result = 5.0;
+			break;
+		case OfficeVer.MsOffice60:
+			result = 6.0;
+			break;
+		case OfficeVer.MsOffice70:
+			result = 7.0;
+			break;
+		case OfficeVer.MsOffice97:
+			result = 8.0;
+			break;
+		case OfficeVer.MsOffice2000:
+			result = 9.0;
+			break;
+		case OfficeVer.MsOfficeXp:
+			result = 10.0;
+			break;
+		case OfficeVer.MsOffice2003:
+			result = 11.0;
+			break;
+		case OfficeVer.MsOffice2007:
+			result = 12.0;
+			break;
+		case OfficeVer.MsOffice2010:
+			result = 13.0;
+			break;
+		case OfficeVer.MsOffice2013:
+			result = 14.0;
+			break;
+		case OfficeVer.MsOffice2016:
+			result = 15.0;
+			break;
+		case OfficeVer.MsOffice2019:
+			result = 16.0;
+			break;
+		case OfficeVer.MsOfficeAll:
+			result = 17.0;
+			break;
+		case OfficeVer.MsOffice365:
+			result = 18.0;
+			break;
+		case OfficeVer.MsOffice2021:
+			result = 19.0;
+			break;
+		case OfficeVer.MsOffice2024:
+			result = 0.0;
+			break;
+		default:
+			result = 0.0;
+			break;
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Every value maps to a code: anything below 8.5, including 0.0 and versions before 8, falls
+	/// to MsOffice97, and anything from 19.5 up becomes MsOffice2024. Each band centres on the
+	/// number VersionCodeToVersionDouble gives.
+	/// </summary>
+	internal static OfficeVer VersionDoubleToVersionCode(double ver)
+	{
+		bool flag = ver < 8.5;
+		OfficeVer result;
+		if (flag)
+		{
+			result = OfficeVer.MsOffice97;
+		}
+		else
+		{
+			bool flag2 = ver < 9.5;
+			if (flag2)
+			{
+				result = OfficeVer.MsOffice2000;
+			}
+			else
+			{
+				bool flag3 = ver < 10.5;
+				if (flag3)
+				{
+					result = OfficeVer.MsOfficeXp;
+				}
+				else
+				{
+					bool flag4 = ver < 11.5;
+					if (flag4)
+					{
+						result = OfficeVer.MsOffice2003;
+					}
+					else
+					{
+						bool flag5 = ver < 12.5;
+						if (flag5)
+						{
+							result = OfficeVer.MsOffice2007;
+						}
+						else
+						{
+							bool flag6 = ver < 13.5;
+							if (flag6)
+							{
+								result = OfficeVer.MsOffice2010;
+							}
+							else
+							{
+								bool flag7 = ver < 14.5;
+								if (flag7)
+								{
+									result = OfficeVer.MsOffice2013;
+								}
+								else
+								{
+									bool flag8 = ver < 15.5;
+									if (flag8)
+									{
+										result = OfficeVer.MsOffice2016;
+									}
+									else
+									{
+										bool flag9 = ver < 16.5;
+										if (flag9)
+										{
+											result = OfficeVer.MsOffice2019;
+										}
+										else
+										{
+											bool flag10 = ver < 17.5;
+											if (flag10)
+											{
+												result = OfficeVer.MsOfficeAll;
+											}
+											else
+											{
+												bool flag11 = ver < 18.5;
+												if (flag11)
+												{
+													result = OfficeVer.MsOffice365;
+												}
+												else
+												{
+													bool flag12 = ver < 19.5;
+													if (flag12)
+													{
+														result = OfficeVer.MsOffice2021;
+													}
+													else
+													{
+														result = OfficeVer.MsOffice2024;
+													}
+												}
+											}
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+		return result;
+	}
+
+	internal unsafe static void awg(std.dr* p)
+	{
+		// Release the member at offset 80 before its storage is cleaned up.
+		Module1.awo((std.dr*)((byte*)p + 80));
+		Module1.cny((std.eq*)((byte*)p + 80));
+	}
+
+	/// <summary>
+	/// Only three product/edition pairs have a SKU; every other pair gives None. Keep this in step
+	/// with SKUToProductAndLevel.
+	/// </summary>
+	internal static SKUActivated ProductAndLevelToSKU(ProdCode prod, LevCode lev)
+	{
+		bool flag = prod == ProdCode.MsOutlook && lev == LevCode.MsPersonal;
+		SKUActivated result;
+		if (flag)
+		{
+			result = SKUActivated.OutlookPersonal;
+		}
+		else
+		{
+			bool flag2 = prod == ProdCode.MsWord && lev == LevCode.MsPersonal;
+			if (flag2)
+			{
+				result = SKUActivated.WordPersonal;
+			}
+			else
+			{
+				bool flag3 = prod == ProdCode.MsProject && lev == LevCode.MsProfessional;
+				if (flag3)
+				{
+					result = SKUActivated.ProjectProfessional;
+				}
+				else
+				{
+					result = SKUActivated.None;
+				}
+			}
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Inverse of ProductAndLevelToSKU; any other SKU writes MsUnknown to both outputs, which must
+	/// not be null.
+	/// </summary>
+	internal unsafe static void SKUToProductAndLevel(SKUActivated inSKU, ProdCode* outProd, LevCode* outLev)
+	{
+		SKUActivated skuactivated = inSKU;
+		SKUActivated skuactivated2 = skuactivated;
+		if (skuactivated2 != SKUActivated.OutlookPersonal)
+		{
+			if (skuactivated2 != SKUActivated.WordPersonal)
+			{
+				if (skuactivated2 != SKUActivated.ProjectProfessional)
+				{
+					*outProd = ProdCode.MsUnknown;
+					*outLev = LevCode.MsUnknown;
+				}
+				else
+				{
+					*outProd = ProdCode.MsProject;
+					*outLev = LevCode.MsProfessional;
+				}
+			}
+			else
+			{
+				*outProd = ProdCode.MsWord;
+				*outLev = LevCode.MsPersonal;
+			}
+		}
+		else
+		{
+			*outProd = ProdCode.MsOutlook;
+			*outLev = LevCode.MsPersonal;
+		}
+	}
+
+	/// <summary>
+	/// Some products share a family code, taken from one member of that family; products not listed
+	/// give MsUnknown.
+	/// </summary>
+	internal static ProdCode ProductCodeToProductFamilyCode(ProdCode prod)
+	{
+		switch (prod)
+		{
+		case ProdCode.MsProject:
+		case ProdCode.MsAccess:
+		case ProdCode.MsWord:
+			return ProdCode.MsProject;
+		case ProdCode.MsExcel:
+		case ProdCode.MsPowerPoint:
+			return ProdCode.MsExcel;
+		case ProdCode.MsFrontpage:
+		case ProdCode.MsPublisher:
+			return ProdCode.MsFrontpage;
+		case ProdCode.MsGoldCluster:
+			return ProdCode.MsGoldCluster;
+		case ProdCode.MsMap:
+		case ProdCode.MsVisio:
+		case ProdCode.MsOutlook:
+			return ProdCode.MsMap;
+		case ProdCode.MsMcis:
+			return ProdCode.MsMcis;
+		case ProdCode.MsMediaSpo:
+			return ProdCode.MsMediaSpo;
+		case ProdCode.MsPhoto55:
+			return ProdCode.MsPhoto55;
+		case ProdCode.MsPowerpoint30:
+			return ProdCode.MsPowerpoint30;
+		case ProdCode.MsProjectPsrv:
+			return ProdCode.MsProjectPsrv;
+		case ProdCode.MsPssystem1:
+			return ProdCode.MsPssystem1;
+		case ProdCode.MsPssystem2:
+			return ProdCode.MsPssystem2;
+		case ProdCode.MsPssystem3:
+			return ProdCode.MsPssystem3;
+		case ProdCode.MsPssystem4:
+			return ProdCode.MsPssystem4;
+		case ProdCode.MsPssystem5:
+			return ProdCode.MsPssystem5;
+		case ProdCode.MsPssystem55:
+			return ProdCode.MsPssystem55;
+		case ProdCode.MsPubExpress:
+		case ProdCode.MsWd4misc:
+			return ProdCode.MsPubExpress;
+		case ProdCode.MsPublisherPsrv:
+			return ProdCode.MsPublisherPsrv;
+		case ProdCode.MsSchedule:
+			return ProdCode.MsSchedule;
+		case ProdCode.MsSdk:
+			return ProdCode.MsSdk;
+		case ProdCode.MsSped2:
+			return ProdCode.MsSped2;
+		case ProdCode.MsSped3:
+			return ProdCode.MsSped3;
+		case ProdCode.MsSped4:
+			return ProdCode.MsSped4;
+		case ProdCode.MsSpsystem1:
+			return ProdCode.MsSpsystem1;
+		case ProdCode.MsSpsystem2:
+			return ProdCode.MsSpsystem2;
+		case ProdCode.MsSpsystem3:
+			return ProdCode.MsSpsystem3;
+		case ProdCode.MsWskiffnot:
+			return ProdCode.MsWskiffnot;
+		}
+		return ProdCode.MsUnknown;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool IsValidatedBy(ProgInfo* whatToActivate, ProdCode potentialParentProd, LevCode potentialParentLev)
+	{
+		std.dq* vec = (std.dq*)whatToActivate;
+		// Walk the list of allowed product/level pairs between begin and end pointers in 8-byte
+		// steps; the first pair covered by the candidate parent is written into fields 12 and 16,
+		// and later pairs are not checked.
+		for (ProgInfo.ValidProductAndLevel* ptr = *(ProgInfo.ValidProductAndLevel**)vec; ptr != *(ProgInfo.ValidProductAndLevel**)((byte*)vec + 4); ptr = (ProgInfo.ValidProductAndLevel*)((byte*)ptr + 8))
+		{
+			ProgInfo.ValidProductAndLevel* ptr2 = ptr;
+			ProdCode c = (ProdCode)(*(int*)ptr2);
+			ProdCode potentialParentProd2 = potentialParentProd;
+			LevCode c2 = (LevCode)(*(int*)((byte*)ptr2 + 4));
+			LevCode potentialParentLev2 = potentialParentLev;
+			bool flag = Module1.IsValidatedBy(c, c2, potentialParentProd2, potentialParentLev2);
+			if (flag)
+			{
+				ProdCode prodCode = (ProdCode)(*(int*)ptr2);
+				*(int*)((byte*)whatToActivate + 12) = (int)prodCode;
+				LevCode levCode = (LevCode)(*(int*)((byte*)ptr2 + 4));
+				*(int*)((byte*)whatToActivate + 16) = (int)levCode;
+				return true;
+			}
+		}
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool IsValidatedBy(double verToBeChecked, double potentialParentVer)
+	{
+		bool result;
+		// The 0.01 tolerance absorbs floating-point error, so 15.0 against a parent at 14.995
+		// still counts as covered; a newer version never is.
+		if (verToBeChecked - 0.01 <= potentialParentVer)
+		{
+			bool flag = !Module1.awf(potentialParentVer);
+			result = flag;
+		}
+		else
+		{
+			result = false;
+		}
+		return result;
+	}
+
+	internal unsafe static ProgInfo.ValidProductAndLevel* awh(std.dq* _Left)
+	{
+		return *(ProgInfo.ValidProductAndLevel**)((byte*)_Left + 4);
+	}
+
+	internal unsafe static ProgInfo.ValidProductAndLevel* awi(std.dq* _Left)
+	{
+		return *(ProgInfo.ValidProductAndLevel**)_Left;
+	}
+
+	internal unsafe static uint awj(std.dg* pThis, sbyte* _Ptr, uint _Off)
+	{
+		std.fc* ptr = (std.fc*)pThis;
+		uint num = Module1.strlen(_Ptr);
+		sbyte* ptr2 = (sbyte*)ptr;
+		// The string keeps its text inline while the capacity at offset 20 is below 16, otherwise
+		// the first field points to a heap buffer.
+		bool flag = 16u <= *(uint*)((byte*)ptr + 20);
+		if (flag)
+		{
+			ptr2 = *(sbyte**)ptr;
+		}
+		uint result = Module1.ayn(ptr2, *(uint*)((byte*)ptr + 16), _Off, _Ptr, num);
+		return result;
+	}
+
+	internal unsafe static std.dg* awk(std.dg* _Left, uint _Off, uint _N0, sbyte* _Ptr)
+	{
+		uint num = Module1.strlen(_Ptr);
+		return Module1.awk(_Left, _Off, _N0, _Ptr, num);
+	}
+
+	internal unsafe static int awt(std.ek* p, int _Meta)
+	{
+		int value = -1;
+		sbyte* ptr = Module1.coh((std.ep*)p);
+		// Putting back a character is possible only if there is a current read position past the
+		// buffer start and the character is end-of-file, matches the previous byte, or mode bit 2
+		// is clear.
+		bool flag = ptr != null && (ulong)ptr > (ulong)Module1.coi((std.ep*)p)
+			&& (-1 == _Meta || (sbyte)_Meta == *(ptr - 1) || (*(int*)((byte*)p + 60) & 2) == 0);
+		int result;
+		if (flag)
+		{
+			Module1.coe((std.ep*)p, -1);
+			bool flag6 = -1 != _Meta;
+			if (flag6)
+			{
+				sbyte value2 = (sbyte)_Meta;
+				*Module1.coh((std.ep*)p) = value2;
+			}
+			// An end-of-file argument is reported as 0 so the caller does not read it as failure.
+			result = ((_Meta != -1) ? _Meta : ((value == 0) ? 1 : 0));
+		}
+		else
+		{
+			result = -1;
+		}
+		return result;
+	}
+
+	internal unsafe static void aww(std.eu* __unnamed000)
+	{
+	}
+
+	internal unsafe static void awz(std.ey* __unnamed000)
+	{
+	}
+
+	internal unsafe static void axa(std.fc* __unnamed000)
+	{
+	}
+
+	internal unsafe static sbyte* axb(sbyte* _Val)
+	{
+		return _Val;
+	}
+
+	internal unsafe static ProgInfo.ValidProductAndLevel** axc(std.fe* p)
+	{
+		return (ProgInfo.ValidProductAndLevel**)((byte*)p + 4);
+	}
+
+	internal unsafe static ProgInfo.ValidProductAndLevel** axd(std.fe* p)
+	{
+		return (ProgInfo.ValidProductAndLevel**)p;
+	}
+
+	internal unsafe static void axe(std.fc._Bxty* __unnamed000)
+	{
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool axf(std.fc* pThis)
+	{
+		bool result = 16u <= *(uint*)((byte*)pThis + 20);
+		return result;
+	}
+
+	internal unsafe static sbyte* axg(std.fc* pThis)
+	{
+		sbyte* ptr = (sbyte*)pThis;
+		bool flag = 16u <= *(uint*)((byte*)pThis + 20);
+		if (flag)
+		{
+			ptr = *(sbyte**)pThis;
+		}
+		return ptr;
+	}
+
+	internal unsafe static sbyte* crk(std.fc* pThis)
+	{
+		sbyte* ptr = (sbyte*)pThis;
+		bool flag = 16u <= *(uint*)((byte*)pThis + 20);
+		if (flag)
+		{
+			ptr = *(sbyte**)pThis;
+		}
+		return ptr;
+	}
+
+	internal unsafe static std.fi* axh(std.fi* pThis, std.fi* _Al)
+	{
+		return pThis;
+	}
+
+	internal unsafe static std.fc* axi(std.eu* pThis)
+	{
+		return (std.fc*)pThis;
+	}
+
+	internal unsafe static std.fc* crl(std.eu* pThis)
+	{
+		return (std.fc*)pThis;
+	}
+
+	internal unsafe static std.fi* axj(std.eu* pThis)
+	{
+		return (std.fi*)pThis;
+	}
+
+	internal unsafe static std.fi* crm(std.eu* pThis)
+	{
+		return (std.fi*)pThis;
+	}
+
+	internal unsafe static void axk(std.eu* __unnamed000)
+	{
+	}
+
+	/// <summary>
+	/// Reset to the empty inline state: length 0, capacity 15, first byte the terminator; this is
+	/// what the inline/heap test on capacity 16 depends on.
+	/// </summary>
+	internal unsafe static void axn(std.dg* pThis)
+	{
+		std.fc* ptr = (std.fc*)pThis;
+		*(uint*)((byte*)ptr + 16) = 0u;
+		*(uint*)((byte*)ptr + 20) = 15u;
+		sbyte b = 0;
+		*(sbyte*)ptr = b;
+	}
+
+	internal unsafe static uint* axp(uint* _Left, uint* _Right)
+	{
+		bool flag = *_Left < *_Right;
+		uint* result;
+		if (flag)
+		{
+			result = _Right;
+		}
+		else
+		{
+			result = _Left;
+		}
+		return result;
+	}
+
+	internal unsafe static void axq(std.af.__l2.cb* __unnamed000, sbyte* _New_ptr, sbyte* _Old_ptr, uint _Old_size, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+	{
+		Module1.memcpy((void*)_New_ptr, (void*)_Old_ptr, _Off);
+		Module1.memcpy((void*)(_New_ptr + _Off), (void*)_Ptr, _Count);
+		// The tail copy takes one extra byte so the terminator moves along. Example: old size 10,
+		// offset 2, removing 3 and inserting 5 copies 2, then 5, then 10-3-2+1 = 6 bytes.
+		Module1.memcpy((void*)(_New_ptr + _Off + _Count), (void*)(_Old_ptr + _Off + _N0), _Old_size - _N0 - _Off + 1u);
+	}
+
+	internal unsafe static std.dg* axr(std.dg* _Left, sbyte* _Ptr)
+	{
+		uint num = Module1.strlen(_Ptr);
+		return Module1.axr(_Left, _Ptr, num);
+	}
+
+	internal unsafe static void axs(std.m.__l2.cd* __unnamed000, sbyte* _New_ptr, uint _Count, sbyte* _Ptr)
+	{
+		Module1.memcpy((void*)_New_ptr, (void*)_Ptr, _Count);
+		sbyte b = 0;
+		*(_New_ptr + _Count) = b;
+	}
+
+	internal unsafe static void axu(std.dg* pThis, std.dg* _Right, std.bu __unnamed002)
+	{
+		std.fc* ptr = (std.fc*)pThis;
+		std.fc* right = (std.fc*)_Right;
+		byte* desst = (byte*)ptr;
+		byte* srcc = (byte*)right;
+		// Take over all 24 bytes of the source, including any heap pointer, then reset the source
+		// to empty inline so only one object owns the buffer.
+		Module1.memcpy((void*)desst, (void*)srcc, 24u);
+		std.fc* ptr2 = (std.fc*)_Right;
+		*(uint*)((byte*)ptr2 + 16) = 0u;
+		*(uint*)((byte*)ptr2 + 20) = 15u;
+		sbyte b = 0;
+		*(sbyte*)ptr2 = b;
+	}
+
+	/// <summary>
+	/// Same size rule as azc: 4096 bytes or more aligned, smaller plain, zero gives null.
+	/// </summary>
+	internal unsafe static sbyte* axy(std.fi* A_0, uint _Count)
+	{
+		void* ptr;
+		bool flag = _Count >= 4096u;
+		if (flag)
+		{
+			ptr = Module1.azo(_Count);
+		}
+		else
+		{
+			bool flag2 = _Count > 0u;
+			if (flag2)
+			{
+				ptr = Module1.@new(_Count);
+			}
+			else
+			{
+				ptr = null;
+			}
+		}
+		return (sbyte*)ptr;
+	}
+
+	internal unsafe static long aya(std.el* p)
+	{
+		long result = *(long*)p + *(long*)((byte*)p + 8);
+		return result;
+	}
+
+	internal unsafe static std.fl* ayc(std.fe* p)
+	{
+		return (std.fl*)p;
+	}
+
+	internal unsafe static std.fc* ayd(std.ey* pThis)
+	{
+		return (std.fc*)pThis;
+	}
+
+	internal unsafe static std.fc* cro(std.ey* pThis)
+	{
+		return (std.fc*)pThis;
+	}
+
+	internal unsafe static std.fi* aye(std.ey* pThis)
+	{
+		return (std.fi*)pThis;
+	}
+
+	internal unsafe static std.fi* crp(std.ey* pThis)
+	{
+		return (std.fi*)pThis;
+	}
+
+	internal unsafe static void ayg(std.fc* pThis, uint _Off)
+	{
+		bool flag = *(uint*)((byte*)pThis + 16) < _Off;
+		if (flag)
+		{
+			Module1.ayl();
+		}
+	}
+
+	internal unsafe static uint ayh(std.fi* A_0)
+	{
+		uint result = uint.MaxValue;
+		return result;
+	}
+
+	/// <summary>
+	/// Translate mode bits into another flag set: clearing bit 1 sets 4, clearing bit 2 sets 2, bit
+	/// 8 stays 8, bit 4 becomes 16. Example: mode 1 gives 2.
+	/// </summary>
+	internal static int ayi(int _Mode)
+	{
+		int num = 0;
+		bool flag = (_Mode & 1) == 0;
+		if (flag)
+		{
+			num |= 4;
+		}
+		bool flag2 = (_Mode & 2) == 0;
+		if (flag2)
+		{
+			num |= 2;
+		}
+		bool flag3 = (_Mode & 8) != 0;
+		if (flag3)
+		{
+			num |= 8;
+		}
+		bool flag4 = (_Mode & 4) != 0;
+		if (flag4)
+		{
+			num |= 16;
+		}
+		return num;
+	}
+
+	internal unsafe static std.fi* ayj(std.fi* pThis)
+	{
+		return pThis;
+	}
+
+	internal unsafe static std.fl* ayk(std.fk* pThis)
+	{
+		return (std.fl*)pThis;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool aym(std.dg* _Left, sbyte* _Right)
+	{
+		bool result = Module1.azj(_Left, _Right);
+		return result;
+	}
+
+	internal unsafe static uint ayn(sbyte* _Haystack, uint _Hay_size, uint _Start_at, sbyte* _Needle, uint _Needle_size)
+	{
+		// Written as a subtraction after the size check so it cannot wrap; a needle that does not
+		// fit from the start position gives uint.MaxValue, the not-found value.
+		bool flag = _Needle_size > _Hay_size || _Start_at > _Hay_size - _Needle_size;
+		uint result;
+		if (flag)
+		{
+			result = uint.MaxValue;
+		}
+		else
+		{
+			// An empty needle matches at the start position itself.
+			bool flag2 = _Needle_size == 0u;
+			if (flag2)
+			{
+				result = _Start_at;
+			}
+			else
+			{
+				// End pointer is one past the last position where a full needle could still start,
+				// so memchr never looks for a first byte whose match would overrun the haystack.
+				sbyte* ptr = _Haystack + (int)(_Hay_size - _Needle_size) + 1;
+				sbyte* ptr2 = _Haystack + (int)_Start_at;
+				result = uint.MaxValue;
+				for (;;)
+				{
+					// Jump to the next occurrence of the needle's first byte, then confirm the
+					// whole needle with memcmp; on a mismatch step one byte and continue.
+					ptr2 = (sbyte*)Module1.memchr((void*)ptr2, (int)(*_Needle), (uint)(ptr - ptr2));
+					bool flag3 = ptr2 == null;
+					if (flag3)
+					{
+						break;
+					}
+					bool flag4 = Module1.memcmp((void*)ptr2, (void*)_Needle, _Needle_size) == 0;
+					if (flag4)
+					{
+						result = (uint)(ptr2 - _Haystack);
+						break;
+					}
+					ptr2++;
+				}
+			}
+		}
+		return result;
+	}
+
+	internal unsafe static uint* ayo(uint* _Left, uint* _Right)
+	{
+		bool flag = *_Right < *_Left;
+		uint* result;
+		if (flag)
+		{
+			result = _Right;
+		}
+		else
+		{
+			result = _Left;
+		}
+		return result;
+	}
+
+	internal unsafe static sbyte* ayp(sbyte* _Ptr)
+	{
+		return _Ptr;
+	}
+
+	internal unsafe static std.fi* ayq(std.fi* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal unsafe static std.dg* ays(std.dg* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal unsafe static sbyte** ayt(sbyte** _Left, sbyte** _Right)
+	{
+		bool flag = *_Left < *_Right;
+		sbyte** result;
+		if (flag)
+		{
+			result = _Right;
+		}
+		else
+		{
+			result = _Left;
+		}
+		return result;
+	}
+
+	internal unsafe static sbyte* ayu(sbyte* _Val)
+	{
+		return _Val;
+	}
+
+	internal unsafe static sbyte** ayw(sbyte** _Val)
+	{
+		return _Val;
+	}
+
+	internal unsafe static void ayx(std.fi* __unnamed000, sbyte** _Ptr)
+	{
+	}
+
+	internal unsafe static void aza(std.fi* __unnamed000, sbyte** _Ptr, sbyte** __unnamed002)
+	{
+		*_Ptr = *__unnamed002;
+	}
+
+	internal unsafe static std.fc* azb(std.fc* _Val)
+	{
+		return _Val;
+	}
+
+	internal unsafe static void* azc(uint _Bytes)
+	{
+		// Blocks of 4096 bytes or more go through the 32-byte-aligned path, smaller ones through
+		// plain new; a zero count yields null with no allocation, and the freeing side must apply
+		// the same 4096 split.
+		bool flag = _Bytes >= 4096u;
+		void* result;
+		if (flag)
+		{
+			result = Module1.azo(_Bytes);
+		}
+		else
+		{
+			bool flag2 = _Bytes > 0u;
+			if (flag2)
+			{
+				result = Module1.@new(_Bytes);
+			}
+			else
+			{
+				result = null;
+			}
+		}
+		return result;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool azj(std.dg* pThis, sbyte* _Ptr)
+	{
+		std.fc* ptr = (std.fc*)pThis;
+		uint num = Module1.strlen(_Ptr);
+		sbyte* ptr2 = (sbyte*)ptr;
+		bool flag = 16u <= *(uint*)((byte*)ptr + 20);
+		if (flag)
+		{
+			ptr2 = *(sbyte**)ptr;
+		}
+		// Equal only when lengths match and the bytes agree; the length check keeps memcmp from
+		// reading past the shorter string.
+		uint num2 = *(uint*)((byte*)ptr + 16);
+		bool flag2 = num2 == num && Module1.memcmp((void*)ptr2, (void*)_Ptr, num2) == 0;
+		return flag2;
+	}
+
+	internal unsafe static std.fc._Bxty* azk(std.fc._Bxty* pThis)
+	{
+		return pThis;
+	}
+
+	internal unsafe static std.fi* azl(std.fi* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal unsafe static sbyte** azn(sbyte** _Arg)
+	{
+		return _Arg;
+	}
+
+	internal unsafe static void* azo(uint _Bytes)
+	{
+		// Over-allocate by 35 bytes so there is room to align to 32 and keep the raw pointer in
+		// front; if the addition wraps, request uint.MaxValue so the allocation fails instead of
+		// returning a block that is too small.
+		uint num = _Bytes + 35u;
+		bool flag = num <= _Bytes;
+		if (flag)
+		{
+			num = uint.MaxValue;
+		}
+		void* ptr;
+		ptr = Module1.@new(num);
+		bool flag2 = ptr == null;
+		if (flag2)
+		{
+			Module1._invalid_parameter_noinfo_noreturn();
+		}
+		// Round up to the next 32-byte boundary: adding 35 then clearing the low five bits leaves
+		// at least 4 bytes below the result to hold the raw pointer. Example: raw 0x1004 gives
+		// 0x1027 & ~31 = 0x1020, and the raw pointer is stored at 0x101C.
+		void* ptr2 = (void*)((uint)ptr + 35u & 4294967264u);
+		*(int*)((byte*)ptr2 - 4) = (int)ptr;
+		return ptr2;
+	}
+
+	internal unsafe static std.fi* azp(std.fi* _Arg)
+	{
+		return _Arg;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool azr(sbyte* _Left, uint _Left_size, sbyte* _Right, uint _Right_size)
+	{
+		bool result = _Left_size == _Right_size && Module1.memcmp((void*)_Left, (void*)_Right, _Left_size) == 0;
+		return result;
+	}
+
+	internal unsafe static int CopyFile(sbyte* lpExistingFileName, sbyte* lpNewFileName, int bFailIfExists)
+	{
+		int result = Module1.CopyFileA(lpExistingFileName, lpNewFileName, bFailIfExists);
+		return result;
+	}
+
+	internal unsafe static char* wmemcpy(char* _S1, char* _S2, uint _N)
+	{
+		// Count is in two-byte characters and turned into bytes for memcpy.
+		char* result = (char*)Module1.memcpy((void*)_S1, (void*)_S2, _N * 2u);
+		return result;
+	}
+
+	internal unsafe static char* wmemmove(char* _S1, char* _S2, uint _N)
+	{
+		char* result = (char*)Module1.memmove((void*)_S1, (void*)_S2, _N * 2u);
+		return result;
+	}
+
+	internal unsafe static void azt(std._Iterator_base0* __unnamed000, void* __unnamed001)
+	{
+	}
+
+	/// <summary>
+	/// Default state of a pair is unknown product and unknown level.
+	/// </summary>
+	internal unsafe static ProgInfo.ValidProductAndLevel* azv(ProgInfo.ValidProductAndLevel* @this)
+	{
+		*(int*)@this = (int)ProdCode.MsUnknown;
+		*(int*)((byte*)@this + 4) = (int)LevCode.MsUnknown;
+		return @this;
+	}
+
+	internal unsafe static ProgInfo.ValidProductAndLevel* azv(ProgInfo.ValidProductAndLevel* @this, ProdCode pc, LevCode lc)
+	{
+		*(int*)@this = (int)pc;
+		*(int*)((byte*)@this + 4) = (int)lc;
+		return @this;
+	}
+
+	internal unsafe static ProdCode azx(ProgInfo* pThis)
+	{
+		return (ProdCode)(*(int*)((byte*)pThis + 12));
+	}
+
+	internal unsafe static LevCode azy(ProgInfo* pThis)
+	{
+		return (LevCode)(*(int*)((byte*)pThis + 16));
+	}
+
+	internal unsafe static OfficeVer azz(ProgInfo* pThis)
+	{
+		return (OfficeVer)(*(int*)((byte*)pThis + 20));
+	}
+
+	internal unsafe static OfficeVer baa(ProgInfo* pThis)
+	{
+		return (OfficeVer)(*(int*)((byte*)pThis + 24));
+	}
+
+	internal unsafe static int bab(ProgInfo* pThis)
+	{
+		return *(int*)((byte*)pThis + 32);
+	}
+
+	internal unsafe static int bac(ProgInfo* pThis)
+	{
+		return *(int*)((byte*)pThis + 36);
+	}
+}

@@ -1,0 +1,1363 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+internal partial class Module1
+{
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool azj(std.dg* d, std.dg* _Right)
+	{
+		int num;
+		int num2;
+		int num3;
+		checked
+		{
+			std.fc* ptr = (std.fc*)d;
+			std.fc* ptr2 = (std.fc*)_Right;
+			sbyte* ptr3 = (sbyte*)ptr2;
+			// Capacity at offset 20 of 16 or more means the text lives in a separate buffer whose
+			// pointer sits at offset 0. Below that, the characters are stored inside the object
+			// itself. Offset 16 holds the length.
+			if (checked(unchecked((uint)(*(int*)((byte*)ptr2 + 20))) >= unchecked(16u)))
+			{
+				num2 = 1;
+			}
+			else
+			{
+				num2 = 0;
+			}
+			if ((byte)num2 != 0)
+			{
+				ptr3 = *(sbyte**)ptr2;
+			}
+			sbyte* ptr4 = (sbyte*)ptr;
+			if (checked(unchecked((uint)(*(int*)((byte*)ptr + 20))) >= unchecked(16u)))
+			{
+				num3 = 1;
+			}
+			else
+			{
+				num3 = 0;
+			}
+			if ((byte)num3 != 0)
+			{
+				ptr4 = *(sbyte**)ptr;
+			}
+			uint num4 = (uint)(*(int*)((byte*)ptr2 + 16));
+			uint num5 = (uint)(*(int*)((byte*)ptr + 16));
+			// Lengths are compared first, so memcmp never reads past the shorter buffer. Embedded
+			// zero bytes take part, unlike a C string compare.
+			if (num5 == num4 && memcmp((void*)ptr4, (void*)ptr3, num5) == 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+		}
+		return (byte)num != 0;
+	}
+
+	internal unsafe static void bjb(std.ag.__l11.kt* d, sbyte* _New_ptr, sbyte* _Old_ptr, uint _Old_size)
+	{
+		checked
+		{
+			uint num;
+			unchecked
+			{
+				// The extra byte carries the terminating zero across.
+				num = _Old_size + 1u;
+			}
+			memcpy((void*)_New_ptr, (void*)_Old_ptr, num);
+		}
+	}
+
+	internal unsafe static uint bjc(std.dg* d)
+	{
+		checked
+		{
+			return (uint)(*(int*)((byte*)d + 20));
+		}
+	}
+
+	internal unsafe static sbyte* bjd(std.dg* d)
+	{
+		sbyte* ptr = (sbyte*)d;
+		int num;
+		if (checked(unchecked(*(int*)((byte*)d + 20))) >= 16u)
+		{
+			num = 1;
+		}
+		else
+		{
+			num = 0;
+		}
+		if ((byte)num != 0)
+		{
+			ptr = *(sbyte**)d;
+		}
+		return ptr;
+	}
+
+	internal unsafe static std.dg* bje(std.dg* d, uint _Off, sbyte* _Ptr)
+	{
+		checked
+		{
+			uint num = strlen(_Ptr);
+			return bje(d, _Off, _Ptr, num);
+		}
+	}
+
+	internal unsafe static std.dg* bje(std.dg* d, uint _Off, std.dg* _Right)
+	{
+		std.fc* ptr = (std.fc*)_Right;
+		sbyte* ptr2 = (sbyte*)ptr;
+		int num;
+		checked
+		{
+			if (unchecked((uint)(*(int*)((byte*)ptr + 20))) >= 16u)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+		}
+		if ((byte)num != 0)
+		{
+			ptr2 = *(sbyte**)ptr;
+		}
+		checked
+		{
+			return bje(d, _Off, ptr2, unchecked((uint)(*(int*)((byte*)ptr + 16))));
+		}
+	}
+
+	internal unsafe static char* bjf(std.fo* d, uint _Count)
+	{
+		checked
+		{
+			uint num = unchecked(_Count * 2u);
+			// Counts above 2147483647 would wrap when doubled. Saturating at uint.MaxValue makes
+			// the request oversized instead of too small.
+			if (unchecked(2147483647u) < _Count)
+			{
+				num = uint.MaxValue;
+			}
+			void* ptr;
+			// Requests of 4096 bytes or more go through azo and smaller nonzero ones through @new.
+			// A zero count yields null.
+			if (num >= 4096u)
+			{
+				ptr = azo(num);
+			}
+			else if (num != 0u)
+			{
+				ptr = @new(num);
+			}
+			else
+			{
+				ptr = null;
+			}
+			return (char*)ptr;
+		}
+	}
+
+	internal unsafe static std.fo* bjg(std.fo* d)
+	{
+		return d;
+	}
+
+	internal unsafe static uint bjh(std.ff* A_0)
+	{
+		return 536870911u;
+	}
+
+	internal unsafe static std.ff* cry(std.fe* d)
+	{
+		return (std.ff*)d;
+	}
+
+	internal unsafe static void bji(std.dq* d, ProgInfo.ValidProductAndLevel* _First, ProgInfo.ValidProductAndLevel* _Last, ProgInfo.ValidProductAndLevel* _Dest, std.bu __unnamed003)
+	{
+		bjt(_First, _Last, _Dest, (std.ff*)d);
+	}
+
+	internal unsafe static std.fb._Bxty* bjj(std.fb._Bxty* d)
+	{
+		return d;
+	}
+
+	internal unsafe static uint bjk(std.fo* A_0)
+	{
+		return 2147483647u;
+	}
+
+	internal unsafe static std.fo* csa(std.et* d)
+	{
+		return (std.fo*)d;
+	}
+
+	internal unsafe static void bjl(std.z.__l2.ku* d, sbyte* _New_ptr, sbyte* _Old_ptr, uint _Old_size, uint _Off, sbyte* _Ptr, uint _Count)
+	{
+		checked
+		{
+			memcpy((void*)_New_ptr, (void*)_Old_ptr, _Off);
+			memcpy((void*)(_New_ptr + (int)_Off), (void*)_Ptr, _Count);
+			uint num;
+			unchecked
+			{
+				// The tail length counts the terminator. For old "abcd" (4), _Off 1 and inserted
+				// "XY", it copies 1 + 2 + 4 bytes to give "aXYbcd" plus a zero.
+				num = _Old_size - _Off + 1u;
+			}
+			memcpy((void*)(_New_ptr + (int)_Off + (int)_Count), (void*)(_Old_ptr + (int)_Off), num);
+		}
+	}
+
+	internal unsafe static std.ff* csh(std.fk* d)
+	{
+		return (std.ff*)d;
+	}
+
+	internal unsafe static std.fo* csk(std.ex* d)
+	{
+		return (std.fo*)d;
+	}
+
+	internal unsafe static std.fo* bjn(std.fo* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal unsafe static void bhy(std.fi* _Left, std.fi* _Right, std.bu __unnamed002)
+	{
+	}
+
+	internal unsafe static void bhz(std.fi* A_0, std.fi* A_1, std.ck A_2)
+	{
+	}
+
+	internal unsafe static void bjp(std.fo* __unnamed000, char** _Ptr, char** d)
+	{
+		checked
+		{
+			*(int*)_Ptr = *(int*)d;
+		}
+	}
+
+	internal unsafe static void bjs(ProgInfo.ValidProductAndLevel* A_0, ProgInfo.ValidProductAndLevel* A_1, std.ff* A_2, std.bu A_3)
+	{
+	}
+
+	internal unsafe static int bju(ProgInfo.ValidProductAndLevel** _First, ProgInfo.ValidProductAndLevel** _Last)
+	{
+		int result;
+		checked
+		{
+			// Pointers are read as 32-bit ints, so this assumes a 32-bit process. The byte gap
+			// divided by 8 is the element count, e.g. 24 bytes apart -> 3.
+			int num = (int)((long)(unchecked(*(int*)_Last) - unchecked(*(int*)_First)) / 8L);
+			result = num;
+		}
+		return result;
+	}
+
+	internal static uint bjv(uint _Count)
+	{
+		checked
+		{
+			// Byte size for 8-byte elements, e.g. 3 -> 24. Above 536870911 the product would wrap,
+			// so it saturates at uint.MaxValue; bjh returns that same limit.
+			uint num = unchecked(_Count * 8u);
+			if (unchecked(536870911u) < _Count)
+			{
+				num = uint.MaxValue;
+			}
+			return num;
+		}
+	}
+
+	internal static uint bjw(uint _Count)
+	{
+		checked
+		{
+			uint num = unchecked(_Count * 2u);
+			if (unchecked(2147483647u) < _Count)
+			{
+				num = uint.MaxValue;
+			}
+			return num;
+		}
+	}
+
+	internal unsafe static char** bjz(char** _Arg)
+	{
+		return _Arg;
+	}
+
+	internal unsafe static FNELicense* bka(FNELicense* _Ptr)
+	{
+		return _Ptr;
+	}
+
+	internal unsafe static std.dg* bkc(std.dg* _Ptr)
+	{
+		return _Ptr;
+	}
+
+	internal unsafe static ProgInfo.ValidProductAndLevel* bke(ProgInfo.ValidProductAndLevel* _Ptr)
+	{
+		return _Ptr;
+	}
+
+	internal unsafe static int bkf(ProgInfo.ValidProductAndLevel** _First, ProgInfo.ValidProductAndLevel** _Last, std.random_access_iterator_tag __unnamed002)
+	{
+		int result;
+		checked
+		{
+			int num = (int)((long)(unchecked(*(int*)_Last) - unchecked(*(int*)_First)) / 8L);
+			result = num;
+		}
+		return result;
+	}
+
+	internal unsafe static ProgInfo.ValidProductAndLevel* bkg(ProgInfo.ValidProductAndLevel* _Src, int __unnamed001)
+	{
+		return _Src;
+	}
+
+	internal unsafe static std._Trivially_copyable_ptr_iterator_tag* bkh(std._Trivially_copyable_ptr_iterator_tag* d, ProgInfo.ValidProductAndLevel** A_0, ProgInfo.ValidProductAndLevel** A_1)
+	{
+		return d;
+	}
+
+	internal unsafe static std._Unused_parameter* bkj(std._Unused_parameter* d, std.bu* A_0)
+	{
+		return d;
+	}
+
+	internal unsafe static void bkk(ProgInfo.ValidProductAndLevel** _It, ProgInfo.ValidProductAndLevel* _UIt)
+	{
+		*_It = _UIt;
+	}
+
+	internal unsafe static ProgInfo.ValidProductAndLevel* bko(std.ge* d)
+	{
+		ProgInfo.ValidProductAndLevel* result;
+		checked
+		{
+			*(int*)d = *(int*)((byte*)d + 4);
+			// Moves the start at offset 0 up to the current position at 4 and returns it.
+			result = *(ProgInfo.ValidProductAndLevel**)((byte*)d + 4);
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Starts both the first and current positions at _Dest and keeps the allocator at offset 8.
+	/// </summary>
+	internal unsafe static std.ge* bkq(std.ge* d, ProgInfo.ValidProductAndLevel* _Dest, std.ff* _Al_)
+	{
+		*(ProgInfo.ValidProductAndLevel**)d = _Dest;
+		*(ProgInfo.ValidProductAndLevel**)((byte*)d + 4) = _Dest;
+		*(std.ff**)((byte*)d + 8) = _Al_;
+		return d;
+	}
+
+	internal unsafe static ProgInfo.ValidProductAndLevel* bkr(ProgInfo.ValidProductAndLevel* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal unsafe static ProgInfo.ValidProductAndLevel* bkt(ProgInfo.ValidProductAndLevel* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal unsafe static void blf(ActivationRegEntry* d, ActivationRegEntry* rhs)
+	{
+		checked
+		{
+			// Copies every field, including those blg leaves out of equality.
+			bly((UserInfo*)((byte*)d + 48), (UserInfo*)((byte*)rhs + 48));
+			bee((std.dg*)((byte*)d + 24), (std.dg*)((byte*)rhs + 24));
+			bee((std.dg*)d, (std.dg*)rhs);
+			*((byte*)d + 144) = *((byte*)rhs + 144);
+			*((byte*)d + 145) = *((byte*)rhs + 145);
+			*((byte*)d + 146) = *((byte*)rhs + 146);
+			*(long*)((byte*)d + 152) = *(long*)((byte*)rhs + 152);
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool blg(ActivationRegEntry* d, ActivationRegEntry* rhs)
+	{
+		int num;
+		checked
+		{
+			// Equality covers only the string at 24, bytes 144 and 146 and the long at 152. The
+			// string at 0, byte 145 and the UserInfo at 48 do not take part.
+			if (azj((std.dg*)((byte*)d + 24), (std.dg*)((byte*)rhs + 24)) && *((byte*)d + 144) == *((byte*)rhs + 144) && *((byte*)d + 146) == *((byte*)rhs + 146) && *(long*)((byte*)d + 152) == *(long*)((byte*)rhs + 152))
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+		}
+		return (byte)num != 0;
+	}
+
+	internal unsafe static uint awj(std.dg* d, sbyte _Ch, uint _Off)
+	{
+		std.fc* ptr = (std.fc*)d;
+		sbyte* ptr2 = (sbyte*)ptr;
+		if (unchecked((uint)(*(int*)((byte*)ptr + 20))) >= 16u)
+		{
+			ptr2 = *(sbyte**)ptr;
+		}
+		uint num = unchecked((uint)(*(int*)((byte*)ptr + 16)));
+		// An offset at or past the length returns uint.MaxValue without searching. Found positions
+		// count from the string start, not from _Off.
+		if (_Off < num)
+		{
+			sbyte* ptr3 = (sbyte*)memchr((void*)(ptr2 + (int)_Off), _Ch, num - _Off);
+			if (ptr3 != null)
+			{
+				return (uint)((int)((byte*)ptr3 - (byte*)ptr2));
+			}
+		}
+		return uint.MaxValue;
+	}
+
+	internal unsafe static uint blu(sbyte* _Haystack, uint _Hay_size, uint _Start_at, sbyte _Ch)
+	{
+		checked
+		{
+			uint result;
+			// Same rule as awj: positions count from _Haystack, and uint.MaxValue means not found.
+			if (_Start_at >= _Hay_size)
+			{
+				result = uint.MaxValue;
+			}
+			else
+			{
+				sbyte* ptr = (sbyte*)memchr((void*)(_Haystack + (int)_Start_at), _Ch, _Hay_size - _Start_at);
+				if (ptr != null)
+				{
+					result = (uint)((int)((byte*)ptr - (byte*)_Haystack));
+				}
+				else
+				{
+					result = uint.MaxValue;
+				}
+			}
+			return result;
+		}
+	}
+
+	internal unsafe static void bly(UserInfo* d, UserInfo* rhs)
+	{
+		bee((std.dg*)((byte*)d + 24), (std.dg*)((byte*)rhs + 24));
+		bee((std.dg*)d, (std.dg*)rhs);
+		bee((std.dg*)((byte*)d + 72), (std.dg*)((byte*)rhs + 72));
+		bee((std.dg*)((byte*)d + 48), (std.dg*)((byte*)rhs + 48));
+	}
+
+	internal unsafe static string GetString(std.dg* str)
+	{
+		sbyte* ptr = (sbyte*)str;
+		int num;
+		checked
+		{
+			if (unchecked(*(int*)((byte*)str + 20)) >= 16u)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+		}
+		if ((byte)num != 0)
+		{
+			ptr = *(sbyte**)str;
+		}
+		// new string(sbyte*) stops at the first zero byte and decodes with the system ANSI code
+		// page, so text after an embedded zero is lost.
+		return new string(ptr);
+	}
+
+	internal unsafe static string wGetString(std.dv* str)
+	{
+		char* ptr = (char*)str;
+		int num;
+		checked
+		{
+			// Wide strings switch to a separate buffer at capacity 8, since 8 two-byte chars fill
+			// the same 16-byte inline area.
+			if (unchecked(*(int*)((byte*)str + 20)) >= 8u)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+		}
+		if ((byte)num != 0)
+		{
+			ptr = *(char**)str;
+		}
+		// Stops at the first zero character.
+		return new string(ptr);
+	}
+
+	internal static void CreateAndShowActivationHTMLPage(string filename, string name, string version, string serial, string company, string email, string actcode)
+	{
+		string text = null;
+		string text3 = null;
+		// The fax and email pages are built first because the main page receives their file names.
+		// Any empty result stops before anything is shown.
+		string text6 = CreateModifiedActivationHTMLPage("registerproductfax.html", name, version, serial, company, email, "", "", actcode);
+		if (string.IsNullOrEmpty(text6))
+		{
+			return;
+		}
+		text = CreateModifiedActivationHTMLPage("registerproductemail.html", name, version, serial, company, email, "", "", actcode);
+		if (string.IsNullOrEmpty(text))
+		{
+			return;
+		}
+		text3 = CreateModifiedActivationHTMLPage(filename, name, version, serial, company, email, Path.GetFileName(text6), Path.GetFileName(text), actcode);
+		if (string.IsNullOrEmpty(text3))
+		{
+			return;
+		}
+		ShowWebPage(text3, false);
+	}
+
+	internal static DialogResult blz(string s1, string s2, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
+	{
+		Form form = null;
+		form = new Form();
+		// The owner form is TopMost so the message box opens above other windows.
+		form.TopMost = true;
+		DialogResult result = MessageBox.Show(form, s1, s2, buttons, icon, defaultButton);
+		return result;
+	}
+
+	internal static void NameSplit(string name, ref string fname, ref string lname)
+	{
+		string text = null;
+		text = name.Trim();
+		// Splits at the last space: "First Middle Last" -> "First Middle" and "Last". With no
+		// space num is -1, so fname is empty and lname is the whole trimmed text.
+		int num = text.LastIndexOf(' ');
+		checked
+		{
+			if (num > 0)
+			{
+				fname = text.Substring(0, num);
+			}
+			else
+			{
+				fname = "";
+			}
+			lname = text.Substring(num + 1);
+		}
+	}
+
+	internal static RegistryKey GetWriteableRegistryBranch()
+	{
+		RegistryKey result;
+		// aeq caches the first probe: 1 HKLM, 2 HKCU, 3 neither (null). Any other value probes
+		// again, HKLM first. Once cached, later permission changes are not seen.
+		switch (aeq)
+		{
+		case 1:
+			result = Registry.LocalMachine;
+			break;
+		case 2:
+			result = Registry.CurrentUser;
+			break;
+		case 3:
+			result = null;
+			break;
+		default:
+			if (CheckForWriteableKey(Registry.LocalMachine))
+			{
+				aeq = 1;
+				result = Registry.LocalMachine;
+			}
+			else if (CheckForWriteableKey(Registry.CurrentUser))
+			{
+				aeq = 2;
+				result = Registry.CurrentUser;
+			}
+			else
+			{
+				aeq = 3;
+				result = null;
+			}
+			break;
+		}
+		return result;
+	}
+
+	internal static RegistryKey OpenSubkeyIfDataExists(string pathname, [MarshalAs(UnmanagedType.U1)] bool hkcu_first)
+	{
+		RegistryKey result;
+		if (hkcu_first)
+		{
+			RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(pathname);
+			if (registryKey != null)
+			{
+				result = registryKey;
+				return result;
+			}
+		}
+		RegistryKey registryKey2 = Registry.LocalMachine.OpenSubKey(pathname);
+		if (registryKey2 == null)
+		{
+			// With hkcu_first, HKCU was already tried, so null is returned. Otherwise HKCU is the
+			// fallback after HKLM.
+			result = (hkcu_first ? registryKey2 : Registry.CurrentUser.OpenSubKey(pathname));
+		}
+		else
+		{
+			result = registryKey2;
+		}
+		return result;
+	}
+
+	internal static RegistryKey OpenSubkeyReadonly(string pathname)
+	{
+		RegistryKey registryKey = null;
+		string text = pathname;
+		// Only the exact, case-sensitive prefixes HKLM\ and HKCU\ (5 chars) are stripped. Any
+		// other path is opened under HKLM unchanged.
+		if (text.StartsWith("HKLM\\"))
+		{
+			registryKey = Registry.LocalMachine;
+			text = text.Substring(5);
+		}
+		else if (text.StartsWith("HKCU\\"))
+		{
+			registryKey = Registry.CurrentUser;
+			text = text.Substring(5);
+		}
+		else
+		{
+			registryKey = Registry.LocalMachine;
+		}
+		RegistryKey result;
+		if (registryKey == null)
+		{
+			result = null;
+		}
+		else
+		{
+			result = registryKey.OpenSubKey(text);
+		}
+		return result;
+	}
+
+	internal static long GetFNECallHomeTime(OfficeVer ver)
+	{
+		RegistryKey registryKey = null;
+		registryKey = Module1.OpenFNECallHomeSecurityKey(ver);
+		if (registryKey == null)
+		{
+			return -1L;
+		}
+		long timeFromOpenKey = Module1.GetTimeFromOpenKey(registryKey, "FNECallHome", true);
+		// The key is closed before the value is examined, so no path after opening leaves it open.
+		registryKey.Close();
+		long num;
+		// Both -1 and 1 from GetTimeFromOpenKey are reported as -1, the same as a missing key.
+		if (timeFromOpenKey == -1L || timeFromOpenKey == 1L)
+		{
+			num = -1L;
+		}
+		else
+		{
+			num = timeFromOpenKey;
+		}
+		return num;
+	}
+
+	internal static void bma(Dictionary<string, string> response, string keyword, string value)
+	{
+		checked
+		{
+			// Opening and closing tags are each found from the start of value, first match only.
+			int num = value.IndexOf("<" + keyword + ">");
+			if (num != -1)
+			{
+				int num2 = value.IndexOf("</" + keyword + ">");
+				if (num2 != -1)
+				{
+					// Skips "<" + keyword + ">". For "<id> 7 </id>", start 4 and close 7 give " 7
+					// ", stored as "7". An existing entry is replaced.
+					num += checked(keyword.Length + 2);
+					response.Remove(keyword);
+					response.Add(keyword, value.Substring(num, num2 - num).Trim());
+				}
+			}
+		}
+	}
+
+	internal unsafe static char* bmb(std.dv* d)
+	{
+		char* ptr = (char*)d;
+		int num;
+		checked
+		{
+			if (unchecked(*(int*)((byte*)d + 20)) >= 8u)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+		}
+		if ((byte)num != 0)
+		{
+			ptr = *(char**)d;
+		}
+		return ptr;
+	}
+
+	internal unsafe static sbyte* bmd(std.dg* d)
+	{
+		std.fc* ptr = (std.fc*)d;
+		sbyte* ptr2 = (sbyte*)ptr;
+		int num;
+		checked
+		{
+			if (unchecked(*(int*)((byte*)ptr + 20)) >= 16u)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+		}
+		if ((byte)num != 0)
+		{
+			ptr2 = *(sbyte**)ptr;
+		}
+		sbyte* result;
+		checked
+		{
+			// Points one past the last character, at the terminator.
+			result = ptr2 + *(int*)((byte*)ptr + 16);
+		}
+		return result;
+	}
+
+	internal unsafe static sbyte* bme(std.dg* d)
+	{
+		sbyte* ptr = (sbyte*)d;
+		int num;
+		checked
+		{
+			if (unchecked(*(int*)((byte*)d + 20)) >= 16u)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+		}
+		if ((byte)num != 0)
+		{
+			ptr = *(sbyte**)d;
+		}
+		return ptr;
+	}
+
+	internal unsafe static std.dg* bed(std.dg* d, sbyte _Ch)
+	{
+		bmg(d, _Ch);
+		return d;
+	}
+
+	internal unsafe static char* csl(std.fb* d)
+	{
+		char* ptr = (char*)d;
+		int num;
+		checked
+		{
+			if (unchecked(*(int*)((byte*)d + 20)) >= 8u)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+		}
+		if ((byte)num != 0)
+		{
+			ptr = *(char**)d;
+		}
+		return ptr;
+	}
+
+	internal unsafe static void bmh(std.ad.__l2.ca* d, sbyte* _New_ptr, sbyte* _Old_ptr, uint _Old_size, sbyte _Ch)
+	{
+		checked
+		{
+			// The new buffer must hold _Old_size + 2 bytes: the old text, the appended char and a
+			// terminator.
+			memcpy((void*)_New_ptr, (void*)_Old_ptr, _Old_size);
+			*(sbyte*)(_New_ptr + (int)_Old_size) = _Ch;
+			sbyte b = 0;
+			*(sbyte*)(_New_ptr + (int)_Old_size + 1) = b;
+		}
+	}
+
+	internal unsafe static void bmi(std.fi* _Left, std.fi* _Right)
+	{
+	}
+
+	internal unsafe static void bmi(std.fi* _Left, std.fi* _Right, std.ck __unnamed002)
+	{
+	}
+
+	internal unsafe static void bmk(std._Container_base0* d, std._Container_base0* A_0)
+	{
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool bmo(FNELicense* d, FNELicense* rhs)
+	{
+		int num;
+		checked
+		{
+			// Two licenses match when the strings at offsets 0 and 24 are both equal; other fields
+			// are ignored.
+			if (azj((std.dg*)d, (std.dg*)rhs) && azj((std.dg*)((byte*)d + 24), (std.dg*)((byte*)rhs + 24)))
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+		}
+		return (byte)num != 0;
+	}
+
+	internal unsafe static std.dg* bmp(FNELicense* d)
+	{
+		return (std.dg*)d;
+	}
+
+	internal unsafe static std.dg* bmq(FNELicense* d)
+	{
+		checked
+		{
+			return (std.dg*)((byte*)d + 24);
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool bms(FNELicense* d)
+	{
+		checked
+		{
+			return unchecked(*((byte*)d + 48)) != 0;
+		}
+	}
+
+	internal unsafe static tm* bmt(FNELicense* d)
+	{
+		checked
+		{
+			return (tm*)((byte*)d + 52);
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool bmu(FNELicense* d)
+	{
+		checked
+		{
+			return unchecked(*((byte*)d + 49)) != 0;
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool bmv(sbyte* _Byte, _iobuf* _File)
+	{
+		bool result;
+		checked
+		{
+			int num = fgetc(_File);
+			// On EOF, *_Byte is left unchanged.
+			if (num == -1)
+			{
+				result = false;
+			}
+			else
+			{
+				*_Byte = (sbyte)num;
+				result = true;
+			}
+		}
+		return result;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool bmw(sbyte _Byte, _iobuf* _File)
+	{
+		return fputc(_Byte, _File) != -1;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool bmx(sbyte* _Byte, _iobuf* _File)
+	{
+		bool result;
+		checked
+		{
+			// Casting to byte first keeps a negative sbyte such as -1 from being passed as EOF.
+			result = (ungetc(unchecked((byte)(*_Byte)), _File) != -1);
+		}
+		return result;
+	}
+
+	internal unsafe static void bmz(std.nc* d)
+	{
+		checked
+		{
+			bpm((std.nc*)((byte*)d + 112));
+		}
+		cny((std.eq*)((byte*)d + 112));
+	}
+
+	internal unsafe static void bna(std.nd* d)
+	{
+		checked
+		{
+			bqd((std.nd*)((byte*)d + 104));
+		}
+		cny((std.eq*)((byte*)d + 104));
+	}
+
+	internal unsafe static DosPath* bnb(DosPath* d, DosPath.DefaultBehaviorType fDefaultMissingParts)
+	{
+		// The flag at byte 0 is set before bnc, which clears the first bytes of the other buffers
+		// but not byte 0.
+		checked
+		{
+			*(sbyte*)d = (sbyte)((fDefaultMissingParts == DosPath.DefaultBehaviorType.DefaultMissingParts) ? 1 : 0);
+		}
+		bnc(d);
+		return d;
+	}
+
+	internal unsafe static void bnc(DosPath* d)
+	{
+		checked
+		{
+			*(sbyte*)((byte*)d + 776uL) = 0;
+			*(sbyte*)((byte*)d + 520uL) = 0;
+			*(sbyte*)((byte*)d + 264uL) = 0;
+			*(sbyte*)((byte*)d + 261uL) = 0;
+			*(sbyte*)((byte*)d + 1uL) = 0;
+		}
+	}
+
+	internal unsafe static void bnf(Filename* d)
+	{
+		checked
+		{
+			bnc((DosPath*)((byte*)d + 4));
+		}
+	}
+
+	internal unsafe static FNELicense* bny(FNEActivationHelperBase* d)
+	{
+		checked
+		{
+			bnt(d);
+			return (FNELicense*)((byte*)d + 32uL);
+		}
+	}
+
+	internal unsafe static long bob(FNEActivationHelperBase* d)
+	{
+		long num = 0L;
+		FNELicense* ptr = bny(d);
+		byte b;
+		checked
+		{
+			b = *((byte*)ptr + 49);
+		}
+		long result;
+		// Without the flag at byte 49 the result stays 0. Otherwise it comes from the tm at offset
+		// 52.
+		if (b != 0)
+		{
+			FNELicense* ptr2 = bny(d);
+			num = FNEGetTimebombFromExpirationDate((tm*)((byte*)ptr2 + 52));
+			result = num;
+		}
+		else
+		{
+			result = num;
+		}
+		return result;
+	}
+
+	internal unsafe static int boc(FNEActivationHelperBase* d)
+	{
+		checked
+		{
+			bnt(d);
+			// Records are 88 bytes, as bow and bpb step by 88, so the begin/end gap at offsets
+			// 8/12 divided by 88 is the count. bnt runs first, as in bny.
+			long num = (*(int*)((byte*)d + 12) - *(int*)((byte*)d + 8)) / 88L;
+			return (int)num;
+		}
+	}
+
+	internal unsafe static int bod(FNEActivationHelperBase* d)
+	{
+		checked
+		{
+			bnt(d);
+			long num = (*(int*)((byte*)d + 24) - *(int*)((byte*)d + 20)) / 88L;
+			return (int)num;
+		}
+	}
+
+	internal unsafe static int bog(std.dg* featureName, ProdCode* prod, LevCode* lev)
+	{
+		int result;
+		// Return codes 1, 2 and 4 are distinct powers of two. On no match 0 is returned and prod
+		// and lev are left untouched.
+		if (azj(featureName, FNE_Feature_co_profe))
+		{
+			checked
+			{
+				*(int*)prod = 31;
+				*(int*)lev = 1;
+			}
+			result = 1;
+		}
+		else if (azj(featureName, FNE_Feature_cd_profe))
+		{
+			checked
+			{
+				*(int*)prod = 30;
+				*(int*)lev = 1;
+			}
+			result = 2;
+		}
+		else if (azj(featureName, FNE_Feature_cd_prime))
+		{
+			checked
+			{
+				*(int*)prod = 0;
+				*(int*)lev = 2;
+			}
+			result = 4;
+		}
+		else
+		{
+			result = 0;
+		}
+		return result;
+	}
+
+	internal unsafe static void bok(FNEActivationHelperBase* d, std.dg* inURL)
+	{
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool bon(FNEActivationHelperBase* d, FNELicense* feature)
+	{
+		return boe((std.kz*)((byte*)d + 8), feature);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool boo(FNEActivationHelperBase* d, std.kz* activatedLicenses, std.dg* featureName)
+	{
+		return bof(activatedLicenses, featureName);
+	}
+
+	internal unsafe static void bou(std.ne* d)
+	{
+		checked
+		{
+			bpi((std.ne*)((byte*)d + 104));
+		}
+		cny((std.eq*)((byte*)d + 104));
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool bov(std.mp* d, std.mp* _Right)
+	{
+		int num;
+		checked
+		{
+			// Returns true when the positions differ.
+			if (*(int*)d == *(int*)_Right)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+		}
+		int num2;
+		if ((byte)num == 0)
+		{
+			num2 = 1;
+		}
+		else
+		{
+			num2 = 0;
+		}
+		return (byte)num2 != 0;
+	}
+
+	internal unsafe static std.mp* bow(std.mp* d)
+	{
+		checked
+		{
+			*(int*)d = *(int*)d + 88;
+		}
+		return d;
+	}
+
+	internal unsafe static FNELicense* box(std.mp* d)
+	{
+		return *(FNELicense**)d;
+	}
+
+	internal unsafe static std.mp* boy(std.mp* d)
+	{
+		checked
+		{
+			*(int*)d = 0;
+		}
+		return d;
+	}
+
+	internal unsafe static std.nf* boz(std.nf* d)
+	{
+		checked
+		{
+			*(int*)d = *(int*)d + 88;
+		}
+		return d;
+	}
+
+	internal unsafe static FNELicense* bpa(std.nf* d)
+	{
+		return *(FNELicense**)d;
+	}
+
+	internal unsafe static FNELicense* bpb(std.kz* d, uint _Pos)
+	{
+		return (FNELicense*)(*(byte**)d + unchecked((int)(_Pos * 88u)));
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool bpc(std.kz* d)
+	{
+		int num;
+		checked
+		{
+			// Empty when begin (offset 0) equals end (offset 4).
+			if (*(int*)d == *(int*)((byte*)d + 4))
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+		}
+		return (byte)num != 0;
+	}
+
+	internal unsafe static std.mp* bpd(std.kz* d, std.mp* e)
+	{
+		std.mp* result = e;
+		// End position comes from offset 4; bpe reads begin from offset 0.
+		FNELicense* ptr = *(FNELicense**)((byte*)d + 4);
+		*(FNELicense**)e = ptr;
+		return result;
+	}
+
+	internal unsafe static std.nf* bpd(std.kz* d, std.nf* e)
+	{
+		std.nf* result = e;
+		FNELicense* ptr = *(FNELicense**)((byte*)d + 4);
+		*(FNELicense**)e = ptr;
+		return result;
+	}
+
+	internal unsafe static std.mp* bpe(std.kz* d, std.mp* e)
+	{
+		std.mp* result = e;
+		FNELicense* ptr = *(FNELicense**)d;
+		*(FNELicense**)e = ptr;
+		return result;
+	}
+
+	internal unsafe static std.nf* bpe(std.kz* d, std.nf* e)
+	{
+		std.nf* result = e;
+		FNELicense* ptr = *(FNELicense**)d;
+		*(FNELicense**)e = ptr;
+		return result;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool bph(std.ne* d)
+	{
+		int num;
+		checked
+		{
+			if (*(int*)((byte*)d + 80uL) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+		}
+		return (byte)num != 0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool bpk(std.nc* d)
+	{
+		int num;
+		checked
+		{
+			if (*(int*)((byte*)d + 92uL) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+		}
+		return (byte)num != 0;
+	}
+
+	internal unsafe static std.ng* bpl(std.nc* d)
+	{
+		checked
+		{
+			return (std.ng*)((byte*)d + 16uL);
+		}
+	}
+
+	internal unsafe static void bpo(std.ng* d, std.locale* _Loc)
+	{
+		std.ea* ptr = brt(_Loc);
+		// When the codecvt needs no conversion, the slot at 56 is cleared so bpt takes the direct
+		// copy path.
+		if (cpg((std.codecvt_base*)ptr))
+		{
+			*(int*)((byte*)d + 56) = 0;
+		}
+		else
+		{
+			*(std.ea**)((byte*)d + 56) = ptr;
+			cpv((std.ep*)d);
+		}
+	}
+
+	internal unsafe static std.ep* bpq(std.ng* d, sbyte* _Buffer, long _Count)
+	{
+		if (*(int*)((byte*)d + 76) != 0)
+		{
+			int num;
+			// A null buffer with zero count asks setvbuf for mode 4, MSVC's unbuffered mode;
+			// anything else uses mode 0, full buffering.
+			if (_Buffer == null && _Count == 0L)
+			{
+				num = 4;
+			}
+			else
+			{
+				num = 0;
+			}
+			if (setvbuf(*(_iobuf**)((byte*)d + 76), _Buffer, num, unchecked((uint)_Count)) == 0)
+			{
+				bqv(d, *(_iobuf**)((byte*)d + 76), std.ng._Initfl._Openfl);
+				return (std.ep*)d;
+			}
+		}
+		// Null when no file is attached or setvbuf fails.
+		return null;
+	}
+
+	internal unsafe static long bpt(std.ng* d, sbyte* _Ptr, long _Count)
+	{
+		checked
+		{
+			long result;
+			if (*(int*)((byte*)d + 56) != 0)
+			{
+				result = cpj((std.ep*)d, _Ptr, _Count);
+			}
+			else
+			{
+				long num = _Count;
+				long num2 = cpp((std.ep*)d);
+				// The free put area is filled first and the rest goes to fwrite. For 10 bytes with
+				// 4 free, 4 go to the buffer and 6 are written.
+				if (0L < _Count && 0L < num2)
+				{
+					if (_Count < num2)
+					{
+						num2 = _Count;
+					}
+					sbyte* ptr = cog((std.ep*)d);
+					memcpy((void*)ptr, (void*)_Ptr, (uint)num2);
+					_Ptr += (int)num2;
+					unchecked
+					{
+						_Count -= num2;
+					}
+					cpq((std.ep*)d, (int)num2);
+				}
+				if (0L < _Count && *(int*)((byte*)d + 76) != 0)
+				{
+					unchecked
+					{
+						_Count -= (long)((ulong)fwrite((void*)_Ptr, 1u, (uint)_Count, *(_iobuf**)((byte*)d + 76)));
+					}
+				}
+				// Returns the bytes accepted; a short fwrite leaves _Count above zero and lowers
+				// the result.
+				result = num - _Count;
+			}
+			return result;
+		}
+	}
+}
