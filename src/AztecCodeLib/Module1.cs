@@ -1,5 +1,3 @@
-namespace AztecCodeLib
-{
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
@@ -289,7 +287,7 @@ namespace AztecCodeLib
 
         internal static unsafe FNELicense* MoveLicenseRange(std.kz* d, FNELicense* _First, FNELicense* _Last, FNELicense* _Dest)
         {
-            return bsl(_First, _Last, _Dest, (std.ln*)d);
+            return MoveLicensesUninitialized(_First, _Last, _Dest, default(std._General_ptr_iterator_tag));
         }
 
         internal static unsafe void PropagateAllocatorOnCopy(std.ln* _Left, std.ln* _Right)
@@ -368,7 +366,7 @@ namespace AztecCodeLib
         {
             while (_First != _Last)
             {
-                csv(_Dest, _First);
+                bmn(_Dest, _First);
                 _Dest = (FNELicense*)((byte*)_Dest + LicenseRecordSize);
                 _First = (FNELicense*)((byte*)_First + LicenseRecordSize);
             }
@@ -631,12 +629,12 @@ namespace AztecCodeLib
 
         internal static unsafe FNELicense* UninitializedMoveLicenses(std.kz* d, FNELicense* _First, FNELicense* _Last, FNELicense* _Dest)
         {
-            return bwl(_First, _Last, _Dest, (std.ln*)d);
+            return MoveLicensesUninitialized(_First, _Last, _Dest, default(std._General_ptr_iterator_tag));
         }
 
         internal static unsafe void UninitializedMoveLicenses(std.kz* d, FNELicense* _First, FNELicense* _Last, FNELicense* _Dest, std.bu tag)
         {
-            bwl(_First, _Last, _Dest, (std.ln*)d);
+            MoveLicensesUninitialized(_First, _Last, _Dest, default(std._General_ptr_iterator_tag));
         }
 
         internal static unsafe void PropagateAllocatorOnMove(std.ln* left, std.ln* right, std.ck tag)
@@ -672,7 +670,7 @@ namespace AztecCodeLib
         {
             while (_First != _Last)
             {
-                bnu(_Dest, _First);
+                cta(_Dest, _First);
                 _Dest = (FNELicense*)((byte*)_Dest + LicenseRecordSize);
                 _First = (FNELicense*)((byte*)_First + LicenseRecordSize);
             }
@@ -931,4 +929,3 @@ namespace AztecCodeLib
             return (std.pa*)d;
         }
     }
-}

@@ -1,0 +1,403 @@
+using System;
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+	/// <summary>
+	/// Gives back a block from azc: blocks of 4096 bytes or more go through avk to their raw
+	/// pointer first, as azc aligned them.
+	/// </summary>
+	internal unsafe static void Deallocate(void* _Ptr, uint _Bytes)
+	{
+		if (_Bytes >= 4096u)
+		{
+			avk(&_Ptr, &_Bytes);
+		}
+		delete(_Ptr, _Bytes);
+	}
+
+	/// <summary>
+	/// std's "invalid string position" error, raised as a managed exception so callers see it.
+	/// </summary>
+	internal static void ayl()
+	{
+		throw new ArgumentOutOfRangeException("_Off", "invalid string position");
+	}
+
+	/// <summary>
+	/// Grows a narrow string to _New_size: the capacity rounds up to 16n-1 and at least by half the
+	/// old one; size and capacity are written and the new block is returned for the caller to fill.
+	/// </summary>
+	internal unsafe static sbyte* StringGrow(std.dg* d, uint _New_size, uint* _Old_capacity)
+	{
+		uint old = *(uint*)((byte*)d + 20);
+		uint cap = _New_size | 15u;
+		if (cap < old + old / 2u)
+		{
+			cap = old + old / 2u;
+		}
+		*_Old_capacity = old;
+		*(uint*)((byte*)d + 16) = _New_size;
+		*(uint*)((byte*)d + 20) = cap;
+		return (sbyte*)azc(cap + 1u);
+	}
+
+	/// <summary>
+	/// Puts the block from StringGrow in place and frees the old heap block, if there was one.
+	/// </summary>
+	internal unsafe static void StringAdopt(std.dg* d, sbyte* _New_ptr, uint _Old_capacity)
+	{
+		if (16u <= _Old_capacity)
+		{
+			Deallocate(*(void**)d, _Old_capacity + 1u);
+		}
+		*(sbyte**)d = _New_ptr;
+	}
+
+	/// <summary>
+	/// Frees a narrow string's heap block and leaves it empty inline.
+	/// </summary>
+	internal unsafe static void StringTidy(std.dg* d)
+	{
+		if (16u <= *(uint*)((byte*)d + 20))
+		{
+			Deallocate(*(void**)d, *(uint*)((byte*)d + 20) + 1u);
+		}
+		axn(d);
+	}
+
+	internal unsafe static std.dg* axr(std.dg* d, sbyte* _Ptr, uint _Count)
+	{
+		if (_Count <= *(uint*)((byte*)d + 20))
+		{
+			sbyte* ptr = bdz(d);
+			*(uint*)((byte*)d + 16) = _Count;
+			memmove(ptr, _Ptr, _Count);
+			*(ptr + _Count) = 0;
+			return d;
+		}
+		uint old;
+		sbyte* ptr2 = StringGrow(d, _Count, &old);
+		axs(null, ptr2, _Count, _Ptr);
+		StringAdopt(d, ptr2, old);
+		return d;
+	}
+
+	internal unsafe static std.dg* bec(std.dg* d, sbyte* _Ptr, uint _Count)
+	{
+		uint size = *(uint*)((byte*)d + 16);
+		if (_Count <= *(uint*)((byte*)d + 20) - size)
+		{
+			sbyte* ptr = bdz(d);
+			*(uint*)((byte*)d + 16) = size + _Count;
+			memmove(ptr + size, _Ptr, _Count);
+			*(ptr + size + _Count) = 0;
+			return d;
+		}
+		uint old;
+		sbyte* ptr2 = StringGrow(d, size + _Count, &old);
+		bfq(null, ptr2, (16u <= old) ? *(sbyte**)d : (sbyte*)d, size, _Ptr, _Count);
+		StringAdopt(d, ptr2, old);
+		return d;
+	}
+
+	internal unsafe static std.dg* bje(std.dg* d, uint _Off, sbyte* _Ptr, uint _Count)
+	{
+		return awk(d, _Off, 0u, _Ptr, _Count);
+	}
+
+	/// <summary>
+	/// replace(_Off, _N0, _Ptr, _Count). _Ptr may point into this string: the part of it that the
+	/// in-place shift moves is read from where it moved to.
+	/// </summary>
+	internal unsafe static std.dg* awk(std.dg* d, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+	{
+		ayg((std.fc*)d, _Off);
+		uint size = *(uint*)((byte*)d + 16);
+		if (_N0 > size - _Off)
+		{
+			_N0 = size - _Off;
+		}
+		uint suffix = size - _N0 - _Off + 1u;
+		sbyte* ptr = bdz(d);
+		sbyte* at = ptr + _Off;
+		if (_Count <= _N0)
+		{
+			memmove(at, _Ptr, _Count);
+			memmove(at + _Count, at + _N0, suffix);
+			*(uint*)((byte*)d + 16) = size - (_N0 - _Count);
+			return d;
+		}
+		uint growth = _Count - _N0;
+		if (growth <= *(uint*)((byte*)d + 20) - size)
+		{
+			*(uint*)((byte*)d + 16) = size + growth;
+			sbyte* suffixAt = at + _N0;
+			uint before = _Count;
+			if (!(_Ptr + _Count <= suffixAt || _Ptr > ptr + size))
+			{
+				before = (suffixAt <= _Ptr) ? 0u : (uint)(suffixAt - _Ptr);
+			}
+			memmove(suffixAt + growth, suffixAt, suffix);
+			memmove(at, _Ptr, before);
+			memcpy(at + before, _Ptr + growth + before, _Count - before);
+			return d;
+		}
+		uint old;
+		sbyte* ptr2 = StringGrow(d, size + growth, &old);
+		axq(null, ptr2, (16u <= old) ? *(sbyte**)d : (sbyte*)d, size, _Off, _N0, _Ptr, _Count);
+		StringAdopt(d, ptr2, old);
+		return d;
+	}
+
+	internal unsafe static void bmg(std.dg* d, sbyte _Ch)
+	{
+		uint size = *(uint*)((byte*)d + 16);
+		if (size < *(uint*)((byte*)d + 20))
+		{
+			sbyte* ptr = bdz(d);
+			*(uint*)((byte*)d + 16) = size + 1u;
+			*(ptr + size) = _Ch;
+			*(ptr + size + 1) = 0;
+			return;
+		}
+		uint old;
+		sbyte* ptr2 = StringGrow(d, size + 1u, &old);
+		bmh(null, ptr2, (16u <= old) ? *(sbyte**)d : (sbyte*)d, size, _Ch);
+		StringAdopt(d, ptr2, old);
+	}
+
+	/// <summary>
+	/// The wide counterpart of StringGrow: capacity 8n-1, chars of two bytes, allocated by bjf.
+	/// </summary>
+	internal unsafe static char* WideStringGrow(std.dv* d, uint _New_size, uint* _Old_capacity)
+	{
+		uint old = *(uint*)((byte*)d + 20);
+		uint cap = _New_size | 7u;
+		if (cap < old + old / 2u)
+		{
+			cap = old + old / 2u;
+		}
+		*_Old_capacity = old;
+		*(uint*)((byte*)d + 16) = _New_size;
+		*(uint*)((byte*)d + 20) = cap;
+		return bjf(null, cap + 1u);
+	}
+
+	internal unsafe static void WideStringAdopt(std.dv* d, char* _New_ptr, uint _Old_capacity)
+	{
+		if (8u <= _Old_capacity)
+		{
+			Deallocate(*(void**)d, (_Old_capacity + 1u) * 2u);
+		}
+		*(char**)d = _New_ptr;
+	}
+
+	internal unsafe static std.dv* bfl(std.dv* d, char* _Ptr, uint _Count)
+	{
+		if (_Count <= *(uint*)((byte*)d + 20))
+		{
+			char* ptr = bmb(d);
+			*(uint*)((byte*)d + 16) = _Count;
+			bgy(ptr, _Ptr, _Count);
+			*(ptr + _Count) = '\0';
+			return d;
+		}
+		uint old;
+		char* ptr2 = WideStringGrow(d, _Count, &old);
+		bfm(null, ptr2, _Count, _Ptr);
+		WideStringAdopt(d, ptr2, old);
+		return d;
+	}
+
+	internal unsafe static void bfj(std.dv* d, char _Ch)
+	{
+		uint size = *(uint*)((byte*)d + 16);
+		if (size < *(uint*)((byte*)d + 20))
+		{
+			char* ptr = bmb(d);
+			*(uint*)((byte*)d + 16) = size + 1u;
+			*(ptr + size) = _Ch;
+			*(ptr + size + 1) = '\0';
+			return;
+		}
+		uint old;
+		char* ptr2 = WideStringGrow(d, size + 1u, &old);
+		bfk(null, ptr2, (8u <= old) ? *(char**)d : (char*)d, size, _Ch);
+		WideStringAdopt(d, ptr2, old);
+	}
+
+	/// <summary>
+	/// Moves 8-byte pairs [_First, _Last) to _Dest and returns the end of what was written.
+	/// </summary>
+	internal unsafe static ProgInfo.ValidProductAndLevel* bjt(ProgInfo.ValidProductAndLevel* _First, ProgInfo.ValidProductAndLevel* _Last, ProgInfo.ValidProductAndLevel* _Dest, std.ff* _Al)
+	{
+		uint bytes = (uint)((byte*)_Last - (byte*)_First);
+		memmove(_Dest, _First, bytes);
+		return (ProgInfo.ValidProductAndLevel*)((byte*)_Dest + bytes);
+	}
+
+	/// <summary>
+	/// Frees the storage of a vector of plain elements and leaves it empty.
+	/// </summary>
+	internal unsafe static void VectorFree(void* d)
+	{
+		if (*(int*)d != 0)
+		{
+			Deallocate(*(void**)d, (uint)(*(int*)((byte*)d + 8) - *(int*)d));
+		}
+		*(int*)d = 0;
+		*(int*)((byte*)d + 4) = 0;
+		*(int*)((byte*)d + 8) = 0;
+	}
+
+	internal unsafe static void bes(std.dq* d)
+	{
+		VectorFree(d);
+	}
+
+	internal unsafe static void bdk(std.dq* d, ProgInfo.ValidProductAndLevel* _Val)
+	{
+		if (bet(d))
+		{
+			*(long*)(*(byte**)((byte*)d + 4)) = *(long*)_Val;
+			*(int*)((byte*)d + 4) += 8;
+			return;
+		}
+		uint size = bis(d);
+		uint cap = bgl(d);
+		uint newCap = (cap + cap / 2u > size) ? cap + cap / 2u : size + 1u;
+		ProgInfo.ValidProductAndLevel* ptr = biu((std.ff*)d, newCap);
+		*(long*)((byte*)ptr + size * 8u) = *(long*)_Val;
+		bjt(*(ProgInfo.ValidProductAndLevel**)d, *(ProgInfo.ValidProductAndLevel**)((byte*)d + 4), ptr, (std.ff*)d);
+		VectorFree(d);
+		*(ProgInfo.ValidProductAndLevel**)d = ptr;
+		*(byte**)((byte*)d + 4) = (byte*)ptr + (size + 1u) * 8u;
+		*(byte**)((byte*)d + 8) = (byte*)ptr + newCap * 8u;
+	}
+
+	/// <summary>
+	/// Copy-constructs a licence: its two strings, then the plain data from byte 48 on.
+	/// </summary>
+	internal unsafe static void bmn(FNELicense* d, FNELicense* _Right)
+	{
+		axn((std.dg*)d);
+		axn((std.dg*)((byte*)d + 24));
+		bee((std.dg*)d, (std.dg*)_Right);
+		bee((std.dg*)((byte*)d + 24), (std.dg*)((byte*)_Right + 24));
+		memcpy((byte*)d + 48, (byte*)_Right + 48, 40u);
+	}
+
+	/// <summary>
+	/// Move-constructs a licence: the strings are taken over and the source's left empty.
+	/// </summary>
+	internal unsafe static void cta(FNELicense* d, FNELicense* _Right)
+	{
+		axu((std.dg*)d, (std.dg*)_Right, default(std.bu));
+		axu((std.dg*)((byte*)d + 24), (std.dg*)((byte*)_Right + 24), default(std.bu));
+		memcpy((byte*)d + 48, (byte*)_Right + 48, 40u);
+	}
+
+	internal unsafe static void big(FNELicense* _First, FNELicense* _Last, std.ln* _Al)
+	{
+		for (; _First != _Last; _First = (FNELicense*)((byte*)_First + 88))
+		{
+			StringTidy((std.dg*)_First);
+			StringTidy((std.dg*)((byte*)_First + 24));
+		}
+	}
+
+	internal unsafe static void ben(std.kz* d)
+	{
+		big(*(FNELicense**)d, *(FNELicense**)((byte*)d + 4), (std.ln*)d);
+		VectorFree(d);
+	}
+
+	internal unsafe static void beo(std.la* d)
+	{
+		for (std.dg* ptr = bdg(d); ptr != bdf(d); ptr = (std.dg*)((byte*)ptr + 24))
+		{
+			StringTidy(ptr);
+		}
+		VectorFree(d);
+	}
+
+	/// <summary>
+	/// Grows the licence vector by half, puts a copy of _Val at _Where and moves the others around
+	/// it.
+	/// </summary>
+	internal unsafe static void bwc(std.kz* d, FNELicense* _Where, FNELicense* _Val)
+	{
+		FNELicense* first = *(FNELicense**)d;
+		FNELicense* last = *(FNELicense**)((byte*)d + 4);
+		uint size = bda(d);
+		uint cap = bgc(d);
+		uint newCap = (cap + cap / 2u > size) ? cap + cap / 2u : size + 1u;
+		FNELicense* ptr = AllocateLicenses((std.ln*)d, newCap);
+		FNELicense* at = (FNELicense*)((byte*)ptr + ((byte*)_Where - (byte*)first));
+		bmn(at, _Val);
+		MoveLicensesUninitialized(first, _Where, ptr, default(std._General_ptr_iterator_tag));
+		MoveLicensesUninitialized(_Where, last, (FNELicense*)((byte*)at + 88), default(std._General_ptr_iterator_tag));
+		ben(d);
+		*(FNELicense**)d = ptr;
+		*(byte**)((byte*)d + 4) = (byte*)ptr + (size + 1u) * 88u;
+		*(byte**)((byte*)d + 8) = (byte*)ptr + newCap * 88u;
+	}
+
+	/// <summary>
+	/// push_back into the vector of 104-byte SKU records: a licence, then 16 bytes of plain data.
+	/// </summary>
+	internal unsafe static void bxu(std.ow* d, SKU_FNELicense* _Val)
+	{
+		byte* first = *(byte**)d;
+		byte* end = *(byte**)((byte*)d + 4);
+		uint size = (uint)((end - first) / 104);
+		uint cap = (uint)((*(byte**)((byte*)d + 8) - first) / 104);
+		uint newCap = (cap + cap / 2u > size) ? cap + cap / 2u : size + 1u;
+		byte* ptr = null;
+		if (cap == size)
+		{
+			ptr = (byte*)azc(newCap * 104u);
+			end = ptr + size * 104u;
+		}
+		bmn((FNELicense*)end, (FNELicense*)_Val);
+		memcpy(end + 88, (byte*)_Val + 88, 16u);
+		if (ptr != null)
+		{
+			for (uint i = 0u; i < size; i++)
+			{
+				cta((FNELicense*)(ptr + i * 104u), (FNELicense*)(first + i * 104u));
+				memcpy(ptr + i * 104u + 88u, first + i * 104u + 88u, 16u);
+			}
+			byg(d);
+			*(byte**)d = ptr;
+			*(byte**)((byte*)d + 8) = ptr + newCap * 104u;
+		}
+		*(byte**)((byte*)d + 4) = end + 104;
+	}
+
+	internal unsafe static void byg(std.ow* d)
+	{
+		for (byte* ptr = *(byte**)d; ptr != *(byte**)((byte*)d + 4); ptr += 104)
+		{
+			StringTidy((std.dg*)ptr);
+			StringTidy((std.dg*)(ptr + 24));
+		}
+		VectorFree(d);
+	}
+
+	internal unsafe static void cpc(UTF8StringBase* d)
+	{
+		StringTidy((std.dg*)d);
+	}
+
+	/// <summary>
+	/// Tears down the helper: both licence vectors and the current licence.
+	/// </summary>
+	internal unsafe static void bnl(FNEActivationHelperBase* d)
+	{
+		ben((std.kz*)((byte*)d + 8));
+		ben((std.kz*)((byte*)d + 20));
+		big((FNELicense*)((byte*)d + 32), (FNELicense*)((byte*)d + 120), null);
+	}
+}

@@ -1,0 +1,34 @@
+/* Stand-in for the Windows SHELL32.dll ShellExecuteA: the web browser's place. The document goes
+   to xdg-open where there is one; else "open <file>" is reported on stderr. Returns a value above
+   32 on success and 2 (file not found) when a local file does not exist. */
+#include <spawn.h>
+#include <stdio.h>
+#include <string.h>
+#include <sys/wait.h>
+#include <unistd.h>
+
+#if defined(__i386__)
+#define WINAPI __attribute__((stdcall))
+#else
+#define WINAPI
+#endif
+
+extern char **environ;
+
+void *WINAPI ShellExecuteA(void *hwnd, const char *verb, const char *file, const char *params,
+                           const char *dir, int show)
+{
+    pid_t pid;
+    int status;
+    char *argv[] = { "xdg-open", (char *)file, NULL };
+    (void)hwnd; (void)verb; (void)params; (void)dir; (void)show;
+    if (!file || (!strstr(file, "://") && access(file, F_OK) != 0))
+        return (void *)2;
+    if (posix_spawnp(&pid, "xdg-open", NULL, NULL, argv, environ) == 0) {
+        if (waitpid(pid, &status, 0) == pid && WIFEXITED(status) && WEXITSTATUS(status) == 0)
+            return (void *)42;
+        return (void *)31;
+    }
+    fprintf(stderr, "open %s\n", file);
+    return (void *)42;
+}
