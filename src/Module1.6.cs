@@ -226,6 +226,7 @@ internal partial class Module1
 		{
 			sbyte* name = null;
 			std.dg text = default(std.dg);
+			axn(&text);
 			ProdCode prod = ProdCode.MsUnknown;
 			LevCode lev = LevCode.MsUnknown;
 			if (FlcFeatureGetName(feature, &name, error) != 0)
@@ -285,6 +286,7 @@ internal partial class Module1
 			return ActivationReturnValue.NotActivated;
 		}
 		std.dg text = default(std.dg);
+		axn(&text);
 		IntPtr ansi = Marshal.StringToHGlobalAnsi(code);
 		bee(&text, (sbyte*)ansi);
 		Marshal.FreeHGlobal(ansi);
@@ -336,6 +338,8 @@ internal partial class Module1
 			tm* expiration = null;
 			int perpetual = 1;
 			memset(license, 0, 88u);
+			axn((std.dg*)license);
+			axn((std.dg*)(license + 24));
 			if (FlcFeatureGetName(feature, &text, error) != 0)
 			{
 				bee((std.dg*)license, text);
