@@ -144,7 +144,7 @@ public unsafe class ActivationTests
 		}
 		finally
 		{
-			branch.DeleteSubKeyTree(path);
+			branch.DeleteSubKeyTree(Module1.SecurityKeyRoot + "\\" + ProdCode.MsVisio);
 		}
 		Assert.Equal(-1, Module1.GetLaunchCountValue(pi));
 	}
