@@ -400,7 +400,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Fills a template from html/ beside this library with the values, writes it to the temp
+	/// Fills a template from html/ beside this library (where it was loaded from, not a shadow
+	/// copy) with the values, writes it to the temp
 	/// folder under the template's name and returns that path; "" when the template cannot be read.
 	/// </summary>
 	internal static string CreateModifiedActivationHTMLPage(string filename, string name, string version, string serial, string company, string email, string faxPage, string emailPage, string actcode)
@@ -408,7 +409,7 @@ internal partial class Module1
 		string text;
 		try
 		{
-			text = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(Module1).Assembly.Location), "html", filename));
+			text = File.ReadAllText(Path.Combine(Path.GetDirectoryName(new Uri(typeof(Module1).Assembly.CodeBase).LocalPath), "html", filename));
 		}
 		catch (IOException)
 		{
