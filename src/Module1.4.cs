@@ -914,7 +914,7 @@ internal partial class Module1
 			}
 			else
 			{
-				*_Byte = (sbyte)num;
+				*_Byte = unchecked((sbyte)num);
 				result = true;
 			}
 		}
