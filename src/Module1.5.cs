@@ -251,6 +251,14 @@ internal partial class Module1
 		*(int*)((byte*)d + 8) = 0;
 	}
 
+	/// <summary>
+	/// The capacity a full vector grows to for one more element: half again, at least one more.
+	/// </summary>
+	internal static uint VectorGrowth(uint _Capacity, uint _Size)
+	{
+		return (_Capacity + _Capacity / 2u > _Size) ? _Capacity + _Capacity / 2u : _Size + 1u;
+	}
+
 	internal unsafe static void bes(std.dq* d)
 	{
 		VectorFree(d);
@@ -266,7 +274,7 @@ internal partial class Module1
 		}
 		uint size = bis(d);
 		uint cap = bgl(d);
-		uint newCap = (cap + cap / 2u > size) ? cap + cap / 2u : size + 1u;
+		uint newCap = VectorGrowth(cap, size);
 		ProgInfo.ValidProductAndLevel* ptr = biu((std.ff*)d, newCap);
 		*(long*)((byte*)ptr + size * 8u) = *(long*)_Val;
 		bjt(*(ProgInfo.ValidProductAndLevel**)d, *(ProgInfo.ValidProductAndLevel**)((byte*)d + 4), ptr, (std.ff*)d);
@@ -332,7 +340,7 @@ internal partial class Module1
 		FNELicense* last = *(FNELicense**)((byte*)d + 4);
 		uint size = bda(d);
 		uint cap = bgc(d);
-		uint newCap = (cap + cap / 2u > size) ? cap + cap / 2u : size + 1u;
+		uint newCap = VectorGrowth(cap, size);
 		FNELicense* ptr = AllocateLicenses((std.ln*)d, newCap);
 		FNELicense* at = (FNELicense*)((byte*)ptr + ((byte*)_Where - (byte*)first));
 		bmn(at, _Val);
@@ -353,7 +361,7 @@ internal partial class Module1
 		byte* end = *(byte**)((byte*)d + 4);
 		uint size = (uint)((end - first) / 104);
 		uint cap = (uint)((*(byte**)((byte*)d + 8) - first) / 104);
-		uint newCap = (cap + cap / 2u > size) ? cap + cap / 2u : size + 1u;
+		uint newCap = VectorGrowth(cap, size);
 		byte* ptr = null;
 		if (cap == size)
 		{
