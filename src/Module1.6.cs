@@ -255,11 +255,7 @@ internal partial class Module1
 
 	internal unsafe static SKUActivated bcg(ProgInfo* d, [MarshalAs(UnmanagedType.U1)] bool fastFNECheck)
 	{
-		if ((fastFNECheck && IsActivationCacheValid(d, false)) || FindFNEFeature(d))
-		{
-			return ProductAndLevelToSKU(apg, ape);
-		}
-		return SKUActivated.None;
+		return bcf(d, fastFNECheck) ? ProductAndLevelToSKU(apg, ape) : SKUActivated.None;
 	}
 
 	internal unsafe static ActivationReturnValue bcd(ActivateCheck* d)
