@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Net;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
@@ -397,7 +398,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// Fills a template from html/ beside this library (where it was loaded from, not a shadow
-	/// copy) with the values, writes it to the temp
+	/// copy) with the values, HTML-encoded, writes it to the temp
 	/// folder under the template's name and returns that path; "" when the template cannot be read.
 	/// </summary>
 	internal static string CreateModifiedActivationHTMLPage(string filename, string name, string version, string serial, string company, string email, string faxPage, string emailPage, string actcode)
@@ -407,12 +408,13 @@ internal partial class Module1
 		{
 			text = File.ReadAllText(Path.Combine(Path.GetDirectoryName(new Uri(typeof(Module1).Assembly.CodeBase).LocalPath), "html", filename));
 		}
-		catch (IOException)
+		catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
 		{
 			return "";
 		}
-		text = text.Replace("[NAME]", name).Replace("[VERSION]", version).Replace("[SERIAL]", serial).Replace("[COMPANY]", company)
-			.Replace("[EMAIL]", email).Replace("[FAXPAGE]", faxPage).Replace("[EMAILPAGE]", emailPage).Replace("[ACTCODE]", actcode);
+		Func<string, string> html = WebUtility.HtmlEncode;
+		text = text.Replace("[NAME]", html(name)).Replace("[VERSION]", html(version)).Replace("[SERIAL]", html(serial)).Replace("[COMPANY]", html(company))
+			.Replace("[EMAIL]", html(email)).Replace("[FAXPAGE]", html(faxPage)).Replace("[EMAILPAGE]", html(emailPage)).Replace("[ACTCODE]", html(actcode));
 		string path = Path.Combine(Path.GetTempPath(), filename);
 		File.WriteAllText(path, text);
 		return path;

@@ -85,8 +85,6 @@ static const vslot codecvt_vtbl[16] = { EOF8, EOF8 };
 
 /* Virtual base tables: {0, offset of basic_ios from the vbptr}. */
 static const int vbtable_ostream[2] = { 0, 8 };
-static const int vbtable_istream[2] = { 0, 16 };
-static const int vbtable_iostream[2] = { 0, 24 };
 
 static unsigned char locale_impl[40];     /* a dummy _Locimp */
 static msvc_facet codecvt_char = { codecvt_vtbl, 1 };
@@ -133,9 +131,7 @@ THISCALL void StreamBufferDestroy(msvc_streambuf *sb) { free(sb->plocale); sb->p
 THISCALL char *GetBufferBegin(msvc_streambuf *sb) { return *sb->igfirst; }
 THISCALL char *GetBufferCurrent(msvc_streambuf *sb) { return *sb->ignext; }
 THISCALL char *GetBufferEnd(msvc_streambuf *sb) { return *sb->ignext + *sb->igcount; }
-THISCALL char *PutBufferBegin(msvc_streambuf *sb) { return *sb->ipfirst; }
 THISCALL char *PutBufferCurrent(msvc_streambuf *sb) { return *sb->ipnext; }
-THISCALL char *PutBufferEnd(msvc_streambuf *sb) { return *sb->ipnext + *sb->ipcount; }
 
 THISCALL void SetGetBuffer(msvc_streambuf *sb, char *first, char *next, char *last)
 {
@@ -155,9 +151,8 @@ THISCALL void SetPutBuffer(msvc_streambuf *sb, char *first, char *next, char *la
 THISCALL void AdvanceGetPointer(msvc_streambuf *sb, int n) { *sb->igcount -= n; *sb->ignext += n; }
 THISCALL void AdvancePutPointer(msvc_streambuf *sb, int n) { *sb->ipcount -= n; *sb->ipnext += n; }
 
-/* _Gndec, _Gninc, _Pninc */
+/* _Gndec, _Pninc */
 THISCALL char *GetBufferCurrentAndRetreat(msvc_streambuf *sb) { ++*sb->igcount; return --*sb->ignext; }
-THISCALL char *GetBufferCurrentAndAdvance(msvc_streambuf *sb) { --*sb->igcount; return (*sb->ignext)++; }
 THISCALL char *PutBufferCurrentAndAdvance(msvc_streambuf *sb) { --*sb->ipcount; return (*sb->ipnext)++; }
 
 /* _Gnavail, _Pnavail */
@@ -321,29 +316,6 @@ THISCALL void *OutputStreamWrite(void *os, msvc_streambuf *src)
     return os;
 }
 
-THISCALL void *InputStreamCreate(void *is, msvc_streambuf *sb, int isMostDerived)
-{
-    if (isMostDerived) {
-        *(const int **)is = vbtable_istream;
-        StreamStateCreate((msvc_basic_ios *)((char *)is + 16));
-    }
-    memset((char *)is + 8, 0, 8);      /* _Chcount */
-    ios_init(ios_of(is), sb, 0);
-    return is;
-}
-
 THISCALL void InputStreamDestroy(void *is) { (void)is; }
-
-THISCALL void *IoStreamCreate(void *ios, msvc_streambuf *sb, unsigned char isstd, int isMostDerived)
-{
-    if (isMostDerived) {
-        *(const int **)ios = vbtable_iostream;
-        *(const int **)((char *)ios + 16) = vbtable_ostream;
-        StreamStateCreate((msvc_basic_ios *)((char *)ios + 24));
-    }
-    memset((char *)ios + 8, 0, 8);     /* the istream's _Chcount */
-    ios_init(ios_of(ios), sb, isstd != 0);
-    return ios;
-}
 
 THISCALL void IoStreamDestroy(void *ios) { (void)ios; }

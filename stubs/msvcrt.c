@@ -16,7 +16,8 @@ uint32_t msvcrt_wcslen(const uint16_t *s)
     return (uint32_t)(p - s);
 }
 
-/* _mktime64 on MSVC's struct tm: the nine ints that glibc's struct tm begins with. */
+/* _mktime64 on MSVC's struct tm: the nine ints that glibc's struct tm begins with. Like MSVC's,
+   it gives -1 outside 1970-01-01 00:00:00 to 3000-12-31 23:59:59 UTC. */
 int64_t _mktime64(int *mstm)
 {
     struct tm t = { 0 };
@@ -24,7 +25,7 @@ int64_t _mktime64(int *mstm)
     t.tm_mday = mstm[3]; t.tm_mon = mstm[4]; t.tm_year = mstm[5];
     t.tm_isdst = mstm[8];
     time_t r = mktime(&t);
-    if (r == (time_t)-1)
+    if (r < 0 || r > 32535215999LL)
         return -1;
     mstm[0] = t.tm_sec; mstm[1] = t.tm_min; mstm[2] = t.tm_hour;
     mstm[3] = t.tm_mday; mstm[4] = t.tm_mon; mstm[5] = t.tm_year;

@@ -1,6 +1,8 @@
 /* Stand-in for the Windows SHELL32.dll ShellExecuteA: the web browser's place. The document goes
-   to xdg-open where there is one; else "open <file>" is reported on stderr. Returns a value above
-   32 on success and 2 (file not found) when a local file does not exist. */
+   to xdg-open where there is one, started through sh in the background so that, as on Windows, the
+   call returns at once and leaves no child of ours behind; else "open <file>" is reported on
+   stderr. Returns a value above 32 on success and 2 (file not found) when a local file does not
+   exist. */
 #include <spawn.h>
 #include <stdio.h>
 #include <string.h>
@@ -20,15 +22,14 @@ void *WINAPI ShellExecuteA(void *hwnd, const char *verb, const char *file, const
 {
     pid_t pid;
     int status;
-    char *argv[] = { "xdg-open", (char *)file, NULL };
+    char *argv[] = { "sh", "-c", "command -v xdg-open >/dev/null || exit 127; xdg-open \"$1\" &",
+                     "sh", (char *)file, NULL };
     (void)hwnd; (void)verb; (void)params; (void)dir; (void)show;
     if (!file || (!strstr(file, "://") && access(file, F_OK) != 0))
         return (void *)2;
-    if (posix_spawnp(&pid, "xdg-open", NULL, NULL, argv, environ) == 0) {
-        if (waitpid(pid, &status, 0) == pid && WIFEXITED(status) && WEXITSTATUS(status) == 0)
-            return (void *)42;
-        return (void *)31;
-    }
+    if (posix_spawn(&pid, "/bin/sh", NULL, NULL, argv, environ) == 0
+        && waitpid(pid, &status, 0) == pid && WIFEXITED(status) && WEXITSTATUS(status) == 0)
+        return (void *)42;
     fprintf(stderr, "open %s\n", file);
     return (void *)42;
 }

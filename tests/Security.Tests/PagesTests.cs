@@ -25,10 +25,14 @@ public class PagesTests
 	public void ActivationPagesAreFilledAndTheMainOneOpened()
 	{
 		string opened = FakeBrowser();
-		Module1.CreateAndShowActivationHTMLPage("registerproduct.html", "Ada Lovelace", "16.0", "SN-123", "Engines Ltd", "ada@example.org", "ACT-42");
+		Module1.CreateAndShowActivationHTMLPage("registerproduct.html", "Ada Lovelace", "16.0", "SN-123", "Smith & Sons <Ltd>", "ada@example.org", "ACT-42");
+		for (int i = 0; i < 100 && !File.Exists(opened); i++)
+		{
+			System.Threading.Thread.Sleep(50);
+		}
 		string temp = Path.GetTempPath();
 		string main = File.ReadAllText(Path.Combine(temp, "registerproduct.html"));
-		foreach (string value in new[] { "Ada Lovelace", "16.0", "SN-123", "Engines Ltd", "ada@example.org", "ACT-42", "registerproductfax.html", "registerproductemail.html" })
+		foreach (string value in new[] { "Ada Lovelace", "16.0", "SN-123", "Smith &amp; Sons &lt;Ltd&gt;", "ada@example.org", "ACT-42", "registerproductfax.html", "registerproductemail.html" })
 		{
 			Assert.Contains(value, main);
 		}
