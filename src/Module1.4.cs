@@ -551,6 +551,7 @@ internal partial class Module1
 		// The owner form is TopMost so the message box opens above other windows.
 		form.TopMost = true;
 		DialogResult result = MessageBox.Show(form, s1, s2, buttons, icon, defaultButton);
+		form.Dispose();
 		return result;
 	}
 
