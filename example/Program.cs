@@ -11,14 +11,14 @@ internal static unsafe class Program
 		Console.WriteLine("Word Personal is SKU " + Module1.ProductAndLevelToSKU(ProdCode.MsWord, LevCode.MsPersonal));
 
 		ProgInfo* pi = (ProgInfo*)Marshal.AllocHGlobal(sizeof(ProgInfo));
-		Module1.bdn((std.dq*)pi);
+		Module1.InitProductLevelVector((std.vector_ValidProductAndLevel*)pi);
 		ProgInfo.ValidProductAndLevel pair;
-		Module1.bdj((std.dq*)pi, Module1.azv(&pair, ProdCode.MsWord, LevCode.MsPersonal));
-		Module1.bdj((std.dq*)pi, Module1.azv(&pair, ProdCode.MsProject, LevCode.MsProfessional));
+		Module1.PushBackProductLevel((std.vector_ValidProductAndLevel*)pi, Module1.InitValidProductAndLevel(&pair, ProdCode.MsWord, LevCode.MsPersonal));
+		Module1.PushBackProductLevel((std.vector_ValidProductAndLevel*)pi, Module1.InitValidProductAndLevel(&pair, ProdCode.MsProject, LevCode.MsProfessional));
 		bool covered = Module1.IsValidatedBy(pi, ProdCode.MsProject, LevCode.MsProfessional);
-		Console.WriteLine("Project Professional covers the list: " + covered + ", taking " + Module1.azx(pi) + " " + Module1.azy(pi));
+		Console.WriteLine("Project Professional covers the list: " + covered + ", taking " + Module1.ProgInfoGetProduct(pi) + " " + Module1.ProgInfoGetLevel(pi));
 		Console.WriteLine("Excel Personal covers the list: " + Module1.IsValidatedBy(pi, ProdCode.MsExcel, LevCode.MsPersonal));
-		Module1.bbn(pi);
+		Module1.DestroyProgInfo(pi);
 		Marshal.FreeHGlobal((IntPtr)pi);
 
 		foreach (OfficeVer ver in new[] { OfficeVer.MsOffice2010, OfficeVer.MsOffice2016, OfficeVer.MsOffice365 })

@@ -9,80 +9,80 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void auo(std.exception_ptr* _Ptr)
+	internal unsafe static void DestroyExceptionPtr(std.exception_ptr* _Ptr)
 	{
 		Module1.__ExceptionPtrDestroy((void*)_Ptr);
 	}
 
 	[SpecialName]
-	internal unsafe static std.exception_ptr* aup(std.exception_ptr* _Left, std.exception_ptr* _Right)
+	internal unsafe static std.exception_ptr* CopyExceptionPtr(std.exception_ptr* _Left, std.exception_ptr* _Right)
 	{
 		Module1.__ExceptionPtrCopy((void*)_Left, (void*)_Right);
 		return _Left;
 	}
 
-	internal static int auq()
+	internal static int GetIntMaxValue()
 	{
 		int result = int.MaxValue;
 		return result;
 	}
 
-	internal unsafe static int aur(sbyte* _First1, sbyte* _First2, uint _Count)
+	internal unsafe static int CharTraitsCompare(sbyte* _First1, sbyte* _First2, uint _Count)
 	{
 		int result = Module1.memcmp((void*)_First1, (void*)_First2, _Count);
 		return result;
 	}
 
-	internal unsafe static uint aus(sbyte* _First)
+	internal unsafe static uint CharTraitsLength(sbyte* _First)
 	{
 		uint result = Module1.strlen(_First);
 		return result;
 	}
 
-	internal unsafe static sbyte* aut(sbyte* _First1, sbyte* _First2, uint _Count)
+	internal unsafe static sbyte* CharTraitsCopy(sbyte* _First1, sbyte* _First2, uint _Count)
 	{
 		sbyte* result = (sbyte*)Module1.memcpy((void*)_First1, (void*)_First2, _Count);
 		return result;
 	}
 
-	internal unsafe static sbyte* auu(sbyte* _First, uint _Count, sbyte* _Ch)
+	internal unsafe static sbyte* CharTraitsFind(sbyte* _First, uint _Count, sbyte* _Ch)
 	{
 		sbyte* result = (sbyte*)Module1.memchr((void*)_First, (int)(*_Ch), _Count);
 		return result;
 	}
 
-	internal unsafe static sbyte* auv(sbyte* _First1, sbyte* _First2, uint _Count)
+	internal unsafe static sbyte* CharTraitsMove(sbyte* _First1, sbyte* _First2, uint _Count)
 	{
 		sbyte* result = (sbyte*)Module1.memmove((void*)_First1, (void*)_First2, _Count);
 		return result;
 	}
 
-	internal unsafe static void auw(sbyte* _Left, sbyte* _Right)
+	internal unsafe static void CharTraitsAssign(sbyte* _Left, sbyte* _Right)
 	{
 		*_Left = *_Right;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool aux(sbyte* _Left, sbyte* _Right)
+	internal unsafe static bool CharTraitsEq(sbyte* _Left, sbyte* _Right)
 	{
 		bool result = *_Left == *_Right;
 		return result;
 	}
 
-	internal unsafe static sbyte auy(int* _Meta)
+	internal unsafe static sbyte CharTraitsToCharType(int* _Meta)
 	{
 		sbyte result = (sbyte)(*_Meta);
 		return result;
 	}
 
-	internal unsafe static int auz(sbyte* _Ch)
+	internal unsafe static int CharTraitsToIntType(sbyte* _Ch)
 	{
 		int result = (int)(byte)(*_Ch);
 		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool ava(int* _Left, int* _Right)
+	internal unsafe static bool CharTraitsEqIntType(int* _Left, int* _Right)
 	{
 		bool result = *_Left == *_Right;
 		return result;
@@ -91,7 +91,7 @@ internal partial class Module1
 	/// <summary>
 	/// End-of-file (-1) maps to 0, any other value passes through unchanged.
 	/// </summary>
-	internal unsafe static int avb(int* _Meta)
+	internal unsafe static int CharTraitsNotEof(int* _Meta)
 	{
 		int value = -1;
 		int result;
@@ -107,24 +107,24 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static int avc()
+	internal static int CharTraitsEof()
 	{
 		int result = -1;
 		return result;
 	}
 
-	internal unsafe static void avd(std._Container_base0* __unnamed000)
+	internal unsafe static void IgnoreContainerBase(std._Container_base0* __unnamed000)
 	{
 	}
 
 	[SpecialName]
-	internal unsafe static std._Container_base12* ave(std._Container_base12* _Left, std._Container_base12* __unnamed001)
+	internal unsafe static std._Container_base12* CopyContainerBase(std._Container_base12* _Left, std._Container_base12* __unnamed001)
 	{
 		*(int*)_Left = 0;
 		return _Left;
 	}
 
-	internal unsafe static void avh(std._Iterator_base12* _Right, std._Container_base12* _Parent)
+	internal unsafe static void IteratorAdoptProxy(std._Iterator_base12* _Right, std._Container_base12* _Parent)
 	{
 		if (_Parent != null)
 		{
@@ -133,22 +133,22 @@ internal partial class Module1
 		}
 	}
 
-	internal static uint avi(uint _Count)
+	internal static uint GetCharAllocationSize(uint _Count)
 	{
 		uint result = _Count;
 		return result;
 	}
 
-	internal unsafe static void* avj(uint _Bytes)
+	internal unsafe static void* DefaultAllocate(uint _Bytes)
 	{
 		void* result = Module1.@new(_Bytes);
 		return result;
 	}
 
 	/// <summary>
-	/// Precondition: *_Ptr must come from azo and *_Bytes is the size given to it.
+	/// Precondition: *_Ptr must come from AllocateAlignedBlock and *_Bytes is the size given to it.
 	/// </summary>
-	internal unsafe static void avk(void** _Ptr, uint* _Bytes)
+	internal unsafe static void RecoverAlignedBlock(void** _Ptr, uint* _Bytes)
 	{
 		*_Bytes += 35u;
 		// Recover the raw pointer stored just below the aligned block and the byte count added on
@@ -166,34 +166,34 @@ internal partial class Module1
 		*(int*)_Ptr = (int)num;
 	}
 
-	internal static uint avl(uint _Len)
+	internal static uint ConvertStringSize(uint _Len)
 	{
 		uint result = _Len;
 		return result;
 	}
 
-	internal unsafe static std.ios_base* awb(std.ios_base* _Iosbase)
+	internal unsafe static std.ios_base* StreamSetFixed(std.ios_base* _Iosbase)
 	{
 		// Set the flags in mask 12288 to 8192 and clear the others in that mask.
-		Module1.cnt(_Iosbase, 8192, 12288);
+		Module1.StreamSetFlagsWrapper(_Iosbase, 8192, 12288);
 		return _Iosbase;
 	}
 
-	internal unsafe static std.dq* awc(ProgInfo* _Left)
+	internal unsafe static std.vector_ValidProductAndLevel* ProgInfoGetProductLevels(ProgInfo* _Left)
 	{
-		return (std.dq*)_Left;
+		return (std.vector_ValidProductAndLevel*)_Left;
 	}
 
 	/// <summary>
-	/// Offset 12 is the product the IsValidatedBy walk sets on a match; offset 16, set by awe, is
+	/// Offset 12 is the product the IsValidatedBy walk sets on a match; offset 16, set by ProgInfoSetLevel, is
 	/// the level.
 	/// </summary>
-	internal unsafe static void awd(ProgInfo* _Left, ProdCode p)
+	internal unsafe static void ProgInfoSetProduct(ProgInfo* _Left, ProdCode p)
 	{
 		*(int*)((byte*)_Left + 12) = (int)p;
 	}
 
-	internal unsafe static void awe(ProgInfo* _Left, LevCode l)
+	internal unsafe static void ProgInfoSetLevel(ProgInfo* _Left, LevCode l)
 	{
 		*(int*)((byte*)_Left + 16) = (int)l;
 	}
@@ -381,11 +381,11 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void awg(std.dr* p)
+	internal unsafe static void DestroyStreamObjectAndIos(std.dr* p)
 	{
 		// Release the member at offset 80 before its storage is cleaned up.
-		Module1.awo((std.dr*)((byte*)p + 80));
-		Module1.cny((std.eq*)((byte*)p + 80));
+		Module1.DestroyInputStringStreamFromIos((std.dr*)((byte*)p + 80));
+		Module1.StreamStateDestroyWrapper((std.basic_ios_char*)((byte*)p + 80));
 	}
 
 	/// <summary>
@@ -535,7 +535,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsValidatedBy(ProgInfo* whatToActivate, ProdCode potentialParentProd, LevCode potentialParentLev)
 	{
-		std.dq* vec = (std.dq*)whatToActivate;
+		std.vector_ValidProductAndLevel* vec = (std.vector_ValidProductAndLevel*)whatToActivate;
 		// Walk the list of allowed product/level pairs between begin and end pointers in 8-byte
 		// steps; the first pair covered by the candidate parent is written into fields 12 and 16,
 		// and later pairs are not checked.
@@ -567,7 +567,7 @@ internal partial class Module1
 		// still counts as covered; a newer version never is.
 		if (verToBeChecked - 0.01 <= potentialParentVer)
 		{
-			bool flag = !Module1.awf(potentialParentVer);
+			bool flag = !Module1.IsUnknownVersion(potentialParentVer);
 			result = flag;
 		}
 		else
@@ -577,19 +577,19 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static ProgInfo.ValidProductAndLevel* awh(std.dq* _Left)
+	internal unsafe static ProgInfo.ValidProductAndLevel* ProductLevelVectorEnd(std.vector_ValidProductAndLevel* _Left)
 	{
 		return *(ProgInfo.ValidProductAndLevel**)((byte*)_Left + 4);
 	}
 
-	internal unsafe static ProgInfo.ValidProductAndLevel* awi(std.dq* _Left)
+	internal unsafe static ProgInfo.ValidProductAndLevel* ProductLevelVectorBegin(std.vector_ValidProductAndLevel* _Left)
 	{
 		return *(ProgInfo.ValidProductAndLevel**)_Left;
 	}
 
-	internal unsafe static uint awj(std.dg* pThis, sbyte* _Ptr, uint _Off)
+	internal unsafe static uint StringFindChars(std.basic_string_char* pThis, sbyte* _Ptr, uint _Off)
 	{
-		std.fc* ptr = (std.fc*)pThis;
+		std._String_val_char* ptr = (std._String_val_char*)pThis;
 		uint num = Module1.strlen(_Ptr);
 		sbyte* ptr2 = (sbyte*)ptr;
 		// The string keeps its text inline while the capacity at offset 20 is below 16, otherwise
@@ -599,34 +599,34 @@ internal partial class Module1
 		{
 			ptr2 = *(sbyte**)ptr;
 		}
-		uint result = Module1.ayn(ptr2, *(uint*)((byte*)ptr + 16), _Off, _Ptr, num);
+		uint result = Module1.TraitsFindSubstring(ptr2, *(uint*)((byte*)ptr + 16), _Off, _Ptr, num);
 		return result;
 	}
 
-	internal unsafe static std.dg* awk(std.dg* _Left, uint _Off, uint _N0, sbyte* _Ptr)
+	internal unsafe static std.basic_string_char* StringReplace(std.basic_string_char* _Left, uint _Off, uint _N0, sbyte* _Ptr)
 	{
 		uint num = Module1.strlen(_Ptr);
-		return Module1.awk(_Left, _Off, _N0, _Ptr, num);
+		return Module1.StringReplace(_Left, _Off, _N0, _Ptr, num);
 	}
 
-	internal unsafe static int awt(std.ek* p, int _Meta)
+	internal unsafe static int StringBufPutBackFail(std.basic_stringbuf_char* p, int _Meta)
 	{
 		int value = -1;
-		sbyte* ptr = Module1.coh((std.ep*)p);
+		sbyte* ptr = Module1.GetBufferCurrentWrapper((std.basic_streambuf_char*)p);
 		// Putting back a character is possible only if there is a current read position past the
 		// buffer start and the character is end-of-file, matches the previous byte, or mode bit 2
 		// is clear.
-		bool flag = ptr != null && (ulong)ptr > (ulong)Module1.coi((std.ep*)p)
+		bool flag = ptr != null && (ulong)ptr > (ulong)Module1.GetBufferBeginWrapper((std.basic_streambuf_char*)p)
 			&& (-1 == _Meta || (sbyte)_Meta == *(ptr - 1) || (*(int*)((byte*)p + 60) & 2) == 0);
 		int result;
 		if (flag)
 		{
-			Module1.coe((std.ep*)p, -1);
+			Module1.AdvanceGetPointerWrapper((std.basic_streambuf_char*)p, -1);
 			bool flag6 = -1 != _Meta;
 			if (flag6)
 			{
 				sbyte value2 = (sbyte)_Meta;
-				*Module1.coh((std.ep*)p) = value2;
+				*Module1.GetBufferCurrentWrapper((std.basic_streambuf_char*)p) = value2;
 			}
 			// An end-of-file argument is reported as 0 so the caller does not read it as failure.
 			result = ((_Meta != -1) ? _Meta : ((value == 0) ? 1 : 0));
@@ -638,45 +638,45 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void aww(std.eu* __unnamed000)
+	internal unsafe static void IgnoreStringAlloc(std._String_alloc_char* __unnamed000)
 	{
 	}
 
-	internal unsafe static void awz(std.ey* __unnamed000)
+	internal unsafe static void IgnoreStringPair(std._Compressed_pair_String_val_char* __unnamed000)
 	{
 	}
 
-	internal unsafe static void axa(std.fc* __unnamed000)
+	internal unsafe static void IgnoreStringValue(std._String_val_char* __unnamed000)
 	{
 	}
 
-	internal unsafe static sbyte* axb(sbyte* _Val)
+	internal unsafe static sbyte* AddressOfChar(sbyte* _Val)
 	{
 		return _Val;
 	}
 
-	internal unsafe static ProgInfo.ValidProductAndLevel** axc(std.fe* p)
+	internal unsafe static ProgInfo.ValidProductAndLevel** GetProductLevelLastSlot(std._Vector_alloc_ValidProductAndLevel* p)
 	{
 		return (ProgInfo.ValidProductAndLevel**)((byte*)p + 4);
 	}
 
-	internal unsafe static ProgInfo.ValidProductAndLevel** axd(std.fe* p)
+	internal unsafe static ProgInfo.ValidProductAndLevel** GetProductLevelFirstSlot(std._Vector_alloc_ValidProductAndLevel* p)
 	{
 		return (ProgInfo.ValidProductAndLevel**)p;
 	}
 
-	internal unsafe static void axe(std.fc._Bxty* __unnamed000)
+	internal unsafe static void IgnoreStringBufferUnion(std._String_val_char._Bxty* __unnamed000)
 	{
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool axf(std.fc* pThis)
+	internal unsafe static bool StringValueIsLarge(std._String_val_char* pThis)
 	{
 		bool result = 16u <= *(uint*)((byte*)pThis + 20);
 		return result;
 	}
 
-	internal unsafe static sbyte* axg(std.fc* pThis)
+	internal unsafe static sbyte* StringValueData(std._String_val_char* pThis)
 	{
 		sbyte* ptr = (sbyte*)pThis;
 		bool flag = 16u <= *(uint*)((byte*)pThis + 20);
@@ -687,7 +687,7 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal unsafe static sbyte* crk(std.fc* pThis)
+	internal unsafe static sbyte* StringValueDataConst(std._String_val_char* pThis)
 	{
 		sbyte* ptr = (sbyte*)pThis;
 		bool flag = 16u <= *(uint*)((byte*)pThis + 20);
@@ -698,32 +698,32 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal unsafe static std.fi* axh(std.fi* pThis, std.fi* _Al)
+	internal unsafe static std.allocator_char* CopyCharAllocator(std.allocator_char* pThis, std.allocator_char* _Al)
 	{
 		return pThis;
 	}
 
-	internal unsafe static std.fc* axi(std.eu* pThis)
+	internal unsafe static std._String_val_char* StringAllocGetValue(std._String_alloc_char* pThis)
 	{
-		return (std.fc*)pThis;
+		return (std._String_val_char*)pThis;
 	}
 
-	internal unsafe static std.fc* crl(std.eu* pThis)
+	internal unsafe static std._String_val_char* StringAllocGetValueConst(std._String_alloc_char* pThis)
 	{
-		return (std.fc*)pThis;
+		return (std._String_val_char*)pThis;
 	}
 
-	internal unsafe static std.fi* axj(std.eu* pThis)
+	internal unsafe static std.allocator_char* StringAllocGetAllocator(std._String_alloc_char* pThis)
 	{
-		return (std.fi*)pThis;
+		return (std.allocator_char*)pThis;
 	}
 
-	internal unsafe static std.fi* crm(std.eu* pThis)
+	internal unsafe static std.allocator_char* StringAllocGetAllocatorConst(std._String_alloc_char* pThis)
 	{
-		return (std.fi*)pThis;
+		return (std.allocator_char*)pThis;
 	}
 
-	internal unsafe static void axk(std.eu* __unnamed000)
+	internal unsafe static void IgnoreStringAllocProxy(std._String_alloc_char* __unnamed000)
 	{
 	}
 
@@ -731,16 +731,16 @@ internal partial class Module1
 	/// Reset to the empty inline state: length 0, capacity 15, first byte the terminator; this is
 	/// what the inline/heap test on capacity 16 depends on.
 	/// </summary>
-	internal unsafe static void axn(std.dg* pThis)
+	internal unsafe static void StringInitEmpty(std.basic_string_char* pThis)
 	{
-		std.fc* ptr = (std.fc*)pThis;
+		std._String_val_char* ptr = (std._String_val_char*)pThis;
 		*(uint*)((byte*)ptr + 16) = 0u;
 		*(uint*)((byte*)ptr + 20) = 15u;
 		sbyte b = 0;
 		*(sbyte*)ptr = b;
 	}
 
-	internal unsafe static uint* axp(uint* _Left, uint* _Right)
+	internal unsafe static uint* MaxUInt(uint* _Left, uint* _Right)
 	{
 		bool flag = *_Left < *_Right;
 		uint* result;
@@ -755,7 +755,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void axq(std.af.__l2.cb* __unnamed000, sbyte* _New_ptr, sbyte* _Old_ptr, uint _Old_size, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+	internal unsafe static void StringReplaceIntoNewBuffer(std.basic_string_char_replace_lambda.__l2.cb* __unnamed000, sbyte* _New_ptr, sbyte* _Old_ptr, uint _Old_size, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
 	{
 		Module1.memcpy((void*)_New_ptr, (void*)_Old_ptr, _Off);
 		Module1.memcpy((void*)(_New_ptr + _Off), (void*)_Ptr, _Count);
@@ -764,29 +764,29 @@ internal partial class Module1
 		Module1.memcpy((void*)(_New_ptr + _Off + _Count), (void*)(_Old_ptr + _Off + _N0), _Old_size - _N0 - _Off + 1u);
 	}
 
-	internal unsafe static std.dg* axr(std.dg* _Left, sbyte* _Ptr)
+	internal unsafe static std.basic_string_char* StringAssign(std.basic_string_char* _Left, sbyte* _Ptr)
 	{
 		uint num = Module1.strlen(_Ptr);
-		return Module1.axr(_Left, _Ptr, num);
+		return Module1.StringAssign(_Left, _Ptr, num);
 	}
 
-	internal unsafe static void axs(std.m.__l2.cd* __unnamed000, sbyte* _New_ptr, uint _Count, sbyte* _Ptr)
+	internal unsafe static void StringAssignIntoNewBuffer(std.basic_string_char_assign_lambda.__l2.cd* __unnamed000, sbyte* _New_ptr, uint _Count, sbyte* _Ptr)
 	{
 		Module1.memcpy((void*)_New_ptr, (void*)_Ptr, _Count);
 		sbyte b = 0;
 		*(_New_ptr + _Count) = b;
 	}
 
-	internal unsafe static void axu(std.dg* pThis, std.dg* _Right, std.bu __unnamed002)
+	internal unsafe static void StringTakeContents(std.basic_string_char* pThis, std.basic_string_char* _Right, std.true_type __unnamed002)
 	{
-		std.fc* ptr = (std.fc*)pThis;
-		std.fc* right = (std.fc*)_Right;
+		std._String_val_char* ptr = (std._String_val_char*)pThis;
+		std._String_val_char* right = (std._String_val_char*)_Right;
 		byte* desst = (byte*)ptr;
 		byte* srcc = (byte*)right;
 		// Take over all 24 bytes of the source, including any heap pointer, then reset the source
 		// to empty inline so only one object owns the buffer.
 		Module1.memcpy((void*)desst, (void*)srcc, 24u);
-		std.fc* ptr2 = (std.fc*)_Right;
+		std._String_val_char* ptr2 = (std._String_val_char*)_Right;
 		*(uint*)((byte*)ptr2 + 16) = 0u;
 		*(uint*)((byte*)ptr2 + 20) = 15u;
 		sbyte b = 0;
@@ -794,15 +794,15 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Same size rule as azc: 4096 bytes or more aligned, smaller plain, zero gives null.
+	/// Same size rule as AllocateBlock: 4096 bytes or more aligned, smaller plain, zero gives null.
 	/// </summary>
-	internal unsafe static sbyte* axy(std.fi* A_0, uint _Count)
+	internal unsafe static sbyte* AllocateChars(std.allocator_char* A_0, uint _Count)
 	{
 		void* ptr;
 		bool flag = _Count >= 4096u;
 		if (flag)
 		{
-			ptr = Module1.azo(_Count);
+			ptr = Module1.AllocateAlignedBlock(_Count);
 		}
 		else
 		{
@@ -819,47 +819,47 @@ internal partial class Module1
 		return (sbyte*)ptr;
 	}
 
-	internal unsafe static long aya(std.el* p)
+	internal unsafe static long FposToStreamOffset(std.fpos_Mbstatet* p)
 	{
 		long result = *(long*)p + *(long*)((byte*)p + 8);
 		return result;
 	}
 
-	internal unsafe static std.fl* ayc(std.fe* p)
+	internal unsafe static std._Vector_val_ValidProductAndLevel* GetProductLevelVectorData(std._Vector_alloc_ValidProductAndLevel* p)
 	{
-		return (std.fl*)p;
+		return (std._Vector_val_ValidProductAndLevel*)p;
 	}
 
-	internal unsafe static std.fc* ayd(std.ey* pThis)
+	internal unsafe static std._String_val_char* StringPairGetValue(std._Compressed_pair_String_val_char* pThis)
 	{
-		return (std.fc*)pThis;
+		return (std._String_val_char*)pThis;
 	}
 
-	internal unsafe static std.fc* cro(std.ey* pThis)
+	internal unsafe static std._String_val_char* StringPairGetValueConst(std._Compressed_pair_String_val_char* pThis)
 	{
-		return (std.fc*)pThis;
+		return (std._String_val_char*)pThis;
 	}
 
-	internal unsafe static std.fi* aye(std.ey* pThis)
+	internal unsafe static std.allocator_char* StringPairGetAllocator(std._Compressed_pair_String_val_char* pThis)
 	{
-		return (std.fi*)pThis;
+		return (std.allocator_char*)pThis;
 	}
 
-	internal unsafe static std.fi* crp(std.ey* pThis)
+	internal unsafe static std.allocator_char* StringPairGetAllocatorConst(std._Compressed_pair_String_val_char* pThis)
 	{
-		return (std.fi*)pThis;
+		return (std.allocator_char*)pThis;
 	}
 
-	internal unsafe static void ayg(std.fc* pThis, uint _Off)
+	internal unsafe static void StringCheckOffset(std._String_val_char* pThis, uint _Off)
 	{
 		bool flag = *(uint*)((byte*)pThis + 16) < _Off;
 		if (flag)
 		{
-			Module1.ayl();
+			Module1.ThrowInvalidStringPosition();
 		}
 	}
 
-	internal unsafe static uint ayh(std.fi* A_0)
+	internal unsafe static uint CharAllocatorMaxSize(std.allocator_char* A_0)
 	{
 		uint result = uint.MaxValue;
 		return result;
@@ -869,7 +869,7 @@ internal partial class Module1
 	/// Translate mode bits into another flag set: clearing bit 1 sets 4, clearing bit 2 sets 2, bit
 	/// 8 stays 8, bit 4 becomes 16. Example: mode 1 gives 2.
 	/// </summary>
-	internal static int ayi(int _Mode)
+	internal static int StringBufStateFromMode(int _Mode)
 	{
 		int num = 0;
 		bool flag = (_Mode & 1) == 0;
@@ -895,24 +895,24 @@ internal partial class Module1
 		return num;
 	}
 
-	internal unsafe static std.fi* ayj(std.fi* pThis)
+	internal unsafe static std.allocator_char* InitCharAllocator(std.allocator_char* pThis)
 	{
 		return pThis;
 	}
 
-	internal unsafe static std.fl* ayk(std.fk* pThis)
+	internal unsafe static std._Vector_val_ValidProductAndLevel* GetProductLevelStorageData(std._Compressed_pair_Vector_val_ValidProductAndLevel* pThis)
 	{
-		return (std.fl*)pThis;
+		return (std._Vector_val_ValidProductAndLevel*)pThis;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool aym(std.dg* _Left, sbyte* _Right)
+	internal unsafe static bool StringEquals(std.basic_string_char* _Left, sbyte* _Right)
 	{
-		bool result = Module1.azj(_Left, _Right);
+		bool result = Module1.StringContentEquals(_Left, _Right);
 		return result;
 	}
 
-	internal unsafe static uint ayn(sbyte* _Haystack, uint _Hay_size, uint _Start_at, sbyte* _Needle, uint _Needle_size)
+	internal unsafe static uint TraitsFindSubstring(sbyte* _Haystack, uint _Hay_size, uint _Start_at, sbyte* _Needle, uint _Needle_size)
 	{
 		// Written as a subtraction after the size check so it cannot wrap; a needle that does not
 		// fit from the start position gives uint.MaxValue, the not-found value.
@@ -960,7 +960,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static uint* ayo(uint* _Left, uint* _Right)
+	internal unsafe static uint* MinUInt(uint* _Left, uint* _Right)
 	{
 		bool flag = *_Right < *_Left;
 		uint* result;
@@ -975,22 +975,22 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static sbyte* ayp(sbyte* _Ptr)
+	internal unsafe static sbyte* GetRawCharPointer(sbyte* _Ptr)
 	{
 		return _Ptr;
 	}
 
-	internal unsafe static std.fi* ayq(std.fi* _Arg)
+	internal unsafe static std.allocator_char* ForwardCharAllocator(std.allocator_char* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal unsafe static std.dg* ays(std.dg* _Arg)
+	internal unsafe static std.basic_string_char* ForwardString(std.basic_string_char* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal unsafe static sbyte** ayt(sbyte** _Left, sbyte** _Right)
+	internal unsafe static sbyte** MaxCharPointer(sbyte** _Left, sbyte** _Right)
 	{
 		bool flag = *_Left < *_Right;
 		sbyte** result;
@@ -1005,31 +1005,31 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static sbyte* ayu(sbyte* _Val)
+	internal unsafe static sbyte* ForwardChar(sbyte* _Val)
 	{
 		return _Val;
 	}
 
-	internal unsafe static sbyte** ayw(sbyte** _Val)
+	internal unsafe static sbyte** AddressOfCharPointer(sbyte** _Val)
 	{
 		return _Val;
 	}
 
-	internal unsafe static void ayx(std.fi* __unnamed000, sbyte** _Ptr)
+	internal unsafe static void IgnoreCharPointerSlot(std.allocator_char* __unnamed000, sbyte** _Ptr)
 	{
 	}
 
-	internal unsafe static void aza(std.fi* __unnamed000, sbyte** _Ptr, sbyte** __unnamed002)
+	internal unsafe static void ConstructCharPointer(std.allocator_char* __unnamed000, sbyte** _Ptr, sbyte** __unnamed002)
 	{
 		*_Ptr = *__unnamed002;
 	}
 
-	internal unsafe static std.fc* azb(std.fc* _Val)
+	internal unsafe static std._String_val_char* ForwardStringValue(std._String_val_char* _Val)
 	{
 		return _Val;
 	}
 
-	internal unsafe static void* azc(uint _Bytes)
+	internal unsafe static void* AllocateBlock(uint _Bytes)
 	{
 		// Blocks of 4096 bytes or more go through the 32-byte-aligned path, smaller ones through
 		// plain new; a zero count yields null with no allocation, and the freeing side must apply
@@ -1038,7 +1038,7 @@ internal partial class Module1
 		void* result;
 		if (flag)
 		{
-			result = Module1.azo(_Bytes);
+			result = Module1.AllocateAlignedBlock(_Bytes);
 		}
 		else
 		{
@@ -1056,9 +1056,9 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool azj(std.dg* pThis, sbyte* _Ptr)
+	internal unsafe static bool StringContentEquals(std.basic_string_char* pThis, sbyte* _Ptr)
 	{
-		std.fc* ptr = (std.fc*)pThis;
+		std._String_val_char* ptr = (std._String_val_char*)pThis;
 		uint num = Module1.strlen(_Ptr);
 		sbyte* ptr2 = (sbyte*)ptr;
 		bool flag = 16u <= *(uint*)((byte*)ptr + 20);
@@ -1073,22 +1073,22 @@ internal partial class Module1
 		return flag2;
 	}
 
-	internal unsafe static std.fc._Bxty* azk(std.fc._Bxty* pThis)
+	internal unsafe static std._String_val_char._Bxty* InitStringBufferUnion(std._String_val_char._Bxty* pThis)
 	{
 		return pThis;
 	}
 
-	internal unsafe static std.fi* azl(std.fi* _Arg)
+	internal unsafe static std.allocator_char* MoveCharAllocator(std.allocator_char* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal unsafe static sbyte** azn(sbyte** _Arg)
+	internal unsafe static sbyte** ForwardCharPointer(sbyte** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal unsafe static void* azo(uint _Bytes)
+	internal unsafe static void* AllocateAlignedBlock(uint _Bytes)
 	{
 		// Over-allocate by 35 bytes so there is room to align to 32 and keep the raw pointer in
 		// front; if the addition wraps, request uint.MaxValue so the allocation fails instead of
@@ -1114,13 +1114,13 @@ internal partial class Module1
 		return ptr2;
 	}
 
-	internal unsafe static std.fi* azp(std.fi* _Arg)
+	internal unsafe static std.allocator_char* ForwardCharAllocatorArgument(std.allocator_char* _Arg)
 	{
 		return _Arg;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool azr(sbyte* _Left, uint _Left_size, sbyte* _Right, uint _Right_size)
+	internal unsafe static bool TraitsRangesEqual(sbyte* _Left, uint _Left_size, sbyte* _Right, uint _Right_size)
 	{
 		bool result = _Left_size == _Right_size && Module1.memcmp((void*)_Left, (void*)_Right, _Left_size) == 0;
 		return result;
@@ -1145,53 +1145,53 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void azt(std._Iterator_base0* __unnamed000, void* __unnamed001)
+	internal unsafe static void IgnoreIteratorAdopt(std._Iterator_base0* __unnamed000, void* __unnamed001)
 	{
 	}
 
 	/// <summary>
 	/// Default state of a pair is unknown product and unknown level.
 	/// </summary>
-	internal unsafe static ProgInfo.ValidProductAndLevel* azv(ProgInfo.ValidProductAndLevel* @this)
+	internal unsafe static ProgInfo.ValidProductAndLevel* InitValidProductAndLevel(ProgInfo.ValidProductAndLevel* @this)
 	{
 		*(int*)@this = (int)ProdCode.MsUnknown;
 		*(int*)((byte*)@this + 4) = (int)LevCode.MsUnknown;
 		return @this;
 	}
 
-	internal unsafe static ProgInfo.ValidProductAndLevel* azv(ProgInfo.ValidProductAndLevel* @this, ProdCode pc, LevCode lc)
+	internal unsafe static ProgInfo.ValidProductAndLevel* InitValidProductAndLevel(ProgInfo.ValidProductAndLevel* @this, ProdCode pc, LevCode lc)
 	{
 		*(int*)@this = (int)pc;
 		*(int*)((byte*)@this + 4) = (int)lc;
 		return @this;
 	}
 
-	internal unsafe static ProdCode azx(ProgInfo* pThis)
+	internal unsafe static ProdCode ProgInfoGetProduct(ProgInfo* pThis)
 	{
 		return (ProdCode)(*(int*)((byte*)pThis + 12));
 	}
 
-	internal unsafe static LevCode azy(ProgInfo* pThis)
+	internal unsafe static LevCode ProgInfoGetLevel(ProgInfo* pThis)
 	{
 		return (LevCode)(*(int*)((byte*)pThis + 16));
 	}
 
-	internal unsafe static OfficeVer azz(ProgInfo* pThis)
+	internal unsafe static OfficeVer ProgInfoGetVersion(ProgInfo* pThis)
 	{
 		return (OfficeVer)(*(int*)((byte*)pThis + 20));
 	}
 
-	internal unsafe static OfficeVer baa(ProgInfo* pThis)
+	internal unsafe static OfficeVer ProgInfoGetSecondVersion(ProgInfo* pThis)
 	{
 		return (OfficeVer)(*(int*)((byte*)pThis + 24));
 	}
 
-	internal unsafe static int bab(ProgInfo* pThis)
+	internal unsafe static int ProgInfoGetExtraValue1(ProgInfo* pThis)
 	{
 		return *(int*)((byte*)pThis + 32);
 	}
 
-	internal unsafe static int bac(ProgInfo* pThis)
+	internal unsafe static int ProgInfoGetExtraValue2(ProgInfo* pThis)
 	{
 		return *(int*)((byte*)pThis + 36);
 	}

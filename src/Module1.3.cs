@@ -7,7 +7,7 @@ internal partial class Module1
     /// offset 72 does not count. Each string takes 24 bytes and keeps its size at offset 16.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool bae(UserInfo* d)
+    unsafe internal static bool UserInfoHasDetails(UserInfo* d)
     {
         int l;
         if (*(int*)((nint)d + 24 + 16) == 0)
@@ -51,13 +51,13 @@ internal partial class Module1
         return f;
     }
     /// <summary>
-    /// Returns the negation of blg for the two entries.
+    /// Returns the negation of ActivationRegEntryEquals for the two entries.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool bag(ActivationRegEntry* d, ActivationRegEntry* rhs)
+    unsafe internal static bool ActivationRegEntryNotEquals(ActivationRegEntry* d, ActivationRegEntry* rhs)
     {
         int f;
-        if (!blg(d, rhs))
+        if (!ActivationRegEntryEquals(d, rhs))
         {
             f = 1;
         }
@@ -73,19 +73,19 @@ internal partial class Module1
     /// set.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool bah(ActivationRegEntry* d)
+    unsafe internal static bool HasTimebombInfo(ActivationRegEntry* d)
     {
         bool e = *(byte*)((nint)d + 144) != 0;
         return e;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool bai(ActivationRegEntry* d)
+    unsafe internal static bool IsTrialActivation(ActivationRegEntry* d)
     {
         bool e = *(byte*)((nint)d + 145) != 0;
         return e;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool baj(ActivationRegEntry* d)
+    unsafe internal static bool HadExpiredLicense(ActivationRegEntry* d)
     {
         bool e = *(byte*)((nint)d + 146) != 0;
         return e;
@@ -94,7 +94,7 @@ internal partial class Module1
     /// The user details are embedded at offset 48 of the entry, so the returned pointer stays valid
     /// only as long as d does.
     /// </summary>
-    unsafe internal static UserInfo* bak(ActivationRegEntry* d)
+    unsafe internal static UserInfo* GetActivationUserInfo(ActivationRegEntry* d)
     {
         UserInfo* e = (UserInfo*)((nint)d + 48);
         return e;
@@ -103,7 +103,7 @@ internal partial class Module1
     /// True when the string 24 bytes into the entry has size 0.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool bal(ActivationRegEntry* d)
+    unsafe internal static bool IsActivationCodeEmpty(ActivationRegEntry* d)
     {
         int f;
         if (*(int*)((nint)d + 24 + 16) == 0)
@@ -121,46 +121,46 @@ internal partial class Module1
     /// Copies the four 24-byte strings in place, one field at a time. Returns d so that copies can
     /// be chained.
     /// </summary>
-    unsafe internal static UserInfo* bao(UserInfo* d, UserInfo* A_0)
+    unsafe internal static UserInfo* AssignUserInfo(UserInfo* d, UserInfo* A_0)
     {
-        bee((std.dg*)d, (std.dg*)A_0);
-        bee((std.dg*)((nint)d + 24), (std.dg*)((nint)A_0 + 24));
-        bee((std.dg*)((nint)d + 48), (std.dg*)((nint)A_0 + 48));
-        bee((std.dg*)((nint)d + 72), (std.dg*)((nint)A_0 + 72));
+        StringAssignOperator((std.basic_string_char*)d, (std.basic_string_char*)A_0);
+        StringAssignOperator((std.basic_string_char*)((nint)d + 24), (std.basic_string_char*)((nint)A_0 + 24));
+        StringAssignOperator((std.basic_string_char*)((nint)d + 48), (std.basic_string_char*)((nint)A_0 + 48));
+        StringAssignOperator((std.basic_string_char*)((nint)d + 72), (std.basic_string_char*)((nint)A_0 + 72));
         UserInfo* e = d;
         return e;
     }
-    unsafe internal static void baw(FNEActivationHelperWin* d)
+    unsafe internal static void DestroyActivationHelperWin(FNEActivationHelperWin* d)
     {
-        bnl((FNEActivationHelperBase*)d);
+        DestroyFNEActivationHelperBase((FNEActivationHelperBase*)d);
     }
-    unsafe internal static std.kx* bay(std.kx* d, std.kx* A_0)
+    unsafe internal static std.kx* CopyStatelessObject(std.kx* d, std.kx* A_0)
     {
         return d;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool bbh(string url, [MarshalAs(UnmanagedType.U1)] bool initial)
+    internal static bool AcceptAnyUrl(string url, [MarshalAs(UnmanagedType.U1)] bool initial)
     {
         bool d = true;
         return d;
     }
-    unsafe internal static void bbn(ProgInfo* d)
+    unsafe internal static void DestroyProgInfo(ProgInfo* d)
     {
-        bes((std.dq*)d);
+        ProductLevelVectorTidy((std.vector_ValidProductAndLevel*)d);
     }
-    unsafe internal static void bbu(UTF8String* d)
+    unsafe internal static void DestroyUTF8String(UTF8String* d)
     {
-        cpc((UTF8StringBase*)d);
+        DestroyUTF8StringBase((UTF8StringBase*)d);
     }
     /// <summary>
-    /// Returns false whenever bcb gives anything other than -1. When bcb gives -1, the result is
-    /// true unless tryToActivate is set and bbp then succeeds.
+    /// Returns false whenever CheckActivatedAndWarn gives anything other than -1. When CheckActivatedAndWarn gives -1, the result is
+    /// true unless tryToActivate is set and TryToActivate then succeeds.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool bbz(ActivateCheck* d, [MarshalAs(UnmanagedType.U1)] bool showWarning, [MarshalAs(UnmanagedType.U1)] bool tryToActivate)
+    unsafe internal static bool IsStillNotActivated(ActivateCheck* d, [MarshalAs(UnmanagedType.U1)] bool showWarning, [MarshalAs(UnmanagedType.U1)] bool tryToActivate)
     {
         bool e;
-        if (bcb(d, showWarning) != -1)
+        if (CheckActivatedAndWarn(d, showWarning) != -1)
         {
             e = false;
         }
@@ -171,7 +171,7 @@ internal partial class Module1
         else
         {
             int f;
-            if (!bbp(d))
+            if (!TryToActivate(d))
             {
                 f = 1;
             }
@@ -184,55 +184,55 @@ internal partial class Module1
         return e;
     }
     /// <summary>
-    /// The static flag ada chooses whether bce or bcd runs; both take the same ActivateCheck.
+    /// The static flag useLegacyActivation chooses whether GetLegacyActivationStatus or GetFNEActivationStatus runs; both take the same ActivateCheck.
     /// </summary>
-    unsafe internal static ActivationReturnValue bcc(ActivateCheck* d)
+    unsafe internal static ActivationReturnValue GetActivationStatus(ActivateCheck* d)
     {
         ActivationReturnValue e;
-        if (ada)
+        if (useLegacyActivation)
         {
-            e = bce(d);
+            e = GetLegacyActivationStatus(d);
         }
         else
         {
-            e = bcd(d);
+            e = GetFNEActivationStatus(d);
         }
         return e;
     }
     /// <summary>
-    /// The ProgInfo sits 96 bytes into ActivateCheck, and this overload and bcg forward to their
+    /// The ProgInfo sits 96 bytes into ActivateCheck, and this overload and GetActivatedSku forward to their
     /// ProgInfo counterparts.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool bcf(ActivateCheck* d, [MarshalAs(UnmanagedType.U1)] bool fastFNECheck)
+    unsafe internal static bool IsProductActivated(ActivateCheck* d, [MarshalAs(UnmanagedType.U1)] bool fastFNECheck)
     {
-        bool e = bcf((ProgInfo*)((nint)d + 96), fastFNECheck);
+        bool e = IsProductActivated((ProgInfo*)((nint)d + 96), fastFNECheck);
         return e;
     }
-    unsafe internal static SKUActivated bcg(ActivateCheck* d, [MarshalAs(UnmanagedType.U1)] bool fastFNECheck)
+    unsafe internal static SKUActivated GetActivatedSku(ActivateCheck* d, [MarshalAs(UnmanagedType.U1)] bool fastFNECheck)
     {
-        SKUActivated e = bcg((ProgInfo*)((nint)d + 96), fastFNECheck);
+        SKUActivated e = GetActivatedSku((ProgInfo*)((nint)d + 96), fastFNECheck);
         return e;
     }
     /// <summary>
     /// Product, level and office version are ints at offsets 12, 16 and 20 of that ProgInfo. They
     /// are cast to their enums without range checks.
     /// </summary>
-    unsafe internal static ProdCode bcq(ActivateCheck* d)
+    unsafe internal static ProdCode GetActivateCheckProduct(ActivateCheck* d)
     {
         ProdCode e;
         ProdCode f = (ProdCode)(*(int*)((nint)d + 96 + 12));
         e = f;
         return e;
     }
-    unsafe internal static LevCode bct(ActivateCheck* d)
+    unsafe internal static LevCode GetActivateCheckLevel(ActivateCheck* d)
     {
         LevCode e;
         LevCode f = (LevCode)(*(int*)((nint)d + 96 + 16));
         e = f;
         return e;
     }
-    unsafe internal static OfficeVer bcu(ActivateCheck* d)
+    unsafe internal static OfficeVer GetActivateCheckVersion(ActivateCheck* d)
     {
         OfficeVer e;
         OfficeVer f = (OfficeVer)(*(int*)((nint)d + 96 + 20));
@@ -243,20 +243,20 @@ internal partial class Module1
     /// Entries are 88 bytes each. The end pointer at offset 4 minus the begin pointer at offset 0,
     /// divided by 88, gives the count; 176 bytes means 2 entries.
     /// </summary>
-    unsafe internal static uint bda(std.kz* d)
+    unsafe internal static uint LicenseVectorSize(std.vector_FNELicense* d)
     {
         uint e = (uint)((*(int*)(((nint)d + 4)) - *(int*)d) / 88);
         return e;
     }
-    unsafe internal static void bdb(std.kz* d)
+    unsafe internal static void DestroyLicenseVector(std.vector_FNELicense* d)
     {
-        ben(d);
+        LicenseVectorTidy(d);
     }
     /// <summary>
     /// Zeroing the begin, end and storage-end words gives an empty container with no storage, so
     /// both count and capacity read 0.
     /// </summary>
-    unsafe internal static std.kz* bdc(std.kz* d)
+    unsafe internal static std.vector_FNELicense* InitLicenseVector(std.vector_FNELicense* d)
     {
         *(int*)d = 0;
         *(int*)((nint)d + 4) = 0;
@@ -266,9 +266,9 @@ internal partial class Module1
     /// <summary>
     /// Indexes the array of 24-byte strings directly. _Pos is not checked against the count.
     /// </summary>
-    unsafe internal static std.dg* bdd(std.la* d, uint _Pos)
+    unsafe internal static std.basic_string_char* StringVectorAt(std.vector_basic_string_char* d, uint _Pos)
     {
-        std.dg* e = (std.dg*)(*(nint*)d + (int)(_Pos * 24u));
+        std.basic_string_char* e = (std.basic_string_char*)(*(nint*)d + (int)(_Pos * 24u));
         return e;
     }
     /// <summary>
@@ -276,7 +276,7 @@ internal partial class Module1
     /// container.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool bde(std.la* d)
+    unsafe internal static bool StringVectorEmpty(std.vector_basic_string_char* d)
     {
         int f;
         if (*(int*)d == *(int*)((nint)d + 4))
@@ -290,22 +290,22 @@ internal partial class Module1
         bool e = f != 0;
         return e;
     }
-    unsafe internal static std.dg* bdf(std.la* d)
+    unsafe internal static std.basic_string_char* StringVectorEnd(std.vector_basic_string_char* d)
     {
-        std.dg* e = *(std.dg**)((nint)d + 4);
+        std.basic_string_char* e = *(std.basic_string_char**)((nint)d + 4);
         return e;
     }
-    unsafe internal static std.dg* bdg(std.la* d)
+    unsafe internal static std.basic_string_char* StringVectorBegin(std.vector_basic_string_char* d)
     {
-        std.dg* e = *(std.dg**)d;
+        std.basic_string_char* e = *(std.basic_string_char**)d;
         return e;
     }
-    unsafe internal static void bdh(std.la* d)
+    unsafe internal static void DestroyStringVector(std.vector_basic_string_char* d)
     {
-        beo(d);
+        StringVectorTidy(d);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool bdi(std.dq* d)
+    unsafe internal static bool ProductLevelVectorEmpty(std.vector_ValidProductAndLevel* d)
     {
         int f;
         if (*(int*)d == *(int*)((nint)d + 4))
@@ -319,39 +319,39 @@ internal partial class Module1
         bool e = f != 0;
         return e;
     }
-    unsafe internal static void bdj(std.dq* d, ProgInfo.ValidProductAndLevel* _Val)
+    unsafe internal static void PushBackProductLevel(std.vector_ValidProductAndLevel* d, ProgInfo.ValidProductAndLevel* _Val)
     {
-        bdk(d, _Val);
+        EmplaceBackProductLevel(d, _Val);
     }
-    unsafe internal static void bdm(std.dq* d)
+    unsafe internal static void DestroyProductLevelVector(std.vector_ValidProductAndLevel* d)
     {
-        bes(d);
+        ProductLevelVectorTidy(d);
     }
-    unsafe internal static std.dq* bdn(std.dq* d)
+    unsafe internal static std.vector_ValidProductAndLevel* InitProductLevelVector(std.vector_ValidProductAndLevel* d)
     {
         *(int*)d = 0;
         *(int*)((nint)d + 4) = 0;
         *(int*)((nint)d + 8) = 0;
         return d;
     }
-    unsafe internal static sbyte* bdp(std.lb* d)
+    unsafe internal static sbyte* GetStringIteratorPointer(std._String_const_iterator_char* d)
     {
         sbyte* e = *(sbyte**)d;
         return e;
     }
-    unsafe internal static sbyte* bdr(std.ld* d)
+    unsafe internal static sbyte* GetStringConstIteratorPointer(std._String_iterator_char* d)
     {
         sbyte* e = *(sbyte**)d;
         return e;
     }
-    unsafe internal static std.dv* bds(std.dv* d, [MarshalAs(UnmanagedType.U2)] char _Ch)
+    unsafe internal static std.basic_string_wchar* WideStringAppendChar(std.basic_string_wchar* d, [MarshalAs(UnmanagedType.U2)] char _Ch)
     {
-        bfj(d, _Ch);
-        std.dv* e = d;
+        WideStringPushBack(d, _Ch);
+        std.basic_string_wchar* e = d;
         return e;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool bdw(std.dg* d)
+    unsafe internal static bool StringIsEmpty(std.basic_string_char* d)
     {
         int f;
         if (*(int*)((nint)d + 16) == 0)
@@ -365,12 +365,12 @@ internal partial class Module1
         bool e = f != 0;
         return e;
     }
-    unsafe internal static uint bdx(std.dg* d)
+    unsafe internal static uint StringSize(std.basic_string_char* d)
     {
         uint e = (uint)(*(int*)((nint)d + 16));
         return e;
     }
-    unsafe internal static uint bdy(std.dg* d)
+    unsafe internal static uint StringLength(std.basic_string_char* d)
     {
         uint e = (uint)(*(int*)((nint)d + 16));
         return e;
@@ -380,7 +380,7 @@ internal partial class Module1
     /// at offset 0. Below that, the characters sit inside the 24-byte object itself. Every narrow
     /// reader below repeats this test before touching the characters.
     /// </summary>
-    unsafe internal static sbyte* bdz(std.dg* d)
+    unsafe internal static sbyte* GetStringChars(std.basic_string_char* d)
     {
         sbyte* e = (sbyte*)d;
         int l;
@@ -403,9 +403,9 @@ internal partial class Module1
     /// Returns a pointer _Off bytes into the characters. _Off is not checked against the size at
     /// offset 16.
     /// </summary>
-    unsafe internal static sbyte* bea(std.dg* d, uint _Off)
+    unsafe internal static sbyte* StringCharAt(std.basic_string_char* d, uint _Off)
     {
-        std.fc* e = (std.fc*)d;
+        std._String_val_char* e = (std._String_val_char*)d;
         sbyte* f = (sbyte*)e;
         int n;
         if (16u <= (uint)(*(int*)((nint)e + 20)))
@@ -427,9 +427,9 @@ internal partial class Module1
     /// The result is the start of the characters plus the size at offset 16, which is one past the
     /// last character.
     /// </summary>
-    unsafe internal static std.lb* beb(std.dg* d, std.lb* e)
+    unsafe internal static std._String_const_iterator_char* GetStringEndIterator(std.basic_string_char* d, std._String_const_iterator_char* e)
     {
-        std.fc* f = (std.fc*)d;
+        std._String_val_char* f = (std._String_val_char*)d;
         sbyte* l = (sbyte*)f;
         int r;
         if (16u <= (uint)(*(int*)((nint)f + 20)))
@@ -444,15 +444,15 @@ internal partial class Module1
         {
             l = *(sbyte**)f;
         }
-        std.lb* n;
+        std._String_const_iterator_char* n;
         sbyte* p = (sbyte*)((nint)l + *(int*)((nint)f + 16));
         *(sbyte**)e = p;
         n = e;
         return n;
     }
-    unsafe internal static std.ld* beb(std.dg* d, std.ld* e)
+    unsafe internal static std._String_iterator_char* GetStringEndIterator(std.basic_string_char* d, std._String_iterator_char* e)
     {
-        std.fc* f = (std.fc*)d;
+        std._String_val_char* f = (std._String_val_char*)d;
         sbyte* l = (sbyte*)f;
         int r;
         if (16u <= (uint)(*(int*)((nint)f + 20)))
@@ -467,7 +467,7 @@ internal partial class Module1
         {
             l = *(sbyte**)f;
         }
-        std.ld* n;
+        std._String_iterator_char* n;
         sbyte* p = (sbyte*)((nint)l + *(int*)((nint)f + 16));
         *(sbyte**)e = p;
         n = e;
@@ -477,19 +477,19 @@ internal partial class Module1
     /// The length comes from strlen, so _Ptr must be zero-terminated, and anything after its first
     /// zero byte is left out.
     /// </summary>
-    unsafe internal static std.dg* bec(std.dg* d, sbyte* _Ptr)
+    unsafe internal static std.basic_string_char* StringAppend(std.basic_string_char* d, sbyte* _Ptr)
     {
-        std.dg* e;
+        std.basic_string_char* e;
         uint f = strlen(_Ptr);
-        e = bec(d, _Ptr, f);
+        e = StringAppend(d, _Ptr, f);
         return e;
     }
     /// <summary>
     /// Uses the stored size rather than strlen, so zero bytes inside _Right are appended as well.
     /// </summary>
-    unsafe internal static std.dg* bec(std.dg* d, std.dg* _Right)
+    unsafe internal static std.basic_string_char* StringAppend(std.basic_string_char* d, std.basic_string_char* _Right)
     {
-        std.fc* e = (std.fc*)_Right;
+        std._String_val_char* e = (std._String_val_char*)_Right;
         sbyte* f = (sbyte*)e;
         int n;
         if (16u <= (uint)(*(int*)((nint)e + 20)))
@@ -504,39 +504,39 @@ internal partial class Module1
         {
             f = *(sbyte**)e;
         }
-        std.dg* l = bec(d, f, (uint)(*(int*)(((nint)e + 16))));
+        std.basic_string_char* l = StringAppend(d, f, (uint)(*(int*)(((nint)e + 16))));
         return l;
     }
-    unsafe internal static std.dg* bed(std.dg* d, sbyte* _Ptr)
+    unsafe internal static std.basic_string_char* StringAppendOperator(std.basic_string_char* d, sbyte* _Ptr)
     {
-        std.dg* e;
+        std.basic_string_char* e;
         uint f = strlen(_Ptr);
-        e = bec(d, _Ptr, f);
+        e = StringAppend(d, _Ptr, f);
         return e;
     }
-    unsafe internal static std.dg* bed(std.dg* d, std.dg* _Right)
+    unsafe internal static std.basic_string_char* StringAppendOperator(std.basic_string_char* d, std.basic_string_char* _Right)
     {
-        std.dg* e = bec(d, _Right);
+        std.basic_string_char* e = StringAppend(d, _Right);
         return e;
     }
-    unsafe internal static std.dg* bee(std.dg* d, sbyte* _Ptr)
+    unsafe internal static std.basic_string_char* StringAssignOperator(std.basic_string_char* d, sbyte* _Ptr)
     {
-        std.dg* e;
+        std.basic_string_char* e;
         uint f = strlen(_Ptr);
-        e = axr(d, _Ptr, f);
+        e = StringAssign(d, _Ptr, f);
         return e;
     }
     /// <summary>
-    /// The identity check keeps axr from reading the source buffer while it rewrites that same
+    /// The identity check keeps StringAssign from reading the source buffer while it rewrites that same
     /// string. Assigning a string to itself returns d unchanged.
     /// </summary>
-    unsafe internal static std.dg* bee(std.dg* d, std.dg* _Right)
+    unsafe internal static std.basic_string_char* StringAssignOperator(std.basic_string_char* d, std.basic_string_char* _Right)
     {
-        std.fc* e;
+        std._String_val_char* e;
         sbyte* f;
         if (d != _Right)
         {
-            e = (std.fc*)_Right;
+            e = (std._String_val_char*)_Right;
             f = (sbyte*)e;
             int n;
             if (16u <= (uint)(*(int*)((nint)e + 20)))
@@ -551,75 +551,75 @@ internal partial class Module1
             {
                 f = *(sbyte**)e;
             }
-            axr(d, f, (uint)(*(int*)(((nint)e + 16))));
+            StringAssign(d, f, (uint)(*(int*)(((nint)e + 16))));
         }
-        std.dg* l = d;
+        std.basic_string_char* l = d;
         return l;
     }
-    unsafe internal static void bef(std.et* d)
+    unsafe internal static void IgnoreWideStringAlloc(std._String_alloc_wchar* d)
     {
     }
-    unsafe internal static void beg(std.ex* d)
+    unsafe internal static void IgnoreWideStringPair(std._Compressed_pair_String_val_wchar* d)
     {
     }
-    unsafe internal static void beh(std.fb* d)
+    unsafe internal static void IgnoreWideStringVal(std._String_val_wchar* d)
     {
     }
-    unsafe internal static std.dg** bei(std.lh* d)
+    unsafe internal static std.basic_string_char** GetStringVectorLastSlot(std._Vector_alloc_basic_string_char* d)
     {
-        std.dg** e = (std.dg**)((nint)d + 4);
+        std.basic_string_char** e = (std.basic_string_char**)((nint)d + 4);
         return e;
     }
-    unsafe internal static std.dg** cru(std.lh* d)
+    unsafe internal static std.basic_string_char** GetStringVectorLastSlotConst(std._Vector_alloc_basic_string_char* d)
     {
-        std.dg** e = (std.dg**)((nint)d + 4);
+        std.basic_string_char** e = (std.basic_string_char**)((nint)d + 4);
         return e;
     }
-    unsafe internal static std.dg** bej(std.lh* d)
+    unsafe internal static std.basic_string_char** GetStringVectorFirstSlot(std._Vector_alloc_basic_string_char* d)
     {
-        std.dg** e = (std.dg**)d;
+        std.basic_string_char** e = (std.basic_string_char**)d;
         return e;
     }
-    unsafe internal static std.dg** crv(std.lh* d)
+    unsafe internal static std.basic_string_char** GetStringVectorFirstSlotConst(std._Vector_alloc_basic_string_char* d)
     {
-        std.dg** e = (std.dg**)d;
+        std.basic_string_char** e = (std.basic_string_char**)d;
         return e;
     }
-    unsafe internal static FNELicense** bek(std.li* d)
+    unsafe internal static FNELicense** GetLicenseLastSlot(std._Vector_alloc_FNELicense* d)
     {
         FNELicense** e = (FNELicense**)((nint)d + 4);
         return e;
     }
-    unsafe internal static FNELicense** bel(std.li* d)
+    unsafe internal static FNELicense** GetLicenseFirstSlot(std._Vector_alloc_FNELicense* d)
     {
         FNELicense** e = (FNELicense**)d;
         return e;
     }
-    unsafe internal static std.li* bem(std.li* d)
+    unsafe internal static std._Vector_alloc_FNELicense* InitLicenseVectorPairDefault(std._Vector_alloc_FNELicense* d)
     {
         *(int*)d = 0;
         *(int*)((nint)d + 4) = 0;
         *(int*)((nint)d + 8) = 0;
         return d;
     }
-    unsafe internal static ProgInfo.ValidProductAndLevel** cri(std.fe* d)
+    unsafe internal static ProgInfo.ValidProductAndLevel** GetProductLevelLastSlotConst(std._Vector_alloc_ValidProductAndLevel* d)
     {
         ProgInfo.ValidProductAndLevel** e = (ProgInfo.ValidProductAndLevel**)((nint)d + 4);
         return e;
     }
-    unsafe internal static std.ff* bep(std.fe* d)
+    unsafe internal static std.allocator_ValidProductAndLevel* GetProductLevelAllocator(std._Vector_alloc_ValidProductAndLevel* d)
     {
-        std.ff* e = (std.ff*)d;
+        std.allocator_ValidProductAndLevel* e = (std.allocator_ValidProductAndLevel*)d;
         return e;
     }
-    unsafe internal static std.fe* beq(std.fe* d)
+    unsafe internal static std._Vector_alloc_ValidProductAndLevel* InitProductLevelVectorPair(std._Vector_alloc_ValidProductAndLevel* d)
     {
         *(int*)d = 0;
         *(int*)((nint)d + 4) = 0;
         *(int*)((nint)d + 8) = 0;
         return d;
     }
-    unsafe internal static void ber(std.dq* d, ProgInfo.ValidProductAndLevel* A_0, ProgInfo.ValidProductAndLevel* A_1)
+    unsafe internal static void OrphanProductLevelRange(std.vector_ValidProductAndLevel* d, ProgInfo.ValidProductAndLevel* A_0, ProgInfo.ValidProductAndLevel* A_1)
     {
     }
     /// <summary>
@@ -627,7 +627,7 @@ internal partial class Module1
     /// entry fits without reallocating.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool bet(std.dq* d)
+    unsafe internal static bool HasUnusedProductLevelCapacity(std.vector_ValidProductAndLevel* d)
     {
         int f;
         if (*(int*)((nint)d + 8) != *(int*)((nint)d + 4))
@@ -641,55 +641,55 @@ internal partial class Module1
         bool e = f != 0;
         return e;
     }
-    unsafe internal static void beu(std.fb._Bxty* d)
+    unsafe internal static void IgnoreWideStringBuffer(std._String_val_wchar._Bxty* d)
     {
     }
-    unsafe internal static std.fb* bev(std.et* d)
+    unsafe internal static std._String_val_wchar* GetWideStringVal(std._String_alloc_wchar* d)
     {
-        std.fb* e = (std.fb*)d;
+        std._String_val_wchar* e = (std._String_val_wchar*)d;
         return e;
     }
-    unsafe internal static std.fo* bew(std.et* d)
+    unsafe internal static std.allocator_wchar* GetWideStringAllocator(std._String_alloc_wchar* d)
     {
-        std.fo* e = (std.fo*)d;
+        std.allocator_wchar* e = (std.allocator_wchar*)d;
         return e;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool bey(std.en.sentry* d)
+    unsafe internal static bool StreamSentryOk(std.basic_ostream_char.sentry* d)
     {
         bool e = *(byte*)((nint)d + 4) != 0;
         return e;
     }
     /// <summary>
-    /// Moves the stored position back by _Off, done by adding the negated offset; bgu and bgv move
+    /// Moves the stored position back by _Off, done by adding the negated offset; AdvanceStringIterator and AdvanceStringDataIterator move
     /// it forward.
     /// </summary>
-    unsafe internal static std.lb* bfb(std.lb* d, int _Off)
+    unsafe internal static std._String_const_iterator_char* RetreatStringIterator(std._String_const_iterator_char* d, int _Off)
     {
         *(int*)d = *(int*)d + -_Off;
-        std.lb* e = d;
+        std._String_const_iterator_char* e = d;
         return e;
     }
-    unsafe internal static std.lb* bfc(std.lb* d, sbyte* _Parg, std._Container_base0* _Pstring)
+    unsafe internal static std._String_const_iterator_char* InitStringIterator(std._String_const_iterator_char* d, sbyte* _Parg, std._Container_base0* _Pstring)
     {
         *(sbyte**)d = _Parg;
         return d;
     }
-    unsafe internal static std.ld* bfd(std.ld* d, int _Off)
+    unsafe internal static std._String_iterator_char* RetreatStringConstIterator(std._String_iterator_char* d, int _Off)
     {
         *(int*)d = *(int*)d + -_Off;
-        std.ld* e = d;
+        std._String_iterator_char* e = d;
         return e;
     }
-    unsafe internal static std.ld* bfe(std.ld* d, sbyte* _Parg, std._Container_base0* _Pstring)
+    unsafe internal static std._String_iterator_char* InitStringConstIterator(std._String_iterator_char* d, sbyte* _Parg, std._Container_base0* _Pstring)
     {
         *(sbyte**)d = _Parg;
         return d;
     }
-    unsafe internal static void bff(std.eu* d, std.fi* _Al)
+    unsafe internal static void IgnoreStringAllocatorCopy(std._String_alloc_char* d, std.allocator_char* _Al)
     {
     }
-    unsafe internal static void bfg(std.eu* d, std.fi* _Al)
+    unsafe internal static void IgnoreStringAllocatorMove(std._String_alloc_char* d, std.allocator_char* _Al)
     {
     }
     /// <summary>
@@ -697,9 +697,9 @@ internal partial class Module1
     /// chars plus the terminator in 16 bytes. Any heap buffer held before is not released here, so
     /// call this only on raw or moved-from storage.
     /// </summary>
-    unsafe internal static void bfi(std.dv* d)
+    unsafe internal static void InitEmptyWideString(std.basic_string_wchar* d)
     {
-        std.fb* e = (std.fb*)d;
+        std._String_val_wchar* e = (std._String_val_wchar*)d;
         *(int*)((nint)e + 16) = 0;
         *(int*)((nint)e + 20) = 7;
         char f = '\0';
@@ -710,24 +710,24 @@ internal partial class Module1
     /// _Old_size + 2 chars. For _Old_size 3 this copies 6 bytes, puts _Ch at byte 6 and the zero at
     /// byte 8.
     /// </summary>
-    unsafe internal static void bfk(std.ae.__l2.bx* d, char* _New_ptr, char* _Old_ptr, uint _Old_size, [MarshalAs(UnmanagedType.U2)] char _Ch)
+    unsafe internal static void FillWidePushBackBuffer(std.basic_string_wchar_push_back_lambda.__l2.bx* d, char* _New_ptr, char* _Old_ptr, uint _Old_size, [MarshalAs(UnmanagedType.U2)] char _Ch)
     {
         memcpy(_New_ptr, _Old_ptr, (uint)(_Old_size * 2u));
         *(char*)((nint)_New_ptr + (int)(_Old_size * 2u)) = _Ch;
         char e = '\0';
         *(char*)((nint)_New_ptr + (int)((_Old_size + 1u) * 2u)) = e;
     }
-    unsafe internal static std.dv* bfl(std.dv* d, char* _Ptr)
+    unsafe internal static std.basic_string_wchar* WideStringAssign(std.basic_string_wchar* d, char* _Ptr)
     {
-        std.dv* e;
+        std.basic_string_wchar* e;
         uint f = wcslen(_Ptr);
-        e = bfl(d, _Ptr, f);
+        e = WideStringAssign(d, _Ptr, f);
         return e;
     }
     /// <summary>
     /// _New_ptr needs _Count + 1 chars; the extra one holds the terminator.
     /// </summary>
-    unsafe internal static void bfm(std.w.__l2.bz* d, char* _New_ptr, uint _Count, char* _Ptr)
+    unsafe internal static void FillWideAssignBuffer(std.basic_string_wchar_assign_lambda.__l2.bz* d, char* _New_ptr, uint _Count, char* _Ptr)
     {
         memcpy(_New_ptr, _Ptr, (uint)(_Count * 2u));
         char e = '\0';
@@ -737,102 +737,102 @@ internal partial class Module1
     /// Takes over all 24 bytes of _Right, including any heap pointer, then resets _Right to empty.
     /// Without the reset, both strings would refer to the same buffer.
     /// </summary>
-    unsafe internal static void bfn(std.dv* d, std.dv* _Right, std.bu __unnamed001)
+    unsafe internal static void WideStringMoveFrom(std.basic_string_wchar* d, std.basic_string_wchar* _Right, std.true_type __unnamed001)
     {
-        std.fb* e;
+        std._String_val_wchar* e;
         char f;
         byte* l, n;
-        std.fb* p = (std.fb*)_Right;
+        std._String_val_wchar* p = (std._String_val_wchar*)_Right;
         n = (byte*)d;
         l = (byte*)p;
         memcpy(n, l, 24u);
-        e = (std.fb*)_Right;
+        e = (std._String_val_wchar*)_Right;
         *(int*)((nint)e + 16) = 0;
         *(int*)((nint)e + 20) = 7;
         f = '\0';
         *(char*)((nint)e + unchecked(2 * 0)) = f;
     }
-    unsafe internal static std.fi* bfp(std.dg* d, std.fi* e)
+    unsafe internal static std.allocator_char* GetStringAllocator(std.basic_string_char* d, std.allocator_char* e)
     {
-        std.fi* f = e;
+        std.allocator_char* f = e;
         return f;
     }
     /// <summary>
     /// Builds the old text, then _Ptr, then a zero byte, so _New_ptr needs _Old_size + _Count + 1
     /// bytes. With an old size of 5 and a count of 3, the terminator lands at byte 8.
     /// </summary>
-    unsafe internal static void bfq(std.h.__l2.cf* d, sbyte* _New_ptr, sbyte* _Old_ptr, uint _Old_size, sbyte* _Ptr, uint _Count)
+    unsafe internal static void StringAppendToNewBuffer(std.basic_string_char_append_lambda.__l2.cf* d, sbyte* _New_ptr, sbyte* _Old_ptr, uint _Old_size, sbyte* _Ptr, uint _Count)
     {
         memcpy(_New_ptr, _Old_ptr, _Old_size);
         memcpy((void*)((nint)_New_ptr + (int)(_Old_size)), _Ptr, _Count);
         sbyte e = 0;
         *(sbyte*)((nint)_New_ptr + (int)(_Old_size + _Count)) = e;
     }
-    unsafe internal static char* bfs(char* _First1, char* _First2, uint _Count)
+    unsafe internal static char* WideCharTraitsCopy(char* _First1, char* _First2, uint _Count)
     {
         char* d = (char*)memcpy(_First1, _First2, (uint)(_Count * 2u));
         return d;
     }
-    unsafe internal static std.dg** bft(std.lh* d)
+    unsafe internal static std.basic_string_char** GetStringVectorCapacityEndSlot(std._Vector_alloc_basic_string_char* d)
     {
-        std.dg** e = (std.dg**)((nint)d + 8);
+        std.basic_string_char** e = (std.basic_string_char**)((nint)d + 8);
         return e;
     }
-    unsafe internal static std.lj* bfu(std.lh* d)
+    unsafe internal static std._Vector_val_basic_string_char* GetStringVectorData(std._Vector_alloc_basic_string_char* d)
     {
-        std.lj* e = (std.lj*)d;
+        std._Vector_val_basic_string_char* e = (std._Vector_val_basic_string_char*)d;
         return e;
     }
-    unsafe internal static std.lj* csc(std.lh* d)
+    unsafe internal static std._Vector_val_basic_string_char* GetStringVectorDataConst(std._Vector_alloc_basic_string_char* d)
     {
-        std.lj* e = (std.lj*)d;
+        std._Vector_val_basic_string_char* e = (std._Vector_val_basic_string_char*)d;
         return e;
     }
-    unsafe internal static std.lk* bfv(std.lh* d)
+    unsafe internal static std.allocator_basic_string_char* GetStringVectorAllocator(std._Vector_alloc_basic_string_char* d)
     {
-        std.lk* e = (std.lk*)d;
+        std.allocator_basic_string_char* e = (std.allocator_basic_string_char*)d;
         return e;
     }
-    unsafe internal static void bfw(std.lh* d)
+    unsafe internal static void IgnoreStringVectorPair(std._Vector_alloc_basic_string_char* d)
     {
     }
-    unsafe internal static FNELicense** bfx(std.li* d)
+    unsafe internal static FNELicense** GetLicenseCapacityEndSlot(std._Vector_alloc_FNELicense* d)
     {
         FNELicense** e = (FNELicense**)((nint)d + 8);
         return e;
     }
-    unsafe internal static FNELicense** crw(std.li* d)
+    unsafe internal static FNELicense** GetLicenseLastSlotConst(std._Vector_alloc_FNELicense* d)
     {
         FNELicense** e = (FNELicense**)((nint)d + 4);
         return e;
     }
-    unsafe internal static FNELicense** crx(std.li* d)
+    unsafe internal static FNELicense** GetLicenseFirstSlotConst(std._Vector_alloc_FNELicense* d)
     {
         FNELicense** e = (FNELicense**)d;
         return e;
     }
-    unsafe internal static std.lm* bfy(std.li* d)
+    unsafe internal static std._Vector_val_FNELicense* GetLicenseVectorData(std._Vector_alloc_FNELicense* d)
     {
-        std.lm* e = (std.lm*)d;
+        std._Vector_val_FNELicense* e = (std._Vector_val_FNELicense*)d;
         return e;
     }
-    unsafe internal static std.ln* bfz(std.li* d)
+    unsafe internal static std.allocator_FNELicense* GetLicensePairAllocator(std._Vector_alloc_FNELicense* d)
     {
-        std.ln* e = (std.ln*)d;
+        std.allocator_FNELicense* e = (std.allocator_FNELicense*)d;
         return e;
     }
-    unsafe internal static void bga(std.li* d)
+    unsafe internal static void IgnoreLicenseVectorPair(std._Vector_alloc_FNELicense* d)
     {
     }
-    unsafe internal static void bgb(std.kz* d, FNELicense* _First, FNELicense* _Last)
+    unsafe internal static void DestroyLicenseVectorRange(std.vector_FNELicense* d, FNELicense* _First, FNELicense* _Last)
     {
-        big(_First, _Last, (std.ln*)d);
+        DestroyLicenseRange(_First, _Last, (std.allocator_FNELicense*)d);
     }
     /// <summary>
     /// Same division, but measured to offset 8, the end of the allocated storage, so this gives
     /// capacity rather than count.
     /// </summary>
-    unsafe internal static uint bgc(std.kz* d)
+    unsafe internal static uint GetLicenseVectorCapacity(std.vector_FNELicense* d)
     {
         uint e = (uint)((*(int*)((nint)d + 8) - *(int*)d) / 88);
         return e;
@@ -840,55 +840,55 @@ internal partial class Module1
     /// <summary>
     /// Capacity in 24-byte string slots; 72 bytes of storage holds 3.
     /// </summary>
-    unsafe internal static uint bgf(std.la* d)
+    unsafe internal static uint GetStringVectorCapacity(std.vector_basic_string_char* d)
     {
         uint e = (uint)((*(int*)((nint)d + 8) - *(int*)d) / 24);
         return e;
     }
-    unsafe internal static std.ff* bgh(std.fk* d)
+    unsafe internal static std.allocator_ValidProductAndLevel* GetProductLevelStorageAllocator(std._Compressed_pair_Vector_val_ValidProductAndLevel* d)
     {
-        std.ff* e = (std.ff*)d;
+        std.allocator_ValidProductAndLevel* e = (std.allocator_ValidProductAndLevel*)d;
         return e;
     }
-    unsafe internal static ProgInfo.ValidProductAndLevel** bgi(std.fe* d)
-    {
-        ProgInfo.ValidProductAndLevel** e = (ProgInfo.ValidProductAndLevel**)((nint)d + 8);
-        return e;
-    }
-    unsafe internal static ProgInfo.ValidProductAndLevel** csi(std.fe* d)
+    unsafe internal static ProgInfo.ValidProductAndLevel** GetProductLevelCapacityEndSlot(std._Vector_alloc_ValidProductAndLevel* d)
     {
         ProgInfo.ValidProductAndLevel** e = (ProgInfo.ValidProductAndLevel**)((nint)d + 8);
         return e;
     }
-    unsafe internal static ProgInfo.ValidProductAndLevel** crj(std.fe* d)
+    unsafe internal static ProgInfo.ValidProductAndLevel** GetProductLevelCapacityEndSlotConst(std._Vector_alloc_ValidProductAndLevel* d)
+    {
+        ProgInfo.ValidProductAndLevel** e = (ProgInfo.ValidProductAndLevel**)((nint)d + 8);
+        return e;
+    }
+    unsafe internal static ProgInfo.ValidProductAndLevel** GetProductLevelFirstSlotConst(std._Vector_alloc_ValidProductAndLevel* d)
     {
         ProgInfo.ValidProductAndLevel** e = (ProgInfo.ValidProductAndLevel**)d;
         return e;
     }
-    unsafe internal static std.fl* crn(std.fe* d)
+    unsafe internal static std._Vector_val_ValidProductAndLevel* GetProductLevelVectorDataConst(std._Vector_alloc_ValidProductAndLevel* d)
     {
-        std.fl* e = (std.fl*)d;
+        std._Vector_val_ValidProductAndLevel* e = (std._Vector_val_ValidProductAndLevel*)d;
         return e;
     }
-    unsafe internal static void bgj(std.fe* d)
+    unsafe internal static void IgnoreProductLevelVectorPair(std._Vector_alloc_ValidProductAndLevel* d)
     {
     }
     /// <summary>
-    /// Capacity counterpart of bis, measured to the storage end at offset 8.
+    /// Capacity counterpart of GetProductLevelVectorSize, measured to the storage end at offset 8.
     /// </summary>
-    unsafe internal static uint bgl(std.dq* d)
+    unsafe internal static uint GetProductLevelVectorCapacity(std.vector_ValidProductAndLevel* d)
     {
         uint e = (uint)(*(int*)((nint)d + 8) - *(int*)d >> 3);
         return e;
     }
-    unsafe internal static std.fb* bgn(std.ex* d)
+    unsafe internal static std._String_val_wchar* GetWideStringPairValue(std._Compressed_pair_String_val_wchar* d)
     {
-        std.fb* e = (std.fb*)d;
+        std._String_val_wchar* e = (std._String_val_wchar*)d;
         return e;
     }
-    unsafe internal static std.fo* bgo(std.ex* d)
+    unsafe internal static std.allocator_wchar* GetWideStringPairAllocator(std._Compressed_pair_String_val_wchar* d)
     {
-        std.fo* e = (std.fo*)d;
+        std.allocator_wchar* e = (std.allocator_wchar*)d;
         return e;
     }
     /// <summary>
@@ -896,7 +896,7 @@ internal partial class Module1
     /// the same 16 bytes that the narrow form keeps inline.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool bgp(std.fb* d)
+    unsafe internal static bool WideStringUsesHeap(std._String_val_wchar* d)
     {
         int f;
         if (8u <= (uint)(*(int*)((nint)d + 20)))
@@ -910,7 +910,7 @@ internal partial class Module1
         bool e = f != 0;
         return e;
     }
-    unsafe internal static char* bgq(std.fb* d)
+    unsafe internal static char* GetWideStringValueData(std._String_val_wchar* d)
     {
         char* e = (char*)d;
         int l;
@@ -929,107 +929,107 @@ internal partial class Module1
         char* f = e;
         return f;
     }
-    unsafe internal static std.fb* crz(std.et* d)
+    unsafe internal static std._String_val_wchar* GetWideStringBaseValueConst(std._String_alloc_wchar* d)
     {
-        std.fb* e = (std.fb*)d;
+        std._String_val_wchar* e = (std._String_val_wchar*)d;
         return e;
     }
-    unsafe internal static void bgr(std.et* d)
+    unsafe internal static void IgnoreWideStringBase(std._String_alloc_wchar* d)
     {
     }
-    unsafe internal static std.lb* bgu(std.lb* d, int _Off)
+    unsafe internal static std._String_const_iterator_char* AdvanceStringIterator(std._String_const_iterator_char* d, int _Off)
     {
         *(int*)d = *(int*)d + _Off;
-        std.lb* e = d;
+        std._String_const_iterator_char* e = d;
         return e;
     }
-    unsafe internal static std.ld* bgv(std.ld* d, int _Off)
+    unsafe internal static std._String_iterator_char* AdvanceStringDataIterator(std._String_iterator_char* d, int _Off)
     {
         *(int*)d = *(int*)d + _Off;
-        std.ld* e = d;
+        std._String_iterator_char* e = d;
         return e;
     }
-    unsafe internal static void bgx(char* _Left, char* _Right)
+    unsafe internal static void WideCharTraitsAssign(char* _Left, char* _Right)
     {
         *(ushort*)_Left = *(ushort*)_Right;
     }
     /// <summary>
-    /// Unlike bfs, which uses memcpy, this uses memmove and so tolerates overlapping ranges. _Count
+    /// Unlike WideCharTraitsCopy, which uses memcpy, this uses memmove and so tolerates overlapping ranges. _Count
     /// is in chars and is doubled to get bytes.
     /// </summary>
-    unsafe internal static char* bgy(char* _First1, char* _First2, uint _Count)
+    unsafe internal static char* WideCharTraitsMove(char* _First1, char* _First2, uint _Count)
     {
         char* d = (char*)memmove(_First1, _First2, (uint)(_Count * 2u));
         return d;
     }
-    unsafe internal static uint bgz(char* _First)
+    unsafe internal static uint WideCharTraitsLength(char* _First)
     {
         uint d = wcslen(_First);
         return d;
     }
-    unsafe internal static std.lj* bha(std.lp* d)
+    unsafe internal static std._Vector_val_basic_string_char* GetStringVectorStorageData(std._Compressed_pair_Vector_val_basic_string_char* d)
     {
-        std.lj* e = (std.lj*)d;
+        std._Vector_val_basic_string_char* e = (std._Vector_val_basic_string_char*)d;
         return e;
     }
-    unsafe internal static std.lj* csm(std.lp* d)
+    unsafe internal static std._Vector_val_basic_string_char* GetStringVectorStorageDataConst(std._Compressed_pair_Vector_val_basic_string_char* d)
     {
-        std.lj* e = (std.lj*)d;
+        std._Vector_val_basic_string_char* e = (std._Vector_val_basic_string_char*)d;
         return e;
     }
-    unsafe internal static std.lk* bhb(std.lp* d)
+    unsafe internal static std.allocator_basic_string_char* GetStringVectorStorageAllocator(std._Compressed_pair_Vector_val_basic_string_char* d)
     {
-        std.lk* e = (std.lk*)d;
+        std.allocator_basic_string_char* e = (std.allocator_basic_string_char*)d;
         return e;
     }
-    unsafe internal static std.dg** csb(std.lh* d)
+    unsafe internal static std.basic_string_char** GetStringVectorCapacityEndSlotConst(std._Vector_alloc_basic_string_char* d)
     {
-        std.dg** e = (std.dg**)((nint)d + 8);
+        std.basic_string_char** e = (std.basic_string_char**)((nint)d + 8);
         return e;
     }
-    unsafe internal static std.lm* bhc(std.lq* d)
+    unsafe internal static std._Vector_val_FNELicense* GetLicenseStorageData(std._Compressed_pair_Vector_val_FNELicense* d)
     {
-        std.lm* e = (std.lm*)d;
+        std._Vector_val_FNELicense* e = (std._Vector_val_FNELicense*)d;
         return e;
     }
-    unsafe internal static std.ln* bhd(std.lq* d)
+    unsafe internal static std.allocator_FNELicense* GetLicenseStorageAllocator(std._Compressed_pair_Vector_val_FNELicense* d)
     {
-        std.ln* e = (std.ln*)d;
+        std.allocator_FNELicense* e = (std.allocator_FNELicense*)d;
         return e;
     }
-    unsafe internal static FNELicense** cse(std.li* d)
+    unsafe internal static FNELicense** GetLicenseCapacityEndSlotConst(std._Vector_alloc_FNELicense* d)
     {
         FNELicense** e = (FNELicense**)((nint)d + 8);
         return e;
     }
-    unsafe internal static std.lm* csf(std.li* d)
+    unsafe internal static std._Vector_val_FNELicense* GetLicenseVectorDataConst(std._Vector_alloc_FNELicense* d)
     {
-        std.lm* e = (std.lm*)d;
+        std._Vector_val_FNELicense* e = (std._Vector_val_FNELicense*)d;
         return e;
     }
-    unsafe internal static std.fl* crq(std.fk* d)
+    unsafe internal static std._Vector_val_ValidProductAndLevel* GetProductLevelStorageDataConst(std._Compressed_pair_Vector_val_ValidProductAndLevel* d)
     {
-        std.fl* e = (std.fl*)d;
+        std._Vector_val_ValidProductAndLevel* e = (std._Vector_val_ValidProductAndLevel*)d;
         return e;
     }
-    unsafe internal static std.fb* csj(std.ex* d)
+    unsafe internal static std._String_val_wchar* GetWideStringPairValueConst(std._Compressed_pair_String_val_wchar* d)
     {
-        std.fb* e = (std.fb*)d;
+        std._String_val_wchar* e = (std._String_val_wchar*)d;
         return e;
     }
-    unsafe internal static std.lm* cso(std.lq* d)
+    unsafe internal static std._Vector_val_FNELicense* GetLicenseStorageDataConst(std._Compressed_pair_Vector_val_FNELicense* d)
     {
-        std.lm* e = (std.lm*)d;
+        std._Vector_val_FNELicense* e = (std._Vector_val_FNELicense*)d;
         return e;
     }
     /// <summary>
-    /// Returns the inverse of azj, while aym returns azj unchanged.
+    /// Returns the inverse of StringContentEquals, while StringEquals returns StringContentEquals unchanged.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool bhf(std.dg* _Left, std.dg* _Right)
+    unsafe internal static bool StringNotEqualsString(std.basic_string_char* _Left, std.basic_string_char* _Right)
     {
         int e;
-        if (!azj(_Left, _Right))
+        if (!StringContentEquals(_Left, _Right))
         {
             e = 1;
         }
@@ -1041,19 +1041,19 @@ internal partial class Module1
         return d;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool aym(std.dg* _Left, std.dg* _Right)
+    unsafe internal static bool StringEquals(std.basic_string_char* _Left, std.basic_string_char* _Right)
     {
-        bool d = azj(_Left, _Right);
+        bool d = StringContentEquals(_Left, _Right);
         return d;
     }
     /// <summary>
     /// Writes exactly the stored size, so zero bytes inside the string are written too and the
     /// output does not stop early.
     /// </summary>
-    unsafe internal static std.en* bhh(std.en* _Ostr, std.dg* _Str)
+    unsafe internal static std.basic_ostream_char* OutputStreamInsertString(std.basic_ostream_char* _Ostr, std.basic_string_char* _Str)
     {
         sbyte* d;
-        std.en* e;
+        std.basic_ostream_char* e;
         uint f = (uint)(*(int*)((nint)_Str + 16));
         d = (sbyte*)_Str;
         int l;
@@ -1069,119 +1069,119 @@ internal partial class Module1
         {
             d = *(sbyte**)_Str;
         }
-        e = bjm(_Ostr, d, f);
+        e = OutputStreamInsertChars(_Ostr, d, f);
         return e;
     }
-    unsafe internal static ProgInfo.ValidProductAndLevel* bhi(ProgInfo.ValidProductAndLevel* _Arg)
+    unsafe internal static ProgInfo.ValidProductAndLevel* ForwardProductLevel(ProgInfo.ValidProductAndLevel* _Arg)
     {
         ProgInfo.ValidProductAndLevel* d = _Arg;
         return d;
     }
-    unsafe internal static ProgInfo.ValidProductAndLevel* bhj(ProgInfo.ValidProductAndLevel* _Ptr)
+    unsafe internal static ProgInfo.ValidProductAndLevel* GetProductLevelAddress(ProgInfo.ValidProductAndLevel* _Ptr)
     {
         ProgInfo.ValidProductAndLevel* d = _Ptr;
         return d;
     }
-    unsafe internal static std.fo* bhm(std.fo* _Arg)
+    unsafe internal static std.allocator_wchar* ForwardWideStringAllocator(std.allocator_wchar* _Arg)
     {
-        std.fo* d = _Arg;
+        std.allocator_wchar* d = _Arg;
         return d;
     }
-    unsafe internal static std.dv* bho(std.dv* _Arg)
+    unsafe internal static std.basic_string_wchar* ForwardWideString(std.basic_string_wchar* _Arg)
     {
-        std.dv* d = _Arg;
+        std.basic_string_wchar* d = _Arg;
         return d;
     }
-    unsafe internal static std.fc* bhp(std.fc* _Val)
+    unsafe internal static std._String_val_char* AddressOfStringValue(std._String_val_char* _Val)
     {
-        std.fc* d = _Val;
+        std._String_val_char* d = _Val;
         return d;
     }
-    unsafe internal static sbyte* bhq(sbyte* _Ptr)
-    {
-        sbyte* d = _Ptr;
-        return d;
-    }
-    unsafe internal static sbyte* bhr(sbyte* _Ptr)
+    unsafe internal static sbyte* GetCharAddress(sbyte* _Ptr)
     {
         sbyte* d = _Ptr;
         return d;
     }
-    unsafe internal static std.dg* bhs(std.dg* _Val)
+    unsafe internal static sbyte* GetCharAddressConst(sbyte* _Ptr)
     {
-        std.dg* d = _Val;
+        sbyte* d = _Ptr;
         return d;
     }
-    unsafe internal static std.dg* bht(std.dg* _Val)
+    unsafe internal static std.basic_string_char* AddressOfString(std.basic_string_char* _Val)
     {
-        std.dg* d = _Val;
+        std.basic_string_char* d = _Val;
         return d;
     }
-    unsafe internal static std.lq* bhu(std.lq* d, std._Zero_then_variadic_args_t A_0)
+    unsafe internal static std.basic_string_char* AddressOfStringConst(std.basic_string_char* _Val)
+    {
+        std.basic_string_char* d = _Val;
+        return d;
+    }
+    unsafe internal static std._Compressed_pair_Vector_val_FNELicense* InitEmptyLicenseStorage(std._Compressed_pair_Vector_val_FNELicense* d, std._Zero_then_variadic_args_t A_0)
     {
         *(int*)d = 0;
         *(int*)((nint)d + 4) = 0;
         *(int*)((nint)d + 8) = 0;
         return d;
     }
-    unsafe internal static std.fk* bhv(std.fk* d, std._Zero_then_variadic_args_t A_0)
+    unsafe internal static std._Compressed_pair_Vector_val_ValidProductAndLevel* InitEmptyProductLevelStorage(std._Compressed_pair_Vector_val_ValidProductAndLevel* d, std._Zero_then_variadic_args_t A_0)
     {
         *(int*)d = 0;
         *(int*)((nint)d + 4) = 0;
         *(int*)((nint)d + 8) = 0;
         return d;
     }
-    unsafe internal static char* bhw(char* _Ptr)
+    unsafe internal static char* GetWideCharAddress(char* _Ptr)
     {
         char* d = _Ptr;
         return d;
     }
-    unsafe internal static void bhy(std.fi* _Left, std.fi* _Right)
+    unsafe internal static void PropagateCharAllocator(std.allocator_char* _Left, std.allocator_char* _Right)
     {
     }
-    unsafe internal static void bhz(std.fi* _Left, std.fi* _Right)
+    unsafe internal static void SkipCharAllocatorPropagation(std.allocator_char* _Left, std.allocator_char* _Right)
     {
     }
-    unsafe internal static char** bia(char** _Val)
+    unsafe internal static char** AddressOfWideCharPointer(char** _Val)
     {
         char** d = _Val;
         return d;
     }
-    unsafe internal static void bib(std.fo* __unnamed000, char** _Ptr)
+    unsafe internal static void DestroyWideCharPointer(std.allocator_wchar* __unnamed000, char** _Ptr)
     {
     }
-    unsafe internal static std.fb* bie(std.fb* _Val)
+    unsafe internal static std._String_val_wchar* AddressOfWideStringValue(std._String_val_wchar* _Val)
     {
-        std.fb* d = _Val;
+        std._String_val_wchar* d = _Val;
         return d;
     }
-    unsafe internal static std.lm* bij(std.lm* d)
+    unsafe internal static std._Vector_val_FNELicense* InitLicenseVectorData(std._Vector_val_FNELicense* d)
     {
         *(int*)d = 0;
         *(int*)((nint)d + 4) = 0;
         *(int*)((nint)d + 8) = 0;
         return d;
     }
-    unsafe internal static std.ln* bik(std.ln* d)
+    unsafe internal static std.allocator_FNELicense* InitLicenseAllocator(std.allocator_FNELicense* d)
     {
         return d;
     }
-    unsafe internal static std.fl* bil(std.fl* d)
+    unsafe internal static std._Vector_val_ValidProductAndLevel* InitProductLevelVectorData(std._Vector_val_ValidProductAndLevel* d)
     {
         *(int*)d = 0;
         *(int*)((nint)d + 4) = 0;
         *(int*)((nint)d + 8) = 0;
         return d;
     }
-    unsafe internal static ProgInfo.ValidProductAndLevel* biq(std.dq* d, ProgInfo.ValidProductAndLevel* _First, ProgInfo.ValidProductAndLevel* _Last, ProgInfo.ValidProductAndLevel* _Dest)
+    unsafe internal static ProgInfo.ValidProductAndLevel* MoveProductLevelRange(std.vector_ValidProductAndLevel* d, ProgInfo.ValidProductAndLevel* _First, ProgInfo.ValidProductAndLevel* _Last, ProgInfo.ValidProductAndLevel* _Dest)
     {
-        ProgInfo.ValidProductAndLevel* e = bjt(_First, _Last, _Dest, (std.ff*)d);
+        ProgInfo.ValidProductAndLevel* e = MoveProductLevels(_First, _Last, _Dest, (std.allocator_ValidProductAndLevel*)d);
         return e;
     }
     /// <summary>
     /// Entries are 8 bytes, so shifting by 3 divides by 8; 40 bytes means 5 entries.
     /// </summary>
-    unsafe internal static uint bis(std.dq* d)
+    unsafe internal static uint GetProductLevelVectorSize(std.vector_ValidProductAndLevel* d)
     {
         uint e = (uint)((*(int*)((nint)d + 4) - *(int*)d) >> 3);
         return e;
@@ -1190,7 +1190,7 @@ internal partial class Module1
     /// Allocates raw storage for _Count 8-byte entries without constructing any of them. Nothing is
     /// released here, so the caller owns the returned block.
     /// </summary>
-    unsafe internal static ProgInfo.ValidProductAndLevel* biu(std.ff* d, uint _Count)
+    unsafe internal static ProgInfo.ValidProductAndLevel* AllocateProductLevels(std.allocator_ValidProductAndLevel* d, uint _Count)
     {
         uint e;
         void* f;
@@ -1203,11 +1203,11 @@ internal partial class Module1
         {
             e = uint.MaxValue;
         }
-        // Requests of 4096 bytes or more go through azo and smaller ones through @new. A zero
+        // Requests of 4096 bytes or more go through AllocateAlignedBlock and smaller ones through @new. A zero
         // count returns null without allocating, so callers must accept null when _Count is 0.
         if (e >= 4096u)
         {
-            f = azo(e);
+            f = AllocateAlignedBlock(e);
         }
         else if (e != 0u)
         {
@@ -1220,7 +1220,7 @@ internal partial class Module1
         l = (ProgInfo.ValidProductAndLevel*)f;
         return l;
     }
-    unsafe internal static std.ff* biv(std.ff* d)
+    unsafe internal static std.allocator_ValidProductAndLevel* InitProductLevelAllocator(std.allocator_ValidProductAndLevel* d)
     {
         return d;
     }

@@ -8,15 +8,15 @@ using Microsoft.Win32;
 internal partial class Module1
 {
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool azj(std.dg* d, std.dg* _Right)
+	internal unsafe static bool StringContentEquals(std.basic_string_char* d, std.basic_string_char* _Right)
 	{
 		int num;
 		int num2;
 		int num3;
 		checked
 		{
-			std.fc* ptr = (std.fc*)d;
-			std.fc* ptr2 = (std.fc*)_Right;
+			std._String_val_char* ptr = (std._String_val_char*)d;
+			std._String_val_char* ptr2 = (std._String_val_char*)_Right;
 			sbyte* ptr3 = (sbyte*)ptr2;
 			// Capacity at offset 20 of 16 or more means the text lives in a separate buffer whose
 			// pointer sits at offset 0. Below that, the characters are stored inside the object
@@ -62,7 +62,7 @@ internal partial class Module1
 		return (byte)num != 0;
 	}
 
-	internal unsafe static void bjb(std.ag.__l11.kt* d, sbyte* _New_ptr, sbyte* _Old_ptr, uint _Old_size)
+	internal unsafe static void StringReallocCopy(std.basic_string_char_reserve_lambda.__l11.kt* d, sbyte* _New_ptr, sbyte* _Old_ptr, uint _Old_size)
 	{
 		checked
 		{
@@ -76,7 +76,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static uint bjc(std.dg* d)
+	internal unsafe static uint StringCapacity(std.basic_string_char* d)
 	{
 		checked
 		{
@@ -84,7 +84,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static sbyte* bjd(std.dg* d)
+	internal unsafe static sbyte* StringData(std.basic_string_char* d)
 	{
 		sbyte* ptr = (sbyte*)d;
 		int num;
@@ -103,18 +103,18 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal unsafe static std.dg* bje(std.dg* d, uint _Off, sbyte* _Ptr)
+	internal unsafe static std.basic_string_char* StringInsert(std.basic_string_char* d, uint _Off, sbyte* _Ptr)
 	{
 		checked
 		{
 			uint num = strlen(_Ptr);
-			return bje(d, _Off, _Ptr, num);
+			return StringInsert(d, _Off, _Ptr, num);
 		}
 	}
 
-	internal unsafe static std.dg* bje(std.dg* d, uint _Off, std.dg* _Right)
+	internal unsafe static std.basic_string_char* StringInsert(std.basic_string_char* d, uint _Off, std.basic_string_char* _Right)
 	{
-		std.fc* ptr = (std.fc*)_Right;
+		std._String_val_char* ptr = (std._String_val_char*)_Right;
 		sbyte* ptr2 = (sbyte*)ptr;
 		int num;
 		checked
@@ -134,11 +134,11 @@ internal partial class Module1
 		}
 		checked
 		{
-			return bje(d, _Off, ptr2, unchecked((uint)(*(int*)((byte*)ptr + 16))));
+			return StringInsert(d, _Off, ptr2, unchecked((uint)(*(int*)((byte*)ptr + 16))));
 		}
 	}
 
-	internal unsafe static char* bjf(std.fo* d, uint _Count)
+	internal unsafe static char* AllocateWideChars(std.allocator_wchar* d, uint _Count)
 	{
 		checked
 		{
@@ -150,11 +150,11 @@ internal partial class Module1
 				num = uint.MaxValue;
 			}
 			void* ptr;
-			// Requests of 4096 bytes or more go through azo and smaller nonzero ones through @new.
+			// Requests of 4096 bytes or more go through AllocateAlignedBlock and smaller nonzero ones through @new.
 			// A zero count yields null.
 			if (num >= 4096u)
 			{
-				ptr = azo(num);
+				ptr = AllocateAlignedBlock(num);
 			}
 			else if (num != 0u)
 			{
@@ -168,42 +168,42 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.fo* bjg(std.fo* d)
+	internal unsafe static std.allocator_wchar* InitWideCharAllocator(std.allocator_wchar* d)
 	{
 		return d;
 	}
 
-	internal unsafe static uint bjh(std.ff* A_0)
+	internal unsafe static uint GetProductLevelMaxCount(std.allocator_ValidProductAndLevel* A_0)
 	{
 		return 536870911u;
 	}
 
-	internal unsafe static std.ff* cry(std.fe* d)
+	internal unsafe static std.allocator_ValidProductAndLevel* GetProductLevelVectorAllocator(std._Vector_alloc_ValidProductAndLevel* d)
 	{
-		return (std.ff*)d;
+		return (std.allocator_ValidProductAndLevel*)d;
 	}
 
-	internal unsafe static void bji(std.dq* d, ProgInfo.ValidProductAndLevel* _First, ProgInfo.ValidProductAndLevel* _Last, ProgInfo.ValidProductAndLevel* _Dest, std.bu __unnamed003)
+	internal unsafe static void UninitializedMoveProductLevels(std.vector_ValidProductAndLevel* d, ProgInfo.ValidProductAndLevel* _First, ProgInfo.ValidProductAndLevel* _Last, ProgInfo.ValidProductAndLevel* _Dest, std.true_type __unnamed003)
 	{
-		bjt(_First, _Last, _Dest, (std.ff*)d);
+		MoveProductLevels(_First, _Last, _Dest, (std.allocator_ValidProductAndLevel*)d);
 	}
 
-	internal unsafe static std.fb._Bxty* bjj(std.fb._Bxty* d)
+	internal unsafe static std._String_val_wchar._Bxty* InitWideStringBuffer(std._String_val_wchar._Bxty* d)
 	{
 		return d;
 	}
 
-	internal unsafe static uint bjk(std.fo* A_0)
+	internal unsafe static uint GetWideCharMaxCount(std.allocator_wchar* A_0)
 	{
 		return 2147483647u;
 	}
 
-	internal unsafe static std.fo* csa(std.et* d)
+	internal unsafe static std.allocator_wchar* GetWideStringAllocatorConst(std._String_alloc_wchar* d)
 	{
-		return (std.fo*)d;
+		return (std.allocator_wchar*)d;
 	}
 
-	internal unsafe static void bjl(std.z.__l2.ku* d, sbyte* _New_ptr, sbyte* _Old_ptr, uint _Old_size, uint _Off, sbyte* _Ptr, uint _Count)
+	internal unsafe static void StringInsertCopy(std.basic_string_char_insert_lambda.__l2.ku* d, sbyte* _New_ptr, sbyte* _Old_ptr, uint _Old_size, uint _Off, sbyte* _Ptr, uint _Count)
 	{
 		checked
 		{
@@ -220,30 +220,30 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.ff* csh(std.fk* d)
+	internal unsafe static std.allocator_ValidProductAndLevel* GetProductLevelPairAllocator(std._Compressed_pair_Vector_val_ValidProductAndLevel* d)
 	{
-		return (std.ff*)d;
+		return (std.allocator_ValidProductAndLevel*)d;
 	}
 
-	internal unsafe static std.fo* csk(std.ex* d)
+	internal unsafe static std.allocator_wchar* GetWideStringPairAllocatorConst(std._Compressed_pair_String_val_wchar* d)
 	{
-		return (std.fo*)d;
+		return (std.allocator_wchar*)d;
 	}
 
-	internal unsafe static std.fo* bjn(std.fo* _Arg)
+	internal unsafe static std.allocator_wchar* ForwardWideCharAllocator(std.allocator_wchar* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal unsafe static void bhy(std.fi* _Left, std.fi* _Right, std.bu __unnamed002)
+	internal unsafe static void PropagateCharAllocator(std.allocator_char* _Left, std.allocator_char* _Right, std.true_type __unnamed002)
 	{
 	}
 
-	internal unsafe static void bhz(std.fi* A_0, std.fi* A_1, std.ck A_2)
+	internal unsafe static void SkipCharAllocatorPropagation(std.allocator_char* A_0, std.allocator_char* A_1, std.false_type A_2)
 	{
 	}
 
-	internal unsafe static void bjp(std.fo* __unnamed000, char** _Ptr, char** d)
+	internal unsafe static void ConstructWideCharPointer(std.allocator_wchar* __unnamed000, char** _Ptr, char** d)
 	{
 		checked
 		{
@@ -251,11 +251,11 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void bjs(ProgInfo.ValidProductAndLevel* A_0, ProgInfo.ValidProductAndLevel* A_1, std.ff* A_2, std.bu A_3)
+	internal unsafe static void IgnoreProductLevelRange(ProgInfo.ValidProductAndLevel* A_0, ProgInfo.ValidProductAndLevel* A_1, std.allocator_ValidProductAndLevel* A_2, std.true_type A_3)
 	{
 	}
 
-	internal unsafe static int bju(ProgInfo.ValidProductAndLevel** _First, ProgInfo.ValidProductAndLevel** _Last)
+	internal unsafe static int ProductLevelPointerDistance(ProgInfo.ValidProductAndLevel** _First, ProgInfo.ValidProductAndLevel** _Last)
 	{
 		int result;
 		checked
@@ -268,12 +268,12 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static uint bjv(uint _Count)
+	internal static uint GetProductLevelAllocationSize(uint _Count)
 	{
 		checked
 		{
 			// Byte size for 8-byte elements, e.g. 3 -> 24. Above 536870911 the product would wrap,
-			// so it saturates at uint.MaxValue; bjh returns that same limit.
+			// so it saturates at uint.MaxValue; GetProductLevelMaxCount returns that same limit.
 			uint num = unchecked(_Count * 8u);
 			if (unchecked(536870911u) < _Count)
 			{
@@ -283,7 +283,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static uint bjw(uint _Count)
+	internal static uint GetWideCharAllocationSize(uint _Count)
 	{
 		checked
 		{
@@ -296,27 +296,27 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static char** bjz(char** _Arg)
+	internal unsafe static char** ForwardWideCharPointer(char** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal unsafe static FNELicense* bka(FNELicense* _Ptr)
+	internal unsafe static FNELicense* UnfancyLicensePointer(FNELicense* _Ptr)
 	{
 		return _Ptr;
 	}
 
-	internal unsafe static std.dg* bkc(std.dg* _Ptr)
+	internal unsafe static std.basic_string_char* UnfancyStringPointer(std.basic_string_char* _Ptr)
 	{
 		return _Ptr;
 	}
 
-	internal unsafe static ProgInfo.ValidProductAndLevel* bke(ProgInfo.ValidProductAndLevel* _Ptr)
+	internal unsafe static ProgInfo.ValidProductAndLevel* UnfancyProductLevelPointer(ProgInfo.ValidProductAndLevel* _Ptr)
 	{
 		return _Ptr;
 	}
 
-	internal unsafe static int bkf(ProgInfo.ValidProductAndLevel** _First, ProgInfo.ValidProductAndLevel** _Last, std.random_access_iterator_tag __unnamed002)
+	internal unsafe static int ProductLevelRandomAccessDistance(ProgInfo.ValidProductAndLevel** _First, ProgInfo.ValidProductAndLevel** _Last, std.random_access_iterator_tag __unnamed002)
 	{
 		int result;
 		checked
@@ -327,27 +327,27 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static ProgInfo.ValidProductAndLevel* bkg(ProgInfo.ValidProductAndLevel* _Src, int __unnamed001)
+	internal unsafe static ProgInfo.ValidProductAndLevel* UnwrapProductLevel(ProgInfo.ValidProductAndLevel* _Src, int __unnamed001)
 	{
 		return _Src;
 	}
 
-	internal unsafe static std._Trivially_copyable_ptr_iterator_tag* bkh(std._Trivially_copyable_ptr_iterator_tag* d, ProgInfo.ValidProductAndLevel** A_0, ProgInfo.ValidProductAndLevel** A_1)
+	internal unsafe static std._Trivially_copyable_ptr_iterator_tag* GetProductLevelMoveCategory(std._Trivially_copyable_ptr_iterator_tag* d, ProgInfo.ValidProductAndLevel** A_0, ProgInfo.ValidProductAndLevel** A_1)
 	{
 		return d;
 	}
 
-	internal unsafe static std._Unused_parameter* bkj(std._Unused_parameter* d, std.bu* A_0)
+	internal unsafe static std._Unused_parameter* InitUnusedParameter(std._Unused_parameter* d, std.true_type* A_0)
 	{
 		return d;
 	}
 
-	internal unsafe static void bkk(ProgInfo.ValidProductAndLevel** _It, ProgInfo.ValidProductAndLevel* _UIt)
+	internal unsafe static void SeekProductLevelIterator(ProgInfo.ValidProductAndLevel** _It, ProgInfo.ValidProductAndLevel* _UIt)
 	{
 		*_It = _UIt;
 	}
 
-	internal unsafe static ProgInfo.ValidProductAndLevel* bko(std.ge* d)
+	internal unsafe static ProgInfo.ValidProductAndLevel* ReleaseProductLevelBackout(std._Uninitialized_backout_al_ValidProductAndLevel* d)
 	{
 		ProgInfo.ValidProductAndLevel* result;
 		checked
@@ -362,32 +362,32 @@ internal partial class Module1
 	/// <summary>
 	/// Starts both the first and current positions at _Dest and keeps the allocator at offset 8.
 	/// </summary>
-	internal unsafe static std.ge* bkq(std.ge* d, ProgInfo.ValidProductAndLevel* _Dest, std.ff* _Al_)
+	internal unsafe static std._Uninitialized_backout_al_ValidProductAndLevel* InitProductLevelBackout(std._Uninitialized_backout_al_ValidProductAndLevel* d, ProgInfo.ValidProductAndLevel* _Dest, std.allocator_ValidProductAndLevel* _Al_)
 	{
 		*(ProgInfo.ValidProductAndLevel**)d = _Dest;
 		*(ProgInfo.ValidProductAndLevel**)((byte*)d + 4) = _Dest;
-		*(std.ff**)((byte*)d + 8) = _Al_;
+		*(std.allocator_ValidProductAndLevel**)((byte*)d + 8) = _Al_;
 		return d;
 	}
 
-	internal unsafe static ProgInfo.ValidProductAndLevel* bkr(ProgInfo.ValidProductAndLevel* _Arg)
+	internal unsafe static ProgInfo.ValidProductAndLevel* ForwardProductLevelValue(ProgInfo.ValidProductAndLevel* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal unsafe static ProgInfo.ValidProductAndLevel* bkt(ProgInfo.ValidProductAndLevel* _Arg)
+	internal unsafe static ProgInfo.ValidProductAndLevel* ForwardProductLevelArgument(ProgInfo.ValidProductAndLevel* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal unsafe static void blf(ActivationRegEntry* d, ActivationRegEntry* rhs)
+	internal unsafe static void AssignActivationRegEntry(ActivationRegEntry* d, ActivationRegEntry* rhs)
 	{
 		checked
 		{
-			// Copies every field, including those blg leaves out of equality.
-			bly((UserInfo*)((byte*)d + 48), (UserInfo*)((byte*)rhs + 48));
-			bee((std.dg*)((byte*)d + 24), (std.dg*)((byte*)rhs + 24));
-			bee((std.dg*)d, (std.dg*)rhs);
+			// Copies every field, including those ActivationRegEntryEquals leaves out of equality.
+			CopyUserInfo((UserInfo*)((byte*)d + 48), (UserInfo*)((byte*)rhs + 48));
+			StringAssignOperator((std.basic_string_char*)((byte*)d + 24), (std.basic_string_char*)((byte*)rhs + 24));
+			StringAssignOperator((std.basic_string_char*)d, (std.basic_string_char*)rhs);
 			*((byte*)d + 144) = *((byte*)rhs + 144);
 			*((byte*)d + 145) = *((byte*)rhs + 145);
 			*((byte*)d + 146) = *((byte*)rhs + 146);
@@ -396,14 +396,14 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool blg(ActivationRegEntry* d, ActivationRegEntry* rhs)
+	internal unsafe static bool ActivationRegEntryEquals(ActivationRegEntry* d, ActivationRegEntry* rhs)
 	{
 		int num;
 		checked
 		{
 			// Equality covers only the string at 24, bytes 144 and 146 and the long at 152. The
 			// string at 0, byte 145 and the UserInfo at 48 do not take part.
-			if (azj((std.dg*)((byte*)d + 24), (std.dg*)((byte*)rhs + 24)) && *((byte*)d + 144) == *((byte*)rhs + 144) && *((byte*)d + 146) == *((byte*)rhs + 146) && *(long*)((byte*)d + 152) == *(long*)((byte*)rhs + 152))
+			if (StringContentEquals((std.basic_string_char*)((byte*)d + 24), (std.basic_string_char*)((byte*)rhs + 24)) && *((byte*)d + 144) == *((byte*)rhs + 144) && *((byte*)d + 146) == *((byte*)rhs + 146) && *(long*)((byte*)d + 152) == *(long*)((byte*)rhs + 152))
 			{
 				num = 1;
 			}
@@ -415,9 +415,9 @@ internal partial class Module1
 		return (byte)num != 0;
 	}
 
-	internal unsafe static uint awj(std.dg* d, sbyte _Ch, uint _Off)
+	internal unsafe static uint StringFindChars(std.basic_string_char* d, sbyte _Ch, uint _Off)
 	{
-		std.fc* ptr = (std.fc*)d;
+		std._String_val_char* ptr = (std._String_val_char*)d;
 		sbyte* ptr2 = (sbyte*)ptr;
 		if (unchecked((uint)(*(int*)((byte*)ptr + 20))) >= 16u)
 		{
@@ -437,12 +437,12 @@ internal partial class Module1
 		return uint.MaxValue;
 	}
 
-	internal unsafe static uint blu(sbyte* _Haystack, uint _Hay_size, uint _Start_at, sbyte _Ch)
+	internal unsafe static uint TraitsFindChar(sbyte* _Haystack, uint _Hay_size, uint _Start_at, sbyte _Ch)
 	{
 		checked
 		{
 			uint result;
-			// Same rule as awj: positions count from _Haystack, and uint.MaxValue means not found.
+			// Same rule as StringFindChars: positions count from _Haystack, and uint.MaxValue means not found.
 			if (_Start_at >= _Hay_size)
 			{
 				result = uint.MaxValue;
@@ -463,15 +463,15 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void bly(UserInfo* d, UserInfo* rhs)
+	internal unsafe static void CopyUserInfo(UserInfo* d, UserInfo* rhs)
 	{
-		bee((std.dg*)((byte*)d + 24), (std.dg*)((byte*)rhs + 24));
-		bee((std.dg*)d, (std.dg*)rhs);
-		bee((std.dg*)((byte*)d + 72), (std.dg*)((byte*)rhs + 72));
-		bee((std.dg*)((byte*)d + 48), (std.dg*)((byte*)rhs + 48));
+		StringAssignOperator((std.basic_string_char*)((byte*)d + 24), (std.basic_string_char*)((byte*)rhs + 24));
+		StringAssignOperator((std.basic_string_char*)d, (std.basic_string_char*)rhs);
+		StringAssignOperator((std.basic_string_char*)((byte*)d + 72), (std.basic_string_char*)((byte*)rhs + 72));
+		StringAssignOperator((std.basic_string_char*)((byte*)d + 48), (std.basic_string_char*)((byte*)rhs + 48));
 	}
 
-	internal unsafe static string GetString(std.dg* str)
+	internal unsafe static string GetString(std.basic_string_char* str)
 	{
 		sbyte* ptr = (sbyte*)str;
 		int num;
@@ -495,7 +495,7 @@ internal partial class Module1
 		return new string(ptr);
 	}
 
-	internal unsafe static string wGetString(std.dv* str)
+	internal unsafe static string wGetString(std.basic_string_wchar* str)
 	{
 		char* ptr = (char*)str;
 		int num;
@@ -544,7 +544,7 @@ internal partial class Module1
 		ShowWebPage(text3, false);
 	}
 
-	internal static DialogResult blz(string s1, string s2, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
+	internal static DialogResult ShowTopMostMessageBox(string s1, string s2, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
 	{
 		Form form = null;
 		form = new Form();
@@ -579,9 +579,9 @@ internal partial class Module1
 	internal static RegistryKey GetWriteableRegistryBranch()
 	{
 		RegistryKey result;
-		// aeq caches the first probe: 1 HKLM, 2 HKCU, 3 neither (null). Any other value probes
+		// writeableRegistryBranch caches the first probe: 1 HKLM, 2 HKCU, 3 neither (null). Any other value probes
 		// again, HKLM first. Once cached, later permission changes are not seen.
-		switch (aeq)
+		switch (writeableRegistryBranch)
 		{
 		case 1:
 			result = Registry.LocalMachine;
@@ -595,17 +595,17 @@ internal partial class Module1
 		default:
 			if (CheckForWriteableKey(Registry.LocalMachine))
 			{
-				aeq = 1;
+				writeableRegistryBranch = 1;
 				result = Registry.LocalMachine;
 			}
 			else if (CheckForWriteableKey(Registry.CurrentUser))
 			{
-				aeq = 2;
+				writeableRegistryBranch = 2;
 				result = Registry.CurrentUser;
 			}
 			else
 			{
-				aeq = 3;
+				writeableRegistryBranch = 3;
 				result = null;
 			}
 			break;
@@ -695,7 +695,7 @@ internal partial class Module1
 		return num;
 	}
 
-	internal static void bma(Dictionary<string, string> response, string keyword, string value)
+	internal static void ExtractResponseField(Dictionary<string, string> response, string keyword, string value)
 	{
 		checked
 		{
@@ -716,7 +716,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static char* bmb(std.dv* d)
+	internal unsafe static char* WideStringData(std.basic_string_wchar* d)
 	{
 		char* ptr = (char*)d;
 		int num;
@@ -738,9 +738,9 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal unsafe static sbyte* bmd(std.dg* d)
+	internal unsafe static sbyte* StringEnd(std.basic_string_char* d)
 	{
-		std.fc* ptr = (std.fc*)d;
+		std._String_val_char* ptr = (std._String_val_char*)d;
 		sbyte* ptr2 = (sbyte*)ptr;
 		int num;
 		checked
@@ -767,7 +767,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static sbyte* bme(std.dg* d)
+	internal unsafe static sbyte* StringCStr(std.basic_string_char* d)
 	{
 		sbyte* ptr = (sbyte*)d;
 		int num;
@@ -789,13 +789,13 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal unsafe static std.dg* bed(std.dg* d, sbyte _Ch)
+	internal unsafe static std.basic_string_char* StringAppendOperator(std.basic_string_char* d, sbyte _Ch)
 	{
-		bmg(d, _Ch);
+		StringPushBack(d, _Ch);
 		return d;
 	}
 
-	internal unsafe static char* csl(std.fb* d)
+	internal unsafe static char* WideStringValuePointer(std._String_val_wchar* d)
 	{
 		char* ptr = (char*)d;
 		int num;
@@ -817,7 +817,7 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal unsafe static void bmh(std.ad.__l2.ca* d, sbyte* _New_ptr, sbyte* _Old_ptr, uint _Old_size, sbyte _Ch)
+	internal unsafe static void StringPushBackCopy(std.basic_string_char_push_back_lambda.__l2.ca* d, sbyte* _New_ptr, sbyte* _Old_ptr, uint _Old_size, sbyte _Ch)
 	{
 		checked
 		{
@@ -830,27 +830,27 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void bmi(std.fi* _Left, std.fi* _Right)
+	internal unsafe static void IgnoreCharAllocatorPair(std.allocator_char* _Left, std.allocator_char* _Right)
 	{
 	}
 
-	internal unsafe static void bmi(std.fi* _Left, std.fi* _Right, std.ck __unnamed002)
+	internal unsafe static void IgnoreCharAllocatorPair(std.allocator_char* _Left, std.allocator_char* _Right, std.false_type __unnamed002)
 	{
 	}
 
-	internal unsafe static void bmk(std._Container_base0* d, std._Container_base0* A_0)
+	internal unsafe static void IgnoreContainerBaseSwap(std._Container_base0* d, std._Container_base0* A_0)
 	{
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bmo(FNELicense* d, FNELicense* rhs)
+	internal unsafe static bool LicenseEquals(FNELicense* d, FNELicense* rhs)
 	{
 		int num;
 		checked
 		{
 			// Two licenses match when the strings at offsets 0 and 24 are both equal; other fields
 			// are ignored.
-			if (azj((std.dg*)d, (std.dg*)rhs) && azj((std.dg*)((byte*)d + 24), (std.dg*)((byte*)rhs + 24)))
+			if (StringContentEquals((std.basic_string_char*)d, (std.basic_string_char*)rhs) && StringContentEquals((std.basic_string_char*)((byte*)d + 24), (std.basic_string_char*)((byte*)rhs + 24)))
 			{
 				num = 1;
 			}
@@ -862,21 +862,21 @@ internal partial class Module1
 		return (byte)num != 0;
 	}
 
-	internal unsafe static std.dg* bmp(FNELicense* d)
+	internal unsafe static std.basic_string_char* GetLicenseFeatureName(FNELicense* d)
 	{
-		return (std.dg*)d;
+		return (std.basic_string_char*)d;
 	}
 
-	internal unsafe static std.dg* bmq(FNELicense* d)
+	internal unsafe static std.basic_string_char* GetLicenseVendorString(FNELicense* d)
 	{
 		checked
 		{
-			return (std.dg*)((byte*)d + 24);
+			return (std.basic_string_char*)((byte*)d + 24);
 		}
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bms(FNELicense* d)
+	internal unsafe static bool GetLicenseTimebomb(FNELicense* d)
 	{
 		checked
 		{
@@ -884,7 +884,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static tm* bmt(FNELicense* d)
+	internal unsafe static tm* GetLicenseExpiration(FNELicense* d)
 	{
 		checked
 		{
@@ -893,7 +893,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bmu(FNELicense* d)
+	internal unsafe static bool LicenseHasExpiration(FNELicense* d)
 	{
 		checked
 		{
@@ -902,7 +902,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bmv(sbyte* _Byte, _iobuf* _File)
+	internal unsafe static bool FileGetByte(sbyte* _Byte, _iobuf* _File)
 	{
 		bool result;
 		checked
@@ -923,13 +923,13 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bmw(sbyte _Byte, _iobuf* _File)
+	internal unsafe static bool FilePutByte(sbyte _Byte, _iobuf* _File)
 	{
 		return fputc(_Byte, _File) != -1;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bmx(sbyte* _Byte, _iobuf* _File)
+	internal unsafe static bool FileUngetByte(sbyte* _Byte, _iobuf* _File)
 	{
 		bool result;
 		checked
@@ -940,37 +940,37 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void bmz(std.nc* d)
+	internal unsafe static void DestroyCompleteFileIoStream(std.nc* d)
 	{
 		checked
 		{
-			bpm((std.nc*)((byte*)d + 112));
+			DestroyFileStreamFromIos112((std.nc*)((byte*)d + 112));
 		}
-		cny((std.eq*)((byte*)d + 112));
+		StreamStateDestroyWrapper((std.basic_ios_char*)((byte*)d + 112));
 	}
 
-	internal unsafe static void bna(std.nd* d)
+	internal unsafe static void DestroyCompleteFileStream(std.nd* d)
 	{
 		checked
 		{
-			bqd((std.nd*)((byte*)d + 104));
+			DestroyFileStreamFromIos104((std.nd*)((byte*)d + 104));
 		}
-		cny((std.eq*)((byte*)d + 104));
+		StreamStateDestroyWrapper((std.basic_ios_char*)((byte*)d + 104));
 	}
 
-	internal unsafe static DosPath* bnb(DosPath* d, DosPath.DefaultBehaviorType fDefaultMissingParts)
+	internal unsafe static DosPath* InitDosPath(DosPath* d, DosPath.DefaultBehaviorType fDefaultMissingParts)
 	{
-		// The flag at byte 0 is set before bnc, which clears the first bytes of the other buffers
+		// The flag at byte 0 is set before ClearDosPath, which clears the first bytes of the other buffers
 		// but not byte 0.
 		checked
 		{
 			*(sbyte*)d = (sbyte)((fDefaultMissingParts == DosPath.DefaultBehaviorType.DefaultMissingParts) ? 1 : 0);
 		}
-		bnc(d);
+		ClearDosPath(d);
 		return d;
 	}
 
-	internal unsafe static void bnc(DosPath* d)
+	internal unsafe static void ClearDosPath(DosPath* d)
 	{
 		checked
 		{
@@ -982,27 +982,27 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void bnf(Filename* d)
+	internal unsafe static void ClearFilename(Filename* d)
 	{
 		checked
 		{
-			bnc((DosPath*)((byte*)d + 4));
+			ClearDosPath((DosPath*)((byte*)d + 4));
 		}
 	}
 
-	internal unsafe static FNELicense* bny(FNEActivationHelperBase* d)
+	internal unsafe static FNELicense* GetCurrentLicense(FNEActivationHelperBase* d)
 	{
 		checked
 		{
-			bnt(d);
+			LoadFNELicenses(d);
 			return (FNELicense*)((byte*)d + 32uL);
 		}
 	}
 
-	internal unsafe static long bob(FNEActivationHelperBase* d)
+	internal unsafe static long GetCurrentLicenseTimebomb(FNEActivationHelperBase* d)
 	{
 		long num = 0L;
-		FNELicense* ptr = bny(d);
+		FNELicense* ptr = GetCurrentLicense(d);
 		byte b;
 		checked
 		{
@@ -1013,7 +1013,7 @@ internal partial class Module1
 		// 52.
 		if (b != 0)
 		{
-			FNELicense* ptr2 = bny(d);
+			FNELicense* ptr2 = GetCurrentLicense(d);
 			num = FNEGetTimebombFromExpirationDate((tm*)((byte*)ptr2 + 52));
 			result = num;
 		}
@@ -1024,34 +1024,34 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static int boc(FNEActivationHelperBase* d)
+	internal unsafe static int GetActivatedLicenseCount(FNEActivationHelperBase* d)
 	{
 		checked
 		{
-			bnt(d);
-			// Records are 88 bytes, as bow and bpb step by 88, so the begin/end gap at offsets
-			// 8/12 divided by 88 is the count. bnt runs first, as in bny.
+			LoadFNELicenses(d);
+			// Records are 88 bytes, as IncrementProxyIterator and LicenseVectorAt step by 88, so the begin/end gap at offsets
+			// 8/12 divided by 88 is the count. LoadFNELicenses runs first, as in GetCurrentLicense.
 			long num = (*(int*)((byte*)d + 12) - *(int*)((byte*)d + 8)) / 88L;
 			return (int)num;
 		}
 	}
 
-	internal unsafe static int bod(FNEActivationHelperBase* d)
+	internal unsafe static int GetExpiredLicenseCount(FNEActivationHelperBase* d)
 	{
 		checked
 		{
-			bnt(d);
+			LoadFNELicenses(d);
 			long num = (*(int*)((byte*)d + 24) - *(int*)((byte*)d + 20)) / 88L;
 			return (int)num;
 		}
 	}
 
-	internal unsafe static int bog(std.dg* featureName, ProdCode* prod, LevCode* lev)
+	internal unsafe static int FeatureNameToProductAndLevel(std.basic_string_char* featureName, ProdCode* prod, LevCode* lev)
 	{
 		int result;
 		// Return codes 1, 2 and 4 are distinct powers of two. On no match 0 is returned and prod
 		// and lev are left untouched.
-		if (azj(featureName, FNE_Feature_co_profe))
+		if (StringContentEquals(featureName, FNE_Feature_co_profe))
 		{
 			checked
 			{
@@ -1060,7 +1060,7 @@ internal partial class Module1
 			}
 			result = 1;
 		}
-		else if (azj(featureName, FNE_Feature_cd_profe))
+		else if (StringContentEquals(featureName, FNE_Feature_cd_profe))
 		{
 			checked
 			{
@@ -1069,7 +1069,7 @@ internal partial class Module1
 			}
 			result = 2;
 		}
-		else if (azj(featureName, FNE_Feature_cd_prime))
+		else if (StringContentEquals(featureName, FNE_Feature_cd_prime))
 		{
 			checked
 			{
@@ -1085,33 +1085,33 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void bok(FNEActivationHelperBase* d, std.dg* inURL)
+	internal unsafe static void IgnoreServerUrl(FNEActivationHelperBase* d, std.basic_string_char* inURL)
 	{
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bon(FNEActivationHelperBase* d, FNELicense* feature)
+	internal unsafe static bool HasActivatedLicense(FNEActivationHelperBase* d, FNELicense* feature)
 	{
-		return boe((std.kz*)((byte*)d + 8), feature);
+		return LicenseVectorContains((std.vector_FNELicense*)((byte*)d + 8), feature);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool boo(FNEActivationHelperBase* d, std.kz* activatedLicenses, std.dg* featureName)
+	internal unsafe static bool HasLicenseWithFeatureName(FNEActivationHelperBase* d, std.vector_FNELicense* activatedLicenses, std.basic_string_char* featureName)
 	{
-		return bof(activatedLicenses, featureName);
+		return LicenseVectorContainsFeature(activatedLicenses, featureName);
 	}
 
-	internal unsafe static void bou(std.ne* d)
+	internal unsafe static void DestroyCompleteOutputFileStream(std.ne* d)
 	{
 		checked
 		{
-			bpi((std.ne*)((byte*)d + 104));
+			DestroyOutputFileStreamFromIos((std.ne*)((byte*)d + 104));
 		}
-		cny((std.eq*)((byte*)d + 104));
+		StreamStateDestroyWrapper((std.basic_ios_char*)((byte*)d + 104));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bov(std.mp* d, std.mp* _Right)
+	internal unsafe static bool ProxyIteratorNotEquals(std._Vector_const_iterator_FNELicense* d, std._Vector_const_iterator_FNELicense* _Right)
 	{
 		int num;
 		checked
@@ -1138,7 +1138,7 @@ internal partial class Module1
 		return (byte)num2 != 0;
 	}
 
-	internal unsafe static std.mp* bow(std.mp* d)
+	internal unsafe static std._Vector_const_iterator_FNELicense* IncrementProxyIterator(std._Vector_const_iterator_FNELicense* d)
 	{
 		checked
 		{
@@ -1147,12 +1147,12 @@ internal partial class Module1
 		return d;
 	}
 
-	internal unsafe static FNELicense* box(std.mp* d)
+	internal unsafe static FNELicense* DereferenceProxyIterator(std._Vector_const_iterator_FNELicense* d)
 	{
 		return *(FNELicense**)d;
 	}
 
-	internal unsafe static std.mp* boy(std.mp* d)
+	internal unsafe static std._Vector_const_iterator_FNELicense* InitNullProxyIterator(std._Vector_const_iterator_FNELicense* d)
 	{
 		checked
 		{
@@ -1161,7 +1161,7 @@ internal partial class Module1
 		return d;
 	}
 
-	internal unsafe static std.nf* boz(std.nf* d)
+	internal unsafe static std._Vector_iterator_FNELicense* IncrementLicenseIterator(std._Vector_iterator_FNELicense* d)
 	{
 		checked
 		{
@@ -1170,18 +1170,18 @@ internal partial class Module1
 		return d;
 	}
 
-	internal unsafe static FNELicense* bpa(std.nf* d)
+	internal unsafe static FNELicense* DereferenceLicenseIterator(std._Vector_iterator_FNELicense* d)
 	{
 		return *(FNELicense**)d;
 	}
 
-	internal unsafe static FNELicense* bpb(std.kz* d, uint _Pos)
+	internal unsafe static FNELicense* LicenseVectorAt(std.vector_FNELicense* d, uint _Pos)
 	{
 		return (FNELicense*)(*(byte**)d + unchecked((int)(_Pos * 88u)));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bpc(std.kz* d)
+	internal unsafe static bool LicenseVectorEmpty(std.vector_FNELicense* d)
 	{
 		int num;
 		checked
@@ -1199,41 +1199,41 @@ internal partial class Module1
 		return (byte)num != 0;
 	}
 
-	internal unsafe static std.mp* bpd(std.kz* d, std.mp* e)
+	internal unsafe static std._Vector_const_iterator_FNELicense* LicenseVectorEnd(std.vector_FNELicense* d, std._Vector_const_iterator_FNELicense* e)
 	{
-		std.mp* result = e;
-		// End position comes from offset 4; bpe reads begin from offset 0.
+		std._Vector_const_iterator_FNELicense* result = e;
+		// End position comes from offset 4; LicenseVectorBegin reads begin from offset 0.
 		FNELicense* ptr = *(FNELicense**)((byte*)d + 4);
 		*(FNELicense**)e = ptr;
 		return result;
 	}
 
-	internal unsafe static std.nf* bpd(std.kz* d, std.nf* e)
+	internal unsafe static std._Vector_iterator_FNELicense* LicenseVectorEnd(std.vector_FNELicense* d, std._Vector_iterator_FNELicense* e)
 	{
-		std.nf* result = e;
+		std._Vector_iterator_FNELicense* result = e;
 		FNELicense* ptr = *(FNELicense**)((byte*)d + 4);
 		*(FNELicense**)e = ptr;
 		return result;
 	}
 
-	internal unsafe static std.mp* bpe(std.kz* d, std.mp* e)
+	internal unsafe static std._Vector_const_iterator_FNELicense* LicenseVectorBegin(std.vector_FNELicense* d, std._Vector_const_iterator_FNELicense* e)
 	{
-		std.mp* result = e;
+		std._Vector_const_iterator_FNELicense* result = e;
 		FNELicense* ptr = *(FNELicense**)d;
 		*(FNELicense**)e = ptr;
 		return result;
 	}
 
-	internal unsafe static std.nf* bpe(std.kz* d, std.nf* e)
+	internal unsafe static std._Vector_iterator_FNELicense* LicenseVectorBegin(std.vector_FNELicense* d, std._Vector_iterator_FNELicense* e)
 	{
-		std.nf* result = e;
+		std._Vector_iterator_FNELicense* result = e;
 		FNELicense* ptr = *(FNELicense**)d;
 		*(FNELicense**)e = ptr;
 		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bph(std.ne* d)
+	internal unsafe static bool OutputFileStreamIsOpen(std.ne* d)
 	{
 		int num;
 		checked
@@ -1251,7 +1251,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bpk(std.nc* d)
+	internal unsafe static bool FileIoStreamIsOpen(std.nc* d)
 	{
 		int num;
 		checked
@@ -1268,31 +1268,31 @@ internal partial class Module1
 		return (byte)num != 0;
 	}
 
-	internal unsafe static std.ng* bpl(std.nc* d)
+	internal unsafe static std.basic_filebuf_char* FileIoStreamGetBuffer(std.nc* d)
 	{
 		checked
 		{
-			return (std.ng*)((byte*)d + 16uL);
+			return (std.basic_filebuf_char*)((byte*)d + 16uL);
 		}
 	}
 
-	internal unsafe static void bpo(std.ng* d, std.locale* _Loc)
+	internal unsafe static void FileBufImbue(std.basic_filebuf_char* d, std.locale* _Loc)
 	{
-		std.ea* ptr = brt(_Loc);
-		// When the codecvt needs no conversion, the slot at 56 is cleared so bpt takes the direct
+		std.codecvt_char* ptr = GetCodecvtFacet(_Loc);
+		// When the codecvt needs no conversion, the slot at 56 is cleared so FileBufWriteChars takes the direct
 		// copy path.
-		if (cpg((std.codecvt_base*)ptr))
+		if (CodecvtAlwaysNoConversionWrapper((std.codecvt_base*)ptr))
 		{
 			*(int*)((byte*)d + 56) = 0;
 		}
 		else
 		{
-			*(std.ea**)((byte*)d + 56) = ptr;
-			cpv((std.ep*)d);
+			*(std.codecvt_char**)((byte*)d + 56) = ptr;
+			StreamBufferInitWrapper((std.basic_streambuf_char*)d);
 		}
 	}
 
-	internal unsafe static std.ep* bpq(std.ng* d, sbyte* _Buffer, long _Count)
+	internal unsafe static std.basic_streambuf_char* FileBufSetBuffer(std.basic_filebuf_char* d, sbyte* _Buffer, long _Count)
 	{
 		if (*(int*)((byte*)d + 76) != 0)
 		{
@@ -1309,27 +1309,27 @@ internal partial class Module1
 			}
 			if (setvbuf(*(_iobuf**)((byte*)d + 76), _Buffer, num, unchecked((uint)_Count)) == 0)
 			{
-				bqv(d, *(_iobuf**)((byte*)d + 76), std.ng._Initfl._Openfl);
-				return (std.ep*)d;
+				FileBufInit(d, *(_iobuf**)((byte*)d + 76), std.basic_filebuf_char._Initfl._Openfl);
+				return (std.basic_streambuf_char*)d;
 			}
 		}
 		// Null when no file is attached or setvbuf fails.
 		return null;
 	}
 
-	internal unsafe static long bpt(std.ng* d, sbyte* _Ptr, long _Count)
+	internal unsafe static long FileBufWriteChars(std.basic_filebuf_char* d, sbyte* _Ptr, long _Count)
 	{
 		checked
 		{
 			long result;
 			if (*(int*)((byte*)d + 56) != 0)
 			{
-				result = cpj((std.ep*)d, _Ptr, _Count);
+				result = StreamBufferDefaultWriteWrapper((std.basic_streambuf_char*)d, _Ptr, _Count);
 			}
 			else
 			{
 				long num = _Count;
-				long num2 = cpp((std.ep*)d);
+				long num2 = StreamBufferAvailableWrapper((std.basic_streambuf_char*)d);
 				// The free put area is filled first and the rest goes to fwrite. For 10 bytes with
 				// 4 free, 4 go to the buffer and 6 are written.
 				if (0L < _Count && 0L < num2)
@@ -1338,14 +1338,14 @@ internal partial class Module1
 					{
 						num2 = _Count;
 					}
-					sbyte* ptr = cog((std.ep*)d);
+					sbyte* ptr = PutBufferCurrentWrapper((std.basic_streambuf_char*)d);
 					memcpy((void*)ptr, (void*)_Ptr, (uint)num2);
 					_Ptr += (int)num2;
 					unchecked
 					{
 						_Count -= num2;
 					}
-					cpq((std.ep*)d, (int)num2);
+					AdvancePutPointerWrapper((std.basic_streambuf_char*)d, (int)num2);
 				}
 				if (0L < _Count && *(int*)((byte*)d + 76) != 0)
 				{

@@ -4,14 +4,14 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
 	/// <summary>
-	/// Gives back a block from azc: blocks of 4096 bytes or more go through avk to their raw
-	/// pointer first, as azc aligned them.
+	/// Gives back a block from AllocateBlock: blocks of 4096 bytes or more go through RecoverAlignedBlock to their raw
+	/// pointer first, as AllocateBlock aligned them.
 	/// </summary>
 	internal unsafe static void Deallocate(void* _Ptr, uint _Bytes)
 	{
 		if (_Bytes >= 4096u)
 		{
-			avk(&_Ptr, &_Bytes);
+			RecoverAlignedBlock(&_Ptr, &_Bytes);
 		}
 		delete(_Ptr, _Bytes);
 	}
@@ -19,7 +19,7 @@ internal partial class Module1
 	/// <summary>
 	/// std's "invalid string position" error, raised as a managed exception so callers see it.
 	/// </summary>
-	internal static void ayl()
+	internal static void ThrowInvalidStringPosition()
 	{
 		throw new ArgumentOutOfRangeException("_Off", "invalid string position");
 	}
@@ -28,7 +28,7 @@ internal partial class Module1
 	/// Grows a narrow string to _New_size: the capacity rounds up to 16n-1 and at least by half the
 	/// old one; size and capacity are written and the new block is returned for the caller to fill.
 	/// </summary>
-	internal unsafe static sbyte* StringGrow(std.dg* d, uint _New_size, uint* _Old_capacity)
+	internal unsafe static sbyte* StringGrow(std.basic_string_char* d, uint _New_size, uint* _Old_capacity)
 	{
 		uint old = *(uint*)((byte*)d + 20);
 		uint cap = _New_size | 15u;
@@ -39,13 +39,13 @@ internal partial class Module1
 		*_Old_capacity = old;
 		*(uint*)((byte*)d + 16) = _New_size;
 		*(uint*)((byte*)d + 20) = cap;
-		return (sbyte*)azc(cap + 1u);
+		return (sbyte*)AllocateBlock(cap + 1u);
 	}
 
 	/// <summary>
 	/// Puts the block from StringGrow in place and frees the old heap block, if there was one.
 	/// </summary>
-	internal unsafe static void StringAdopt(std.dg* d, sbyte* _New_ptr, uint _Old_capacity)
+	internal unsafe static void StringAdopt(std.basic_string_char* d, sbyte* _New_ptr, uint _Old_capacity)
 	{
 		if (16u <= _Old_capacity)
 		{
@@ -57,20 +57,20 @@ internal partial class Module1
 	/// <summary>
 	/// Frees a narrow string's heap block and leaves it empty inline.
 	/// </summary>
-	internal unsafe static void StringTidy(std.dg* d)
+	internal unsafe static void StringTidy(std.basic_string_char* d)
 	{
 		if (16u <= *(uint*)((byte*)d + 20))
 		{
 			Deallocate(*(void**)d, *(uint*)((byte*)d + 20) + 1u);
 		}
-		axn(d);
+		StringInitEmpty(d);
 	}
 
-	internal unsafe static std.dg* axr(std.dg* d, sbyte* _Ptr, uint _Count)
+	internal unsafe static std.basic_string_char* StringAssign(std.basic_string_char* d, sbyte* _Ptr, uint _Count)
 	{
 		if (_Count <= *(uint*)((byte*)d + 20))
 		{
-			sbyte* ptr = bdz(d);
+			sbyte* ptr = GetStringChars(d);
 			*(uint*)((byte*)d + 16) = _Count;
 			memmove(ptr, _Ptr, _Count);
 			*(ptr + _Count) = 0;
@@ -78,17 +78,17 @@ internal partial class Module1
 		}
 		uint old;
 		sbyte* ptr2 = StringGrow(d, _Count, &old);
-		axs(null, ptr2, _Count, _Ptr);
+		StringAssignIntoNewBuffer(null, ptr2, _Count, _Ptr);
 		StringAdopt(d, ptr2, old);
 		return d;
 	}
 
-	internal unsafe static std.dg* bec(std.dg* d, sbyte* _Ptr, uint _Count)
+	internal unsafe static std.basic_string_char* StringAppend(std.basic_string_char* d, sbyte* _Ptr, uint _Count)
 	{
 		uint size = *(uint*)((byte*)d + 16);
 		if (_Count <= *(uint*)((byte*)d + 20) - size)
 		{
-			sbyte* ptr = bdz(d);
+			sbyte* ptr = GetStringChars(d);
 			*(uint*)((byte*)d + 16) = size + _Count;
 			memmove(ptr + size, _Ptr, _Count);
 			*(ptr + size + _Count) = 0;
@@ -96,30 +96,30 @@ internal partial class Module1
 		}
 		uint old;
 		sbyte* ptr2 = StringGrow(d, size + _Count, &old);
-		bfq(null, ptr2, (16u <= old) ? *(sbyte**)d : (sbyte*)d, size, _Ptr, _Count);
+		StringAppendToNewBuffer(null, ptr2, (16u <= old) ? *(sbyte**)d : (sbyte*)d, size, _Ptr, _Count);
 		StringAdopt(d, ptr2, old);
 		return d;
 	}
 
-	internal unsafe static std.dg* bje(std.dg* d, uint _Off, sbyte* _Ptr, uint _Count)
+	internal unsafe static std.basic_string_char* StringInsert(std.basic_string_char* d, uint _Off, sbyte* _Ptr, uint _Count)
 	{
-		return awk(d, _Off, 0u, _Ptr, _Count);
+		return StringReplace(d, _Off, 0u, _Ptr, _Count);
 	}
 
 	/// <summary>
 	/// replace(_Off, _N0, _Ptr, _Count). _Ptr may point into this string: the part of it that the
 	/// in-place shift moves is read from where it moved to.
 	/// </summary>
-	internal unsafe static std.dg* awk(std.dg* d, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+	internal unsafe static std.basic_string_char* StringReplace(std.basic_string_char* d, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
 	{
-		ayg((std.fc*)d, _Off);
+		StringCheckOffset((std._String_val_char*)d, _Off);
 		uint size = *(uint*)((byte*)d + 16);
 		if (_N0 > size - _Off)
 		{
 			_N0 = size - _Off;
 		}
 		uint suffix = size - _N0 - _Off + 1u;
-		sbyte* ptr = bdz(d);
+		sbyte* ptr = GetStringChars(d);
 		sbyte* at = ptr + _Off;
 		if (_Count <= _N0)
 		{
@@ -145,17 +145,17 @@ internal partial class Module1
 		}
 		uint old;
 		sbyte* ptr2 = StringGrow(d, size + growth, &old);
-		axq(null, ptr2, (16u <= old) ? *(sbyte**)d : (sbyte*)d, size, _Off, _N0, _Ptr, _Count);
+		StringReplaceIntoNewBuffer(null, ptr2, (16u <= old) ? *(sbyte**)d : (sbyte*)d, size, _Off, _N0, _Ptr, _Count);
 		StringAdopt(d, ptr2, old);
 		return d;
 	}
 
-	internal unsafe static void bmg(std.dg* d, sbyte _Ch)
+	internal unsafe static void StringPushBack(std.basic_string_char* d, sbyte _Ch)
 	{
 		uint size = *(uint*)((byte*)d + 16);
 		if (size < *(uint*)((byte*)d + 20))
 		{
-			sbyte* ptr = bdz(d);
+			sbyte* ptr = GetStringChars(d);
 			*(uint*)((byte*)d + 16) = size + 1u;
 			*(ptr + size) = _Ch;
 			*(ptr + size + 1) = 0;
@@ -163,14 +163,14 @@ internal partial class Module1
 		}
 		uint old;
 		sbyte* ptr2 = StringGrow(d, size + 1u, &old);
-		bmh(null, ptr2, (16u <= old) ? *(sbyte**)d : (sbyte*)d, size, _Ch);
+		StringPushBackCopy(null, ptr2, (16u <= old) ? *(sbyte**)d : (sbyte*)d, size, _Ch);
 		StringAdopt(d, ptr2, old);
 	}
 
 	/// <summary>
-	/// The wide counterpart of StringGrow: capacity 8n-1, chars of two bytes, allocated by bjf.
+	/// The wide counterpart of StringGrow: capacity 8n-1, chars of two bytes, allocated by AllocateWideChars.
 	/// </summary>
-	internal unsafe static char* WideStringGrow(std.dv* d, uint _New_size, uint* _Old_capacity)
+	internal unsafe static char* WideStringGrow(std.basic_string_wchar* d, uint _New_size, uint* _Old_capacity)
 	{
 		uint old = *(uint*)((byte*)d + 20);
 		uint cap = _New_size | 7u;
@@ -181,10 +181,10 @@ internal partial class Module1
 		*_Old_capacity = old;
 		*(uint*)((byte*)d + 16) = _New_size;
 		*(uint*)((byte*)d + 20) = cap;
-		return bjf(null, cap + 1u);
+		return AllocateWideChars(null, cap + 1u);
 	}
 
-	internal unsafe static void WideStringAdopt(std.dv* d, char* _New_ptr, uint _Old_capacity)
+	internal unsafe static void WideStringAdopt(std.basic_string_wchar* d, char* _New_ptr, uint _Old_capacity)
 	{
 		if (8u <= _Old_capacity)
 		{
@@ -193,29 +193,29 @@ internal partial class Module1
 		*(char**)d = _New_ptr;
 	}
 
-	internal unsafe static std.dv* bfl(std.dv* d, char* _Ptr, uint _Count)
+	internal unsafe static std.basic_string_wchar* WideStringAssign(std.basic_string_wchar* d, char* _Ptr, uint _Count)
 	{
 		if (_Count <= *(uint*)((byte*)d + 20))
 		{
-			char* ptr = bmb(d);
+			char* ptr = WideStringData(d);
 			*(uint*)((byte*)d + 16) = _Count;
-			bgy(ptr, _Ptr, _Count);
+			WideCharTraitsMove(ptr, _Ptr, _Count);
 			*(ptr + _Count) = '\0';
 			return d;
 		}
 		uint old;
 		char* ptr2 = WideStringGrow(d, _Count, &old);
-		bfm(null, ptr2, _Count, _Ptr);
+		FillWideAssignBuffer(null, ptr2, _Count, _Ptr);
 		WideStringAdopt(d, ptr2, old);
 		return d;
 	}
 
-	internal unsafe static void bfj(std.dv* d, char _Ch)
+	internal unsafe static void WideStringPushBack(std.basic_string_wchar* d, char _Ch)
 	{
 		uint size = *(uint*)((byte*)d + 16);
 		if (size < *(uint*)((byte*)d + 20))
 		{
-			char* ptr = bmb(d);
+			char* ptr = WideStringData(d);
 			*(uint*)((byte*)d + 16) = size + 1u;
 			*(ptr + size) = _Ch;
 			*(ptr + size + 1) = '\0';
@@ -223,14 +223,14 @@ internal partial class Module1
 		}
 		uint old;
 		char* ptr2 = WideStringGrow(d, size + 1u, &old);
-		bfk(null, ptr2, (8u <= old) ? *(char**)d : (char*)d, size, _Ch);
+		FillWidePushBackBuffer(null, ptr2, (8u <= old) ? *(char**)d : (char*)d, size, _Ch);
 		WideStringAdopt(d, ptr2, old);
 	}
 
 	/// <summary>
 	/// Moves 8-byte pairs [_First, _Last) to _Dest and returns the end of what was written.
 	/// </summary>
-	internal unsafe static ProgInfo.ValidProductAndLevel* bjt(ProgInfo.ValidProductAndLevel* _First, ProgInfo.ValidProductAndLevel* _Last, ProgInfo.ValidProductAndLevel* _Dest, std.ff* _Al)
+	internal unsafe static ProgInfo.ValidProductAndLevel* MoveProductLevels(ProgInfo.ValidProductAndLevel* _First, ProgInfo.ValidProductAndLevel* _Last, ProgInfo.ValidProductAndLevel* _Dest, std.allocator_ValidProductAndLevel* _Al)
 	{
 		uint bytes = (uint)((byte*)_Last - (byte*)_First);
 		memmove(_Dest, _First, bytes);
@@ -259,25 +259,25 @@ internal partial class Module1
 		return (_Capacity + _Capacity / 2u > _Size) ? _Capacity + _Capacity / 2u : _Size + 1u;
 	}
 
-	internal unsafe static void bes(std.dq* d)
+	internal unsafe static void ProductLevelVectorTidy(std.vector_ValidProductAndLevel* d)
 	{
 		VectorFree(d);
 	}
 
-	internal unsafe static void bdk(std.dq* d, ProgInfo.ValidProductAndLevel* _Val)
+	internal unsafe static void EmplaceBackProductLevel(std.vector_ValidProductAndLevel* d, ProgInfo.ValidProductAndLevel* _Val)
 	{
-		if (bet(d))
+		if (HasUnusedProductLevelCapacity(d))
 		{
 			*(long*)(*(byte**)((byte*)d + 4)) = *(long*)_Val;
 			*(int*)((byte*)d + 4) += 8;
 			return;
 		}
-		uint size = bis(d);
-		uint cap = bgl(d);
+		uint size = GetProductLevelVectorSize(d);
+		uint cap = GetProductLevelVectorCapacity(d);
 		uint newCap = VectorGrowth(cap, size);
-		ProgInfo.ValidProductAndLevel* ptr = biu((std.ff*)d, newCap);
+		ProgInfo.ValidProductAndLevel* ptr = AllocateProductLevels((std.allocator_ValidProductAndLevel*)d, newCap);
 		*(long*)((byte*)ptr + size * 8u) = *(long*)_Val;
-		bjt(*(ProgInfo.ValidProductAndLevel**)d, *(ProgInfo.ValidProductAndLevel**)((byte*)d + 4), ptr, (std.ff*)d);
+		MoveProductLevels(*(ProgInfo.ValidProductAndLevel**)d, *(ProgInfo.ValidProductAndLevel**)((byte*)d + 4), ptr, (std.allocator_ValidProductAndLevel*)d);
 		VectorFree(d);
 		*(ProgInfo.ValidProductAndLevel**)d = ptr;
 		*(byte**)((byte*)d + 4) = (byte*)ptr + (size + 1u) * 8u;
@@ -287,43 +287,43 @@ internal partial class Module1
 	/// <summary>
 	/// Copy-constructs a licence: its two strings, then the plain data from byte 48 on.
 	/// </summary>
-	internal unsafe static void bmn(FNELicense* d, FNELicense* _Right)
+	internal unsafe static void CopyConstructLicense(FNELicense* d, FNELicense* _Right)
 	{
-		axn((std.dg*)d);
-		axn((std.dg*)((byte*)d + 24));
-		bee((std.dg*)d, (std.dg*)_Right);
-		bee((std.dg*)((byte*)d + 24), (std.dg*)((byte*)_Right + 24));
+		StringInitEmpty((std.basic_string_char*)d);
+		StringInitEmpty((std.basic_string_char*)((byte*)d + 24));
+		StringAssignOperator((std.basic_string_char*)d, (std.basic_string_char*)_Right);
+		StringAssignOperator((std.basic_string_char*)((byte*)d + 24), (std.basic_string_char*)((byte*)_Right + 24));
 		memcpy((byte*)d + 48, (byte*)_Right + 48, 40u);
 	}
 
 	/// <summary>
 	/// Move-constructs a licence: the strings are taken over and the source's left empty.
 	/// </summary>
-	internal unsafe static void cta(FNELicense* d, FNELicense* _Right)
+	internal unsafe static void MoveConstructLicense(FNELicense* d, FNELicense* _Right)
 	{
-		axu((std.dg*)d, (std.dg*)_Right, default(std.bu));
-		axu((std.dg*)((byte*)d + 24), (std.dg*)((byte*)_Right + 24), default(std.bu));
+		StringTakeContents((std.basic_string_char*)d, (std.basic_string_char*)_Right, default(std.true_type));
+		StringTakeContents((std.basic_string_char*)((byte*)d + 24), (std.basic_string_char*)((byte*)_Right + 24), default(std.true_type));
 		memcpy((byte*)d + 48, (byte*)_Right + 48, 40u);
 	}
 
-	internal unsafe static void big(FNELicense* _First, FNELicense* _Last, std.ln* _Al)
+	internal unsafe static void DestroyLicenseRange(FNELicense* _First, FNELicense* _Last, std.allocator_FNELicense* _Al)
 	{
 		for (; _First != _Last; _First = (FNELicense*)((byte*)_First + 88))
 		{
-			StringTidy((std.dg*)_First);
-			StringTidy((std.dg*)((byte*)_First + 24));
+			StringTidy((std.basic_string_char*)_First);
+			StringTidy((std.basic_string_char*)((byte*)_First + 24));
 		}
 	}
 
-	internal unsafe static void ben(std.kz* d)
+	internal unsafe static void LicenseVectorTidy(std.vector_FNELicense* d)
 	{
-		big(*(FNELicense**)d, *(FNELicense**)((byte*)d + 4), (std.ln*)d);
+		DestroyLicenseRange(*(FNELicense**)d, *(FNELicense**)((byte*)d + 4), (std.allocator_FNELicense*)d);
 		VectorFree(d);
 	}
 
-	internal unsafe static void beo(std.la* d)
+	internal unsafe static void StringVectorTidy(std.vector_basic_string_char* d)
 	{
-		for (std.dg* ptr = bdg(d); ptr != bdf(d); ptr = (std.dg*)((byte*)ptr + 24))
+		for (std.basic_string_char* ptr = StringVectorBegin(d); ptr != StringVectorEnd(d); ptr = (std.basic_string_char*)((byte*)ptr + 24))
 		{
 			StringTidy(ptr);
 		}
@@ -334,19 +334,19 @@ internal partial class Module1
 	/// Grows the licence vector by half, puts a copy of _Val at _Where and moves the others around
 	/// it.
 	/// </summary>
-	internal unsafe static void bwc(std.kz* d, FNELicense* _Where, FNELicense* _Val)
+	internal unsafe static void EmplaceLicenseReallocate(std.vector_FNELicense* d, FNELicense* _Where, FNELicense* _Val)
 	{
 		FNELicense* first = *(FNELicense**)d;
 		FNELicense* last = *(FNELicense**)((byte*)d + 4);
-		uint size = bda(d);
-		uint cap = bgc(d);
+		uint size = LicenseVectorSize(d);
+		uint cap = GetLicenseVectorCapacity(d);
 		uint newCap = VectorGrowth(cap, size);
-		FNELicense* ptr = AllocateLicenses((std.ln*)d, newCap);
+		FNELicense* ptr = AllocateLicenses((std.allocator_FNELicense*)d, newCap);
 		FNELicense* at = (FNELicense*)((byte*)ptr + ((byte*)_Where - (byte*)first));
-		bmn(at, _Val);
+		CopyConstructLicense(at, _Val);
 		MoveLicensesUninitialized(first, _Where, ptr, default(std._General_ptr_iterator_tag));
 		MoveLicensesUninitialized(_Where, last, (FNELicense*)((byte*)at + 88), default(std._General_ptr_iterator_tag));
-		ben(d);
+		LicenseVectorTidy(d);
 		*(FNELicense**)d = ptr;
 		*(byte**)((byte*)d + 4) = (byte*)ptr + (size + 1u) * 88u;
 		*(byte**)((byte*)d + 8) = (byte*)ptr + newCap * 88u;
@@ -355,7 +355,7 @@ internal partial class Module1
 	/// <summary>
 	/// push_back into the vector of 104-byte SKU records: a licence, then 16 bytes of plain data.
 	/// </summary>
-	internal unsafe static void bxu(std.ow* d, SKU_FNELicense* _Val)
+	internal unsafe static void EmplaceBackSku(std.vector_SKU_FNELicense* d, SKU_FNELicense* _Val)
 	{
 		byte* first = *(byte**)d;
 		byte* end = *(byte**)((byte*)d + 4);
@@ -365,47 +365,47 @@ internal partial class Module1
 		byte* ptr = null;
 		if (cap == size)
 		{
-			ptr = (byte*)azc(newCap * 104u);
+			ptr = (byte*)AllocateBlock(newCap * 104u);
 			end = ptr + size * 104u;
 		}
-		bmn((FNELicense*)end, (FNELicense*)_Val);
+		CopyConstructLicense((FNELicense*)end, (FNELicense*)_Val);
 		memcpy(end + 88, (byte*)_Val + 88, 16u);
 		if (ptr != null)
 		{
 			for (uint i = 0u; i < size; i++)
 			{
-				cta((FNELicense*)(ptr + i * 104u), (FNELicense*)(first + i * 104u));
+				MoveConstructLicense((FNELicense*)(ptr + i * 104u), (FNELicense*)(first + i * 104u));
 				memcpy(ptr + i * 104u + 88u, first + i * 104u + 88u, 16u);
 			}
-			byg(d);
+			SkuVectorTidy(d);
 			*(byte**)d = ptr;
 			*(byte**)((byte*)d + 8) = ptr + newCap * 104u;
 		}
 		*(byte**)((byte*)d + 4) = end + 104;
 	}
 
-	internal unsafe static void byg(std.ow* d)
+	internal unsafe static void SkuVectorTidy(std.vector_SKU_FNELicense* d)
 	{
 		for (byte* ptr = *(byte**)d; ptr != *(byte**)((byte*)d + 4); ptr += 104)
 		{
-			StringTidy((std.dg*)ptr);
-			StringTidy((std.dg*)(ptr + 24));
+			StringTidy((std.basic_string_char*)ptr);
+			StringTidy((std.basic_string_char*)(ptr + 24));
 		}
 		VectorFree(d);
 	}
 
-	internal unsafe static void cpc(UTF8StringBase* d)
+	internal unsafe static void DestroyUTF8StringBase(UTF8StringBase* d)
 	{
-		StringTidy((std.dg*)d);
+		StringTidy((std.basic_string_char*)d);
 	}
 
 	/// <summary>
 	/// Tears down the helper: both licence vectors and the current licence.
 	/// </summary>
-	internal unsafe static void bnl(FNEActivationHelperBase* d)
+	internal unsafe static void DestroyFNEActivationHelperBase(FNEActivationHelperBase* d)
 	{
-		ben((std.kz*)((byte*)d + 8));
-		ben((std.kz*)((byte*)d + 20));
-		big((FNELicense*)((byte*)d + 32), (FNELicense*)((byte*)d + 120), null);
+		LicenseVectorTidy((std.vector_FNELicense*)((byte*)d + 8));
+		LicenseVectorTidy((std.vector_FNELicense*)((byte*)d + 20));
+		DestroyLicenseRange((FNELicense*)((byte*)d + 32), (FNELicense*)((byte*)d + 120), null);
 	}
 }

@@ -19,23 +19,23 @@ internal partial class Module1
 	/// True while the legacy activation code path is in use instead of FlexNet.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static bool ada;
+	internal static bool useLegacyActivation;
 	/// <summary>
 	/// The writable registry branch once probed: 1 HKLM, 2 HKCU, 3 neither.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static int aeq;
+	internal static int writeableRegistryBranch;
 	/// <summary>
 	/// The activation cache: set flag, then the version, level and product that were found.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static bool apf;
+	internal static bool activationCacheSet;
 	[FixedAddressValueType]
-	internal static OfficeVer apc;
+	internal static OfficeVer activationCacheVer;
 	[FixedAddressValueType]
-	internal static LevCode ape;
+	internal static LevCode activationCacheLev;
 	[FixedAddressValueType]
-	internal static ProdCode apg;
+	internal static ProdCode activationCacheProd;
 
 	internal unsafe static sbyte* FNE_Feature_co_profe = (sbyte*)Marshal.StringToHGlobalAnsi("co_profe");
 	internal unsafe static sbyte* FNE_Feature_cd_profe = (sbyte*)Marshal.StringToHGlobalAnsi("cd_profe");
@@ -45,7 +45,7 @@ internal partial class Module1
 	/// True for a version number that names no version, such as the 0.0 of an unknown code.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool awf(double ver)
+	internal static bool IsUnknownVersion(double ver)
 	{
 		return ver < 0.01;
 	}
@@ -129,7 +129,7 @@ internal partial class Module1
 	/// The code's hex pairs, unscrambled: the first 8 bytes are the timebomb in Unix seconds, 0 for
 	/// none; -1 for text that is not at least 16 hex digits of even length.
 	/// </summary>
-	internal unsafe static long GetTimebombFromActCode(std.dg* actcode)
+	internal unsafe static long GetTimebombFromActCode(std.basic_string_char* actcode)
 	{
 		string text = GetString(actcode);
 		if (text.Length < 16 || text.Length % 2 != 0)
@@ -216,7 +216,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The trusted storage's first feature that bog maps to a product and level that pi accepts
+	/// The trusted storage's first feature that FeatureNameToProductAndLevel maps to a product and level that pi accepts
 	/// and that has not expired; a hit fills the activation cache.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -226,52 +226,52 @@ internal partial class Module1
 		ForEachTrustedStorageFeature(delegate(flcFeature* feature, flcError* error)
 		{
 			sbyte* name = null;
-			std.dg text = default(std.dg);
-			axn(&text);
+			std.basic_string_char text = default(std.basic_string_char);
+			StringInitEmpty(&text);
 			ProdCode prod = ProdCode.MsUnknown;
 			LevCode lev = LevCode.MsUnknown;
 			if (FlcFeatureGetName(feature, &name, error) != 0)
 			{
-				bee(&text, name);
-				found = bog(&text, &prod, &lev) != 0 && IsValidatedBy(pi, prod, lev) && !FNEFeatureExpired(feature, error);
+				StringAssignOperator(&text, name);
+				found = FeatureNameToProductAndLevel(&text, &prod, &lev) != 0 && IsValidatedBy(pi, prod, lev) && !FNEFeatureExpired(feature, error);
 				StringTidy(&text);
 			}
 			return found;
 		});
 		if (found)
 		{
-			apf = true;
-			apc = azz(pi);
-			ape = azy(pi);
-			apg = azx(pi);
+			activationCacheSet = true;
+			activationCacheVer = ProgInfoGetVersion(pi);
+			activationCacheLev = ProgInfoGetLevel(pi);
+			activationCacheProd = ProgInfoGetProduct(pi);
 		}
 		return found;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bcf(ProgInfo* d, [MarshalAs(UnmanagedType.U1)] bool fastFNECheck)
+	internal unsafe static bool IsProductActivated(ProgInfo* d, [MarshalAs(UnmanagedType.U1)] bool fastFNECheck)
 	{
 		return (fastFNECheck && IsActivationCacheValid(d, false)) || FindFNEFeature(d);
 	}
 
-	internal unsafe static SKUActivated bcg(ProgInfo* d, [MarshalAs(UnmanagedType.U1)] bool fastFNECheck)
+	internal unsafe static SKUActivated GetActivatedSku(ProgInfo* d, [MarshalAs(UnmanagedType.U1)] bool fastFNECheck)
 	{
-		return bcf(d, fastFNECheck) ? ProductAndLevelToSKU(apg, ape) : SKUActivated.None;
+		return IsProductActivated(d, fastFNECheck) ? ProductAndLevelToSKU(activationCacheProd, activationCacheLev) : SKUActivated.None;
 	}
 
-	internal unsafe static ActivationReturnValue bcd(ActivateCheck* d)
+	internal unsafe static ActivationReturnValue GetFNEActivationStatus(ActivateCheck* d)
 	{
-		return bcf(d, false) ? ActivationReturnValue.Activated : ActivationReturnValue.NotActivated;
+		return IsProductActivated(d, false) ? ActivationReturnValue.Activated : ActivationReturnValue.NotActivated;
 	}
 
 	/// <summary>
 	/// The legacy path: the activation code stored under the product's key, valid while its
 	/// timebomb has not gone off.
 	/// </summary>
-	internal unsafe static ActivationReturnValue bce(ActivateCheck* d)
+	internal unsafe static ActivationReturnValue GetLegacyActivationStatus(ActivateCheck* d)
 	{
 		ProgInfo* pi = (ProgInfo*)((byte*)d + 96);
-		RegistryKey key = OpenSubkeyIfDataExists(CreateSecurityKeyString(bcq(d), bct(d), bcu(d), GetPosseId(pi)), true);
+		RegistryKey key = OpenSubkeyIfDataExists(CreateSecurityKeyString(GetActivateCheckProduct(d), GetActivateCheckLevel(d), GetActivateCheckVersion(d), GetPosseId(pi)), true);
 		if (key == null)
 		{
 			return ActivationReturnValue.NotActivated;
@@ -282,23 +282,23 @@ internal partial class Module1
 		{
 			return ActivationReturnValue.NotActivated;
 		}
-		std.dg text = default(std.dg);
-		axn(&text);
+		std.basic_string_char text = default(std.basic_string_char);
+		StringInitEmpty(&text);
 		IntPtr ansi = Marshal.StringToHGlobalAnsi(code);
-		bee(&text, (sbyte*)ansi);
+		StringAssignOperator(&text, (sbyte*)ansi);
 		Marshal.FreeHGlobal(ansi);
 		int status = GetTimebombStatusFromActCode(&text);
 		StringTidy(&text);
 		return (status != -1) ? ActivationReturnValue.Activated : ActivationReturnValue.NotActivated;
 	}
 
-	internal unsafe static int bcb(ActivateCheck* d, [MarshalAs(UnmanagedType.U1)] bool showWarning)
+	internal unsafe static int CheckActivatedAndWarn(ActivateCheck* d, [MarshalAs(UnmanagedType.U1)] bool showWarning)
 	{
-		if (bcc(d) != ActivationReturnValue.Activated)
+		if (GetActivationStatus(d) != ActivationReturnValue.Activated)
 		{
 			if (showWarning)
 			{
-				blz("This product is not activated.", "Activation", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+				ShowTopMostMessageBox("This product is not activated.", "Activation", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 			}
 			return -1;
 		}
@@ -310,18 +310,18 @@ internal partial class Module1
 	/// FlexNet again.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bbp(ActivateCheck* d)
+	internal unsafe static bool TryToActivate(ActivateCheck* d)
 	{
 		UserInfo* user = (UserInfo*)d;
-		CreateAndShowActivationHTMLPage("registerproduct.html", GetString((std.dg*)user), VersionCodeToVersionDouble(bcu(d)).ToString("0.0", CultureInfo.InvariantCulture), GetString((std.dg*)((byte*)user + 72)), GetString((std.dg*)((byte*)user + 24)), GetString((std.dg*)((byte*)user + 48)), "");
-		return bcf(d, false);
+		CreateAndShowActivationHTMLPage("registerproduct.html", GetString((std.basic_string_char*)user), VersionCodeToVersionDouble(GetActivateCheckVersion(d)).ToString("0.0", CultureInfo.InvariantCulture), GetString((std.basic_string_char*)((byte*)user + 72)), GetString((std.basic_string_char*)((byte*)user + 24)), GetString((std.basic_string_char*)((byte*)user + 48)), "");
+		return IsProductActivated(d, false);
 	}
 
 	/// <summary>
 	/// Reads FlexNet's features into licence records once: expired ones to the vector at 20, the
 	/// others to the one at 8, the first of those also becoming the current licence at 32.
 	/// </summary>
-	internal unsafe static void bnt(FNEActivationHelperBase* d)
+	internal unsafe static void LoadFNELicenses(FNEActivationHelperBase* d)
 	{
 		if (*((byte*)d + 4) != 0)
 		{
@@ -335,15 +335,15 @@ internal partial class Module1
 			tm* expiration = null;
 			int perpetual = 1;
 			memset(license, 0, 88u);
-			axn((std.dg*)license);
-			axn((std.dg*)(license + 24));
+			StringInitEmpty((std.basic_string_char*)license);
+			StringInitEmpty((std.basic_string_char*)(license + 24));
 			if (FlcFeatureGetName(feature, &text, error) != 0)
 			{
-				bee((std.dg*)license, text);
+				StringAssignOperator((std.basic_string_char*)license, text);
 			}
 			if (FlcFeatureGetVendorString(feature, &text, error) != 0 && text != null)
 			{
-				bee((std.dg*)(license + 24), text);
+				StringAssignOperator((std.basic_string_char*)(license + 24), text);
 			}
 			if (FlcFeatureGetExpiration(feature, &expiration, error) != 0 && FlcDateIsPerpetual(expiration, &perpetual, error) != 0 && perpetual == 0)
 			{
@@ -353,29 +353,29 @@ internal partial class Module1
 			}
 			if (FNEFeatureExpired(feature, error))
 			{
-				PushBackLicense((std.kz*)((byte*)d + 20), (FNELicense*)license);
+				PushBackLicense((std.vector_FNELicense*)((byte*)d + 20), (FNELicense*)license);
 			}
 			else
 			{
-				if (bpc((std.kz*)((byte*)d + 8)))
+				if (LicenseVectorEmpty((std.vector_FNELicense*)((byte*)d + 8)))
 				{
-					SetLicenseFeatureName((FNELicense*)((byte*)d + 32), (std.dg*)license);
-					SetLicenseVendorString((FNELicense*)((byte*)d + 32), (std.dg*)(license + 24));
+					SetLicenseFeatureName((FNELicense*)((byte*)d + 32), (std.basic_string_char*)license);
+					SetLicenseVendorString((FNELicense*)((byte*)d + 32), (std.basic_string_char*)(license + 24));
 					memcpy((byte*)d + 32 + 48, license + 48, 40u);
 				}
-				PushBackLicense((std.kz*)((byte*)d + 8), (FNELicense*)license);
+				PushBackLicense((std.vector_FNELicense*)((byte*)d + 8), (FNELicense*)license);
 			}
-			big((FNELicense*)license, (FNELicense*)(license + 88), null);
+			DestroyLicenseRange((FNELicense*)license, (FNELicense*)(license + 88), null);
 			return false;
 		});
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool boe(std.kz* d, FNELicense* lic)
+	internal unsafe static bool LicenseVectorContains(std.vector_FNELicense* d, FNELicense* lic)
 	{
 		for (FNELicense* ptr = *(FNELicense**)d; ptr != *(FNELicense**)((byte*)d + 4); ptr = (FNELicense*)((byte*)ptr + 88))
 		{
-			if (bmo(ptr, lic))
+			if (LicenseEquals(ptr, lic))
 			{
 				return true;
 			}
@@ -384,11 +384,11 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bof(std.kz* d, std.dg* featureName)
+	internal unsafe static bool LicenseVectorContainsFeature(std.vector_FNELicense* d, std.basic_string_char* featureName)
 	{
 		for (FNELicense* ptr = *(FNELicense**)d; ptr != *(FNELicense**)((byte*)d + 4); ptr = (FNELicense*)((byte*)ptr + 88))
 		{
-			if (azj((std.dg*)ptr, featureName))
+			if (StringContentEquals((std.basic_string_char*)ptr, featureName))
 			{
 				return true;
 			}

@@ -2,93 +2,93 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-	internal unsafe static sbyte* coh(std.ep* d)
+	internal unsafe static sbyte* GetBufferCurrentWrapper(std.basic_streambuf_char* d)
 	{
 		return GetBufferCurrent(d);
 	}
 
-	internal unsafe static sbyte* coi(std.ep* d)
+	internal unsafe static sbyte* GetBufferBeginWrapper(std.basic_streambuf_char* d)
 	{
 		return GetBufferBegin(d);
 	}
 
-	internal unsafe static sbyte* cof(std.ep* d)
+	internal unsafe static sbyte* GetBufferEndWrapper(std.basic_streambuf_char* d)
 	{
 		return GetBufferEnd(d);
 	}
 
-	internal unsafe static sbyte* cog(std.ep* d)
+	internal unsafe static sbyte* PutBufferCurrentWrapper(std.basic_streambuf_char* d)
 	{
 		return PutBufferCurrent(d);
 	}
 
-	internal unsafe static void cod(std.ep* d, sbyte* _First, sbyte* _Next, sbyte* _Last)
+	internal unsafe static void SetGetBufferWrapper(std.basic_streambuf_char* d, sbyte* _First, sbyte* _Next, sbyte* _Last)
 	{
 		SetGetBuffer(d, _First, _Next, _Last);
 	}
 
-	internal unsafe static void coe(std.ep* d, int _Off)
+	internal unsafe static void AdvanceGetPointerWrapper(std.basic_streambuf_char* d, int _Off)
 	{
 		AdvanceGetPointer(d, _Off);
 	}
 
-	internal unsafe static void cpq(std.ep* d, int _Off)
+	internal unsafe static void AdvancePutPointerWrapper(std.basic_streambuf_char* d, int _Off)
 	{
 		AdvancePutPointer(d, _Off);
 	}
 
-	internal unsafe static sbyte* cpt(std.ep* d)
+	internal unsafe static sbyte* GetBufferCurrentAndRetreatWrapper(std.basic_streambuf_char* d)
 	{
 		return GetBufferCurrentAndRetreat(d);
 	}
 
-	internal unsafe static long cpr(std.ep* d)
+	internal unsafe static long StreamBufferInAvailWrapper(std.basic_streambuf_char* d)
 	{
 		return StreamBufferInAvail(d);
 	}
 
-	internal unsafe static long cpp(std.ep* d)
+	internal unsafe static long StreamBufferAvailableWrapper(std.basic_streambuf_char* d)
 	{
 		return StreamBufferAvailable(d);
 	}
 
-	internal unsafe static long cpk(std.ep* d, sbyte* _Ptr, long _Count)
+	internal unsafe static long StreamBufferDefaultReadWrapper(std.basic_streambuf_char* d, sbyte* _Ptr, long _Count)
 	{
 		return StreamBufferDefaultRead(d, _Ptr, _Count);
 	}
 
-	internal unsafe static long cpj(std.ep* d, sbyte* _Ptr, long _Count)
+	internal unsafe static long StreamBufferDefaultWriteWrapper(std.basic_streambuf_char* d, sbyte* _Ptr, long _Count)
 	{
 		return StreamBufferDefaultWrite(d, _Ptr, _Count);
 	}
 
-	internal unsafe static void cpv(std.ep* d)
+	internal unsafe static void StreamBufferInitWrapper(std.basic_streambuf_char* d)
 	{
 		StreamBufferInit(d);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool cpg(std.codecvt_base* d)
+	internal unsafe static bool CodecvtAlwaysNoConversionWrapper(std.codecvt_base* d)
 	{
 		return CodecvtAlwaysNoConversion(d);
 	}
 
-	internal unsafe static int cnt(std.ios_base* d, int _Newfmtflags, int _Mask)
+	internal unsafe static int StreamSetFlagsWrapper(std.ios_base* d, int _Newfmtflags, int _Mask)
 	{
 		return StreamSetFlags(d, _Newfmtflags, _Mask);
 	}
 
-	internal unsafe static std.en* cov(std.en* d)
+	internal unsafe static std.basic_ostream_char* OutputStreamFlushWrapper(std.basic_ostream_char* d)
 	{
 		return OutputStreamFlush(d);
 	}
 
-	internal unsafe static std.en* cnv(std.en* d, std.ng* _Strbuf)
+	internal unsafe static std.basic_ostream_char* OutputStreamWriteBufferWrapper(std.basic_ostream_char* d, std.basic_filebuf_char* _Strbuf)
 	{
-		return OutputStreamWrite(d, (std.ep*)_Strbuf);
+		return OutputStreamWrite(d, (std.basic_streambuf_char*)_Strbuf);
 	}
 
-	internal unsafe static void cny(std.eq* d)
+	internal unsafe static void StreamStateDestroyWrapper(std.basic_ios_char* d)
 	{
 		StreamStateDestroy(d);
 	}
@@ -98,7 +98,7 @@ internal partial class Module1
 	/// unshift sequence goes to the file.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bqu(std.ng* d)
+	internal unsafe static bool FileBufEndWrite(std.basic_filebuf_char* d)
 	{
 		if (*(int*)((byte*)d + 56) == 0 || *((byte*)d + 61) == 0)
 		{
@@ -106,7 +106,7 @@ internal partial class Module1
 		}
 		sbyte* buffer = stackalloc sbyte[32];
 		sbyte* next = null;
-		int result = CodecvtUnshift(*(std.ea**)((byte*)d + 56), (_Mbstatet*)((byte*)d + 64), buffer, buffer + 32, &next);
+		int result = CodecvtUnshift(*(std.codecvt_char**)((byte*)d + 56), (_Mbstatet*)((byte*)d + 64), buffer, buffer + 32, &next);
 		if (result != 0)
 		{
 			return result == 3;
@@ -120,11 +120,11 @@ internal partial class Module1
 	/// _Init(file, which): resets the buffer, points its get and put areas at the file's own
 	/// buffer pointers and takes the file; _Closef is set when the buffer opened it.
 	/// </summary>
-	internal unsafe static void bqv(std.ng* d, _iobuf* _File, std.ng._Initfl _Which)
+	internal unsafe static void FileBufInit(std.basic_filebuf_char* d, _iobuf* _File, std.basic_filebuf_char._Initfl _Which)
 	{
-		*((byte*)d + 72) = (byte)((_Which == std.ng._Initfl._Openfl) ? 1 : 0);
+		*((byte*)d + 72) = (byte)((_Which == std.basic_filebuf_char._Initfl._Openfl) ? 1 : 0);
 		*((byte*)d + 61) = 0;
-		cpv((std.ep*)d);
+		StreamBufferInitWrapper((std.basic_streambuf_char*)d);
 		if (_File != null)
 		{
 			sbyte** pb = null;
@@ -143,17 +143,17 @@ internal partial class Module1
 		*(int*)((byte*)d + 56) = 0;
 	}
 
-	internal unsafe static std.ea* brt(std.locale* _Loc)
+	internal unsafe static std.codecvt_char* GetCodecvtFacet(std.locale* _Loc)
 	{
 		std.locale.facet* facet = null;
 		FacetGetCategory(&facet, _Loc);
-		return (std.ea*)facet;
+		return (std.codecvt_char*)facet;
 	}
 
 	/// <summary>
 	/// ~basic_filebuf: puts back the get area and closes a file that the buffer opened.
 	/// </summary>
-	internal unsafe static void FileBufDestroy(std.ng* d)
+	internal unsafe static void FileBufDestroy(std.basic_filebuf_char* d)
 	{
 		if (*(int*)((byte*)d + 76) != 0)
 		{
@@ -163,46 +163,46 @@ internal partial class Module1
 		{
 			FileBufClose(d);
 		}
-		StreamBufferDestroy((std.ep*)d);
+		StreamBufferDestroy((std.basic_streambuf_char*)d);
 	}
 
 	/// <summary>
 	/// The destructors of the stream objects, given their basic_ios: the object starts that many
-	/// bytes before it, with its buffer at 16 (at 4 for ne, which bph reads).
+	/// bytes before it, with its buffer at 16 (at 4 for ne, which OutputFileStreamIsOpen reads).
 	/// </summary>
-	internal unsafe static void awo(std.dr* d)
+	internal unsafe static void DestroyInputStringStreamFromIos(std.dr* d)
 	{
 		byte* obj = (byte*)d - 80;
-		StreamBufferDestroy((std.ep*)(obj + 16));
-		InputStreamDestroy((std.em*)obj);
+		StreamBufferDestroy((std.basic_streambuf_char*)(obj + 16));
+		InputStreamDestroy((std.basic_istream_char*)obj);
 	}
 
-	internal unsafe static void bpm(std.nc* d)
+	internal unsafe static void DestroyFileStreamFromIos112(std.nc* d)
 	{
 		byte* obj = (byte*)d - 112;
-		FileBufDestroy((std.ng*)(obj + 16));
-		IoStreamDestroy((std.eo*)obj);
+		FileBufDestroy((std.basic_filebuf_char*)(obj + 16));
+		IoStreamDestroy((std.basic_iostream_char*)obj);
 	}
 
-	internal unsafe static void bqd(std.nd* d)
+	internal unsafe static void DestroyFileStreamFromIos104(std.nd* d)
 	{
 		byte* obj = (byte*)d - 104;
-		FileBufDestroy((std.ng*)(obj + 16));
-		IoStreamDestroy((std.eo*)obj);
+		FileBufDestroy((std.basic_filebuf_char*)(obj + 16));
+		IoStreamDestroy((std.basic_iostream_char*)obj);
 	}
 
-	internal unsafe static void bpi(std.ne* d)
+	internal unsafe static void DestroyOutputFileStreamFromIos(std.ne* d)
 	{
 		byte* obj = (byte*)d - 104;
-		FileBufDestroy((std.ng*)(obj + 4));
-		OutputStreamDestroy((std.en*)obj);
+		FileBufDestroy((std.basic_filebuf_char*)(obj + 4));
+		OutputStreamDestroy((std.basic_ostream_char*)obj);
 	}
 
 	/// <summary>
 	/// Writes _Count chars to the stream as operator&lt;&lt; does for a string: padded with the fill
 	/// character to the width, on the left unless left adjusted, and the width reset to 0.
 	/// </summary>
-	internal unsafe static std.en* bjm(std.en* _Ostr, sbyte* _Data, uint _Count)
+	internal unsafe static std.basic_ostream_char* OutputStreamInsertChars(std.basic_ostream_char* _Ostr, sbyte* _Data, uint _Count)
 	{
 		byte* ios = (byte*)_Ostr + *(int*)(*(byte**)_Ostr + 4);
 		long width = StreamSetWidth((std.ios_base*)ios, 0L);
@@ -214,13 +214,13 @@ internal partial class Module1
 		}
 		else
 		{
-			std.en* tie = StreamGetTie((std.eq*)ios);
+			std.basic_ostream_char* tie = StreamGetTie((std.basic_ios_char*)ios);
 			if (tie != null)
 			{
 				OutputStreamFlush(tie);
 			}
-			std.ep* buffer = StreamGetBuffer((std.eq*)ios);
-			sbyte fill = StreamGetFill((std.eq*)ios);
+			std.basic_streambuf_char* buffer = StreamGetBuffer((std.basic_ios_char*)ios);
+			sbyte fill = StreamGetFill((std.basic_ios_char*)ios);
 			bool left = (StreamGetFlags((std.ios_base*)ios) & 0x1C0) == 0x40;
 			for (; !left && pad > 0L; pad--)
 			{
@@ -242,7 +242,7 @@ internal partial class Module1
 				}
 			}
 		}
-		StreamSetState((std.eq*)ios, state, false);
+		StreamSetState((std.basic_ios_char*)ios, state, false);
 		return _Ostr;
 	}
 }

@@ -69,7 +69,7 @@ internal partial class Module1
     internal static extern unsafe long StreamSetWidth(std.ios_base* p0, long p1);
 
     /// <summary>
-    /// OutputStreamWrite is overloaded for double, int and a std.ep pointer, and C# picks the
+    /// OutputStreamWrite is overloaded for double, int and a std.basic_streambuf_char pointer, and C# picks the
     /// overload by static argument type. A long or float argument goes to the double overload
     /// because long converts implicitly to double but not to int. A short or byte goes to the int
     /// overload.
@@ -77,22 +77,22 @@ internal partial class Module1
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.en* OutputStreamWrite(std.en* p0, double p1);
+    internal static extern unsafe std.basic_ostream_char* OutputStreamWrite(std.basic_ostream_char* p0, double p1);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void OutputStreamDestroy(std.en* p0);
+    internal static extern unsafe void OutputStreamDestroy(std.basic_ostream_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void StreamBufferDestroy(std.ep* p0);
+    internal static extern unsafe void StreamBufferDestroy(std.basic_streambuf_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void StreamStateDestroy(std.eq* p0);
+    internal static extern unsafe void StreamStateDestroy(std.basic_ios_char* p0);
 
     /// <summary>
     /// MarshalAs U1 passes the flag as one byte, matching a C++ bool. Without it the marshaller
@@ -101,57 +101,57 @@ internal partial class Module1
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.en* OutputStreamCreate(std.en* p0, std.ep* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
+    internal static extern unsafe std.basic_ostream_char* OutputStreamCreate(std.basic_ostream_char* p0, std.basic_streambuf_char* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* GetBufferBegin(std.ep* p0);
+    internal static extern unsafe sbyte* GetBufferBegin(std.basic_streambuf_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void SetPutBuffer(std.ep* p0, sbyte* p1, sbyte* p2, sbyte* p3);
+    internal static extern unsafe void SetPutBuffer(std.basic_streambuf_char* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* GetBufferCurrent(std.ep* p0);
+    internal static extern unsafe sbyte* GetBufferCurrent(std.basic_streambuf_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void SetGetBuffer(std.ep* p0, sbyte* p1, sbyte* p2, sbyte* p3);
+    internal static extern unsafe void SetGetBuffer(std.basic_streambuf_char* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void AdvancePutPointer(std.ep* p0, int p1);
+    internal static extern unsafe void AdvancePutPointer(std.basic_streambuf_char* p0, int p1);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* GetBufferEnd(std.ep* p0);
+    internal static extern unsafe sbyte* GetBufferEnd(std.basic_streambuf_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* PutBufferBegin(std.ep* p0);
+    internal static extern unsafe sbyte* PutBufferBegin(std.basic_streambuf_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* PutBufferCurrent(std.ep* p0);
+    internal static extern unsafe sbyte* PutBufferCurrent(std.basic_streambuf_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* PutBufferEnd(std.ep* p0);
+    internal static extern unsafe sbyte* PutBufferEnd(std.basic_streambuf_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.eq* StreamStateCreate(std.eq* p0);
+    internal static extern unsafe std.basic_ios_char* StreamStateCreate(std.basic_ios_char* p0);
 
     /// <summary>
     /// This overload takes one pointer fewer than the other SetPutBuffer, and C# chooses between
@@ -160,17 +160,17 @@ internal partial class Module1
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void SetPutBuffer(std.ep* p0, sbyte* p1, sbyte* p2);
+    internal static extern unsafe void SetPutBuffer(std.basic_streambuf_char* p0, sbyte* p1, sbyte* p2);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* GetBufferCurrentAndAdvance(std.ep* p0);
+    internal static extern unsafe sbyte* GetBufferCurrentAndAdvance(std.basic_streambuf_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.ep* StreamBufferCreate(std.ep* p0);
+    internal static extern unsafe std.basic_streambuf_char* StreamBufferCreate(std.basic_streambuf_char* p0);
 
     /// <summary>
     /// _invalid_parameter_noinfo_noreturn never returns to its caller, so no code placed after a
@@ -320,55 +320,55 @@ internal partial class Module1
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.en* OutputStreamWrite(std.en* p0, int p1);
+    internal static extern unsafe std.basic_ostream_char* OutputStreamWrite(std.basic_ostream_char* p0, int p1);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte StreamGetFill(std.eq* p0);
+    internal static extern unsafe sbyte StreamGetFill(std.basic_ios_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.ep* StreamGetBuffer(std.eq* p0);
+    internal static extern unsafe std.basic_streambuf_char* StreamGetBuffer(std.basic_ios_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void StreamSetState(std.eq* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+    internal static extern unsafe void StreamSetState(std.basic_ios_char* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.en* OutputStreamFlush(std.en* p0);
+    internal static extern unsafe std.basic_ostream_char* OutputStreamFlush(std.basic_ostream_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void OutputStreamSuffix(std.en* p0);
+    internal static extern unsafe void OutputStreamSuffix(std.basic_ostream_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.en* StreamGetTie(std.eq* p0);
+    internal static extern unsafe std.basic_ostream_char* StreamGetTie(std.basic_ios_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int StreamBufferPutChar(std.ep* p0, sbyte p1);
+    internal static extern unsafe int StreamBufferPutChar(std.basic_streambuf_char* p0, sbyte p1);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe long StreamBufferPutChars(std.ep* p0, sbyte* p1, long p2);
+    internal static extern unsafe long StreamBufferPutChars(std.basic_streambuf_char* p0, sbyte* p1, long p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe UTF8String* Utf8StringCreate(UTF8String* p0, std.dg* p1);
+    internal static extern unsafe UTF8String* Utf8StringCreate(UTF8String* p0, std.basic_string_char* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.dg* Utf8StringToString(UTF8String* p0, std.dg* p1);
+    internal static extern unsafe std.basic_string_char* Utf8StringToString(UTF8String* p0, std.basic_string_char* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -376,7 +376,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.dg* Utf8StringBaseToString(UTF8StringBase* p0, std.dg* p1);
+    internal static extern unsafe std.basic_string_char* Utf8StringBaseToString(UTF8StringBase* p0, std.basic_string_char* p1);
 
     /// <summary>
     /// wcslen counts UTF-16 code units up to the terminator, so a character outside the Basic
@@ -514,91 +514,91 @@ internal partial class Module1
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void InputStreamDestroy(std.em* p0);
+    internal static extern unsafe void InputStreamDestroy(std.basic_istream_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void IoStreamDestroy(std.eo* p0);
+    internal static extern unsafe void IoStreamDestroy(std.basic_iostream_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe long StreamBufferDefaultRead(std.ep* p0, sbyte* p1, long p2);
+    internal static extern unsafe long StreamBufferDefaultRead(std.basic_streambuf_char* p0, sbyte* p1, long p2);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe long StreamBufferDefaultWrite(std.ep* p0, sbyte* p1, long p2);
+    internal static extern unsafe long StreamBufferDefaultWrite(std.basic_streambuf_char* p0, sbyte* p1, long p2);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int CodecvtIn(std.ea* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
+    internal static extern unsafe int CodecvtIn(std.codecvt_char* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int CodecvtOut(std.ea* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
+    internal static extern unsafe int CodecvtOut(std.codecvt_char* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.em* InputStreamCreate(std.em* p0, std.ep* p1, int p2);
+    internal static extern unsafe std.basic_istream_char* InputStreamCreate(std.basic_istream_char* p0, std.basic_streambuf_char* p1, int p2);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.eo* IoStreamCreate(std.eo* p0, std.ep* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
+    internal static extern unsafe std.basic_iostream_char* IoStreamCreate(std.basic_iostream_char* p0, std.basic_streambuf_char* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe long StreamBufferAvailable(std.ep* p0);
+    internal static extern unsafe long StreamBufferAvailable(std.basic_streambuf_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void AdvanceGetPointer(std.ep* p0, int p1);
+    internal static extern unsafe void AdvanceGetPointer(std.basic_streambuf_char* p0, int p1);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe long StreamBufferInAvail(std.ep* p0);
+    internal static extern unsafe long StreamBufferInAvail(std.basic_streambuf_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* PutBufferCurrentAndAdvance(std.ep* p0);
+    internal static extern unsafe sbyte* PutBufferCurrentAndAdvance(std.basic_streambuf_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* GetBufferCurrentAndRetreat(std.ep* p0);
+    internal static extern unsafe sbyte* GetBufferCurrentAndRetreat(std.basic_streambuf_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int CodecvtUnshift(std.ea* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4);
+    internal static extern unsafe int CodecvtUnshift(std.codecvt_char* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void StreamBufferInit(std.ep* p0, sbyte** p1, sbyte** p2, int* p3, sbyte** p4, sbyte** p5, int* p6);
+    internal static extern unsafe void StreamBufferInit(std.basic_streambuf_char* p0, sbyte** p1, sbyte** p2, int* p3, sbyte** p4, sbyte** p5, int* p6);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void StreamBufferInit(std.ep* p0);
+    internal static extern unsafe void StreamBufferInit(std.basic_streambuf_char* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.locale* StreamBufferGetLocale(std.ep* p0, std.locale* p1);
+    internal static extern unsafe std.locale* StreamBufferGetLocale(std.basic_streambuf_char* p0, std.locale* p1);
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte StreamWiden(std.eq* p0, sbyte p1);
+    internal static extern unsafe sbyte StreamWiden(std.basic_ios_char* p0, sbyte p1);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -608,12 +608,12 @@ internal partial class Module1
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.en* OutputStreamPut(std.en* p0, sbyte p1);
+    internal static extern unsafe std.basic_ostream_char* OutputStreamPut(std.basic_ostream_char* p0, sbyte p1);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.en* OutputStreamWrite(std.en* p0, std.ep* p1);
+    internal static extern unsafe std.basic_ostream_char* OutputStreamWrite(std.basic_ostream_char* p0, std.basic_streambuf_char* p1);
 
     [DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -631,7 +631,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.dg* CreateTempFilename(std.dg* p0, sbyte* p1, sbyte* p2, sbyte* p3);
+    internal static extern unsafe std.basic_string_char* CreateTempFilename(std.basic_string_char* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
     /// <summary>
     /// fread returns whole items, not bytes. With size 4 and count 10, a short read of 30 bytes
@@ -644,7 +644,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int ReplaceText(std.dg* p0, std.dg* p1, std.dg* p2, cs.csMatchCase p3, cs.csWholeWordOnly p4, sbyte* p5, int p6);
+    internal static extern unsafe int ReplaceText(std.basic_string_char* p0, std.basic_string_char* p1, std.basic_string_char* p2, cs.csMatchCase p3, cs.csWholeWordOnly p4, sbyte* p5, int p6);
 
     /// <summary>
     /// fsetpos must only receive a position that fgetpos returned for this same stream, since the
@@ -1350,22 +1350,22 @@ internal partial class Module1
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int WideCodecvtOut(std.dj* p0, _Mbstatet* p1, char* p2, char* p3, char** p4, sbyte* p5, sbyte* p6, sbyte** p7);
+    internal static extern unsafe int WideCodecvtOut(std.codecvt_wchar* p0, _Mbstatet* p1, char* p2, char* p3, char** p4, sbyte* p5, sbyte* p6, sbyte** p7);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.dj* WideCodecvtCreate(std.dj* p0, uint p1);
+    internal static extern unsafe std.codecvt_wchar* WideCodecvtCreate(std.codecvt_wchar* p0, uint p1);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void WideCodecvtDestroy(std.dj* p0);
+    internal static extern unsafe void WideCodecvtDestroy(std.codecvt_wchar* p0);
 
     [DllImport("msvcp140.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.ec* ExceptionCreate(std.ec* p0, sbyte* p1);
+    internal static extern unsafe std.exception* ExceptionCreate(std.exception* p0, sbyte* p1);
 
     /// <summary>
     /// S_FALSE means COM was already initialised on this thread, yet still needs a matching

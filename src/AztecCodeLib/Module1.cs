@@ -9,26 +9,26 @@
         private const uint LicenseMaxCount = 48806446u;
         private const int SkuRecordSize = 104;
 
-        internal static unsafe long FileBufReadChars(std.ng* d, sbyte* _Ptr, long _Count)
+        internal static unsafe long FileBufReadChars(std.basic_filebuf_char* d, sbyte* _Ptr, long _Count)
         {
-            if (*(std.ea**)((byte*)d + 56) != null)
+            if (*(std.codecvt_char**)((byte*)d + 56) != null)
             {
-                return cpk((std.ep*)d, _Ptr, _Count);
+                return StreamBufferDefaultReadWrapper((std.basic_streambuf_char*)d, _Ptr, _Count);
             }
 
             long requested = _Count;
-            long buffered = cpr((std.ep*)d);
+            long buffered = StreamBufferInAvailWrapper((std.basic_streambuf_char*)d);
             if (0L < _Count && 0L < buffered)
             {
                 if (_Count < buffered)
                 {
                     buffered = _Count;
                 }
-                sbyte* source = coh((std.ep*)d);
+                sbyte* source = GetBufferCurrentWrapper((std.basic_streambuf_char*)d);
                 memcpy((void*)_Ptr, (void*)source, (uint)buffered);
                 _Ptr += (int)buffered;
                 _Count -= buffered;
-                coe((std.ep*)d, (int)buffered);
+                AdvanceGetPointerWrapper((std.basic_streambuf_char*)d, (int)buffered);
             }
             if (0L < _Count && *(_iobuf**)((byte*)d + 76) != null)
             {
@@ -38,13 +38,13 @@
             return requested - _Count;
         }
 
-        internal static unsafe int FileBufPutBackFail(std.ng* d, int _Meta)
+        internal static unsafe int FileBufPutBackFail(std.basic_filebuf_char* d, int _Meta)
         {
             const int eof = -1;
-            if (coh((std.ep*)d) != null && coi((std.ep*)d) < coh((std.ep*)d)
-                && (_Meta == eof || (byte)*(coh((std.ep*)d) - 1) == _Meta))
+            if (GetBufferCurrentWrapper((std.basic_streambuf_char*)d) != null && GetBufferBeginWrapper((std.basic_streambuf_char*)d) < GetBufferCurrentWrapper((std.basic_streambuf_char*)d)
+                && (_Meta == eof || (byte)*(GetBufferCurrentWrapper((std.basic_streambuf_char*)d) - 1) == _Meta))
             {
-                cpt((std.ep*)d);
+                GetBufferCurrentAndRetreatWrapper((std.basic_streambuf_char*)d);
                 return _Meta != eof ? _Meta : 0;
             }
 
@@ -53,13 +53,13 @@
             {
                 return eof;
             }
-            if (*(std.ea**)((byte*)d + 56) == null && ungetc((byte)(sbyte)_Meta, file) != eof)
+            if (*(std.codecvt_char**)((byte*)d + 56) == null && ungetc((byte)(sbyte)_Meta, file) != eof)
             {
                 return _Meta;
             }
 
             sbyte* putbackChar = (sbyte*)((byte*)d + 60);
-            if (coh((std.ep*)d) != putbackChar)
+            if (GetBufferCurrentWrapper((std.basic_streambuf_char*)d) != putbackChar)
             {
                 *putbackChar = (sbyte)_Meta;
                 FileBufSetBack(d);
@@ -68,7 +68,7 @@
             return eof;
         }
 
-        internal static unsafe void FileBufUnlock(std.ng* d)
+        internal static unsafe void FileBufUnlock(std.basic_filebuf_char* d)
         {
             if (*(_iobuf**)((byte*)d + 76) != null)
             {
@@ -76,7 +76,7 @@
             }
         }
 
-        internal static unsafe void FileBufLock(std.ng* d)
+        internal static unsafe void FileBufLock(std.basic_filebuf_char* d)
         {
             if (*(_iobuf**)((byte*)d + 76) != null)
             {
@@ -85,79 +85,79 @@
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool ProxyIteratorEquals(std.mp* d, std.mp* _Right)
+        internal static unsafe bool ProxyIteratorEquals(std._Vector_const_iterator_FNELicense* d, std._Vector_const_iterator_FNELicense* _Right)
         {
             return *(int*)d == *(int*)_Right;
         }
 
-        internal static unsafe std.mp* InitProxyIterator(std.mp* d, FNELicense* _Parg, std._Container_base0* _Pvector)
+        internal static unsafe std._Vector_const_iterator_FNELicense* InitProxyIterator(std._Vector_const_iterator_FNELicense* d, FNELicense* _Parg, std._Container_base0* _Pvector)
         {
             *(FNELicense**)d = _Parg;
             return d;
         }
 
-        internal static unsafe std.nf* InitLicenseIterator(std.nf* d, FNELicense* _Parg, std._Container_base0* _Pvector)
+        internal static unsafe std._Vector_iterator_FNELicense* InitLicenseIterator(std._Vector_iterator_FNELicense* d, FNELicense* _Parg, std._Container_base0* _Pvector)
         {
             *(FNELicense**)d = _Parg;
             return d;
         }
 
-        internal static unsafe std.ln* CopyLicenseAllocator(std.ln* d, std.ln* _Al)
+        internal static unsafe std.allocator_FNELicense* CopyLicenseAllocator(std.allocator_FNELicense* d, std.allocator_FNELicense* _Al)
         {
             return d;
         }
 
-        internal static unsafe std.ln* GetPairAllocator(std.li* d)
+        internal static unsafe std.allocator_FNELicense* GetPairAllocator(std._Vector_alloc_FNELicense* d)
         {
-            return (std.ln*)d;
+            return (std.allocator_FNELicense*)d;
         }
 
-        internal static unsafe void InitAllocatorPair(std.li* d, std.ln* _Al)
+        internal static unsafe void InitAllocatorPair(std._Vector_alloc_FNELicense* d, std.allocator_FNELicense* _Al)
         {
         }
 
-        internal static unsafe void FileBufSetBack(std.ng* d)
+        internal static unsafe void FileBufSetBack(std.basic_filebuf_char* d)
         {
             sbyte* putbackChar = (sbyte*)((byte*)d + 60);
-            if (coi((std.ep*)d) != putbackChar)
+            if (GetBufferBeginWrapper((std.basic_streambuf_char*)d) != putbackChar)
             {
-                *(sbyte**)((byte*)d + 80) = coi((std.ep*)d);
-                *(sbyte**)((byte*)d + 84) = cof((std.ep*)d);
+                *(sbyte**)((byte*)d + 80) = GetBufferBeginWrapper((std.basic_streambuf_char*)d);
+                *(sbyte**)((byte*)d + 84) = GetBufferEndWrapper((std.basic_streambuf_char*)d);
             }
-            cod((std.ep*)d, putbackChar, putbackChar, putbackChar + 1);
+            SetGetBufferWrapper((std.basic_streambuf_char*)d, putbackChar, putbackChar, putbackChar + 1);
         }
 
-        internal static unsafe void FileBufResetBack(std.ng* d)
+        internal static unsafe void FileBufResetBack(std.basic_filebuf_char* d)
         {
-            if (coi((std.ep*)d) == (sbyte*)((byte*)d + 60))
+            if (GetBufferBeginWrapper((std.basic_streambuf_char*)d) == (sbyte*)((byte*)d + 60))
             {
-                cod((std.ep*)d, *(sbyte**)((byte*)d + 80), *(sbyte**)((byte*)d + 80), *(sbyte**)((byte*)d + 84));
+                SetGetBufferWrapper((std.basic_streambuf_char*)d, *(sbyte**)((byte*)d + 80), *(sbyte**)((byte*)d + 80), *(sbyte**)((byte*)d + 84));
             }
         }
 
-        internal static unsafe void FileBufInitConversion(std.ng* d, std.ea* _Newcvt)
+        internal static unsafe void FileBufInitConversion(std.basic_filebuf_char* d, std.codecvt_char* _Newcvt)
         {
-            if (cpg((std.codecvt_base*)_Newcvt))
+            if (CodecvtAlwaysNoConversionWrapper((std.codecvt_base*)_Newcvt))
             {
-                *(std.ea**)((byte*)d + 56) = null;
+                *(std.codecvt_char**)((byte*)d + 56) = null;
             }
             else
             {
-                *(std.ea**)((byte*)d + 56) = _Newcvt;
-                cpv((std.ep*)d);
+                *(std.codecvt_char**)((byte*)d + 56) = _Newcvt;
+                StreamBufferInitWrapper((std.basic_streambuf_char*)d);
             }
         }
 
-        internal static unsafe std.ng* FileBufClose(std.ng* d)
+        internal static unsafe std.basic_filebuf_char* FileBufClose(std.basic_filebuf_char* d)
         {
-            std.ng* result = d;
+            std.basic_filebuf_char* result = d;
             if (*(_iobuf**)((byte*)d + 76) == null)
             {
                 result = null;
             }
             else
             {
-                if (!bqu(d))
+                if (!FileBufEndWrite(d))
                 {
                     result = null;
                 }
@@ -166,26 +166,26 @@
                     result = null;
                 }
             }
-            bqv(d, null, std.ng._Initfl._Closefl);
+            FileBufInit(d, null, std.basic_filebuf_char._Initfl._Closefl);
             return result;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool FileBufIsOpen(std.ng* d)
+        internal static unsafe bool FileBufIsOpen(std.basic_filebuf_char* d)
         {
             return *(_iobuf**)((byte*)d + 76) != null;
         }
 
-        internal static unsafe std.ln* GetVectorAllocator(std.lq* d)
+        internal static unsafe std.allocator_FNELicense* GetVectorAllocator(std._Compressed_pair_Vector_val_FNELicense* d)
         {
-            return (std.ln*)d;
+            return (std.allocator_FNELicense*)d;
         }
 
-        internal static unsafe void CopyProxyIterator(std.mp* d, std.mp* _Right)
+        internal static unsafe void CopyProxyIterator(std._Vector_const_iterator_FNELicense* d, std._Vector_const_iterator_FNELicense* _Right)
         {
         }
 
-        internal static unsafe void TakeVectorContents(std.kz* d, std.kz* _Right, std.bu tag)
+        internal static unsafe void TakeVectorContents(std.vector_FNELicense* d, std.vector_FNELicense* _Right, std.true_type tag)
         {
             *(int*)d = *(int*)_Right;
             *(int*)((byte*)d + 4) = *(int*)((byte*)_Right + 4);
@@ -195,7 +195,7 @@
             *(int*)((byte*)_Right + 8) = 0;
         }
 
-        internal static unsafe FNELicense* AllocateLicenses(std.ln* d, uint _Count)
+        internal static unsafe FNELicense* AllocateLicenses(std.allocator_FNELicense* d, uint _Count)
         {
             uint size = _Count * (uint)LicenseRecordSize;
             if (LicenseMaxCount < _Count)
@@ -205,7 +205,7 @@
             void* block;
             if (size >= 4096u)
             {
-                block = azo(size);
+                block = AllocateAlignedBlock(size);
             }
             else if (size != 0u)
             {
@@ -218,9 +218,9 @@
             return (FNELicense*)block;
         }
 
-        internal static unsafe std.ld* GetStringDataIterator(std.dg* d, std.ld* e)
+        internal static unsafe std._String_iterator_char* GetStringDataIterator(std.basic_string_char* d, std._String_iterator_char* e)
         {
-            std.fc* text = (std.fc*)d;
+            std._String_val_char* text = (std._String_val_char*)d;
             sbyte* data = (sbyte*)text;
             if (16u <= (uint)*(int*)((byte*)text + 20))
             {
@@ -230,54 +230,54 @@
             return e;
         }
 
-        internal static unsafe uint GetLicenseMaxCount(std.ln* allocator)
+        internal static unsafe uint GetLicenseMaxCount(std.allocator_FNELicense* allocator)
         {
             return LicenseMaxCount;
         }
 
-        internal static unsafe void CopyAllocatorPair(std.li* d, std.li* _Right)
+        internal static unsafe void CopyAllocatorPair(std._Vector_alloc_FNELicense* d, std._Vector_alloc_FNELicense* _Right)
         {
         }
 
-        internal static unsafe std.en* InitOutputStream(std.en* _Ostr)
+        internal static unsafe std.basic_ostream_char* InitOutputStream(std.basic_ostream_char* _Ostr)
         {
-            cov(_Ostr);
+            OutputStreamFlushWrapper(_Ostr);
             return _Ostr;
         }
 
-        internal static unsafe std.nd* WriteFileBufPointer(std.nd* _Os, std.ng** _Val)
+        internal static unsafe std.nd* WriteFileBufPointer(std.nd* _Os, std.basic_filebuf_char** _Val)
         {
-            cnv((std.en*)((byte*)_Os + 16), *_Val);
+            OutputStreamWriteBufferWrapper((std.basic_ostream_char*)((byte*)_Os + 16), *_Val);
             return _Os;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool StringNotEquals(std.dg* _Left, sbyte* _Right)
+        internal static unsafe bool StringNotEquals(std.basic_string_char* _Left, sbyte* _Right)
         {
-            return !azj(_Left, _Right);
+            return !StringContentEquals(_Left, _Right);
         }
 
-        internal static unsafe std.lm* ForwardLicenseIterator(std.lm* _Val)
-        {
-            return _Val;
-        }
-
-        internal static unsafe std.lm* MoveLicenseIterator(std.lm* _Val)
+        internal static unsafe std._Vector_val_FNELicense* ForwardLicenseIterator(std._Vector_val_FNELicense* _Val)
         {
             return _Val;
         }
 
-        internal static unsafe std.kz* ForwardLicenseVector(std.kz* _Val)
+        internal static unsafe std._Vector_val_FNELicense* MoveLicenseIterator(std._Vector_val_FNELicense* _Val)
         {
             return _Val;
         }
 
-        internal static unsafe std.kz* MoveLicenseVector(std.kz* _Arg)
+        internal static unsafe std.vector_FNELicense* ForwardLicenseVector(std.vector_FNELicense* _Val)
+        {
+            return _Val;
+        }
+
+        internal static unsafe std.vector_FNELicense* MoveLicenseVector(std.vector_FNELicense* _Arg)
         {
             return _Arg;
         }
 
-        internal static unsafe std.li* InitLicenseVectorPair(std.li* d, std.ln* _Al)
+        internal static unsafe std._Vector_alloc_FNELicense* InitLicenseVectorPair(std._Vector_alloc_FNELicense* d, std.allocator_FNELicense* _Al)
         {
             *(int*)d = 0;
             *(int*)((byte*)d + 4) = 0;
@@ -285,16 +285,16 @@
             return d;
         }
 
-        internal static unsafe FNELicense* MoveLicenseRange(std.kz* d, FNELicense* _First, FNELicense* _Last, FNELicense* _Dest)
+        internal static unsafe FNELicense* MoveLicenseRange(std.vector_FNELicense* d, FNELicense* _First, FNELicense* _Last, FNELicense* _Dest)
         {
             return MoveLicensesUninitialized(_First, _Last, _Dest, default(std._General_ptr_iterator_tag));
         }
 
-        internal static unsafe void PropagateAllocatorOnCopy(std.ln* _Left, std.ln* _Right)
+        internal static unsafe void PropagateAllocatorOnCopy(std.allocator_FNELicense* _Left, std.allocator_FNELicense* _Right)
         {
         }
 
-        internal static unsafe std.ea* ForwardConverter(std.ea* _Val)
+        internal static unsafe std.codecvt_char* ForwardConverter(std.codecvt_char* _Val)
         {
             return _Val;
         }
@@ -309,49 +309,49 @@
             return size;
         }
 
-        internal static unsafe std._Facet_base* ReleaseFacet(std.ga* d)
+        internal static unsafe std._Facet_base* ReleaseFacet(std.unique_ptr_Facet_base* d)
         {
             std._Facet_base* facet = *(std._Facet_base**)d;
             *(std._Facet_base**)d = null;
             return facet;
         }
 
-        internal static unsafe std._Facet_base** GetFacetSlot(std.gb* d)
+        internal static unsafe std._Facet_base** GetFacetSlot(std._Unique_ptr_base_Facet_base* d)
         {
             return (std._Facet_base**)d;
         }
 
-        internal static unsafe std.gc* GetFacetHolder(std.gb* d)
+        internal static unsafe std.default_delete_Facet_base* GetFacetHolder(std._Unique_ptr_base_Facet_base* d)
         {
-            return (std.gc*)d;
+            return (std.default_delete_Facet_base*)d;
         }
 
-        internal static unsafe std._Facet_base* GetFacet(std.ga* d)
+        internal static unsafe std._Facet_base* GetFacet(std.unique_ptr_Facet_base* d)
         {
             return *(std._Facet_base**)d;
         }
 
-        internal static unsafe std._Facet_base** GetFacetSlot(std.gd* d)
+        internal static unsafe std._Facet_base** GetFacetSlot(std._Compressed_pair_default_delete_Facet_base* d)
         {
             return (std._Facet_base**)d;
         }
 
-        internal static unsafe std.gc* GetFacetHolder(std.gd* d)
+        internal static unsafe std.default_delete_Facet_base* GetFacetHolder(std._Compressed_pair_default_delete_Facet_base* d)
         {
-            return (std.gc*)d;
+            return (std.default_delete_Facet_base*)d;
         }
 
-        internal static unsafe std._Facet_base** GetFacetSlotRef(std.gb* d)
-        {
-            return (std._Facet_base**)d;
-        }
-
-        internal static unsafe std._Facet_base** GetFacetSlotRef(std.gd* d)
+        internal static unsafe std._Facet_base** GetFacetSlotRef(std._Unique_ptr_base_Facet_base* d)
         {
             return (std._Facet_base**)d;
         }
 
-        internal static unsafe std.ga* InitFacetPointer(std.ga* d, std._Facet_base* _Ptr)
+        internal static unsafe std._Facet_base** GetFacetSlotRef(std._Compressed_pair_default_delete_Facet_base* d)
+        {
+            return (std._Facet_base**)d;
+        }
+
+        internal static unsafe std.unique_ptr_Facet_base* InitFacetPointer(std.unique_ptr_Facet_base* d, std._Facet_base* _Ptr)
         {
             *(std._Facet_base**)d = _Ptr;
             return d;
@@ -366,19 +366,19 @@
         {
             while (_First != _Last)
             {
-                bmn(_Dest, _First);
+                CopyConstructLicense(_Dest, _First);
                 _Dest = (FNELicense*)((byte*)_Dest + LicenseRecordSize);
                 _First = (FNELicense*)((byte*)_First + LicenseRecordSize);
             }
             return _Dest;
         }
 
-        internal static unsafe std.ln* ForwardLicenseAllocator(std.ln* _Arg)
+        internal static unsafe std.allocator_FNELicense* ForwardLicenseAllocator(std.allocator_FNELicense* _Arg)
         {
             return _Arg;
         }
 
-        internal static unsafe std.lq* InitLicenseStorage(std.lq* d, std._One_then_variadic_args_t tag, std.ln* _Val1)
+        internal static unsafe std._Compressed_pair_Vector_val_FNELicense* InitLicenseStorage(std._Compressed_pair_Vector_val_FNELicense* d, std._One_then_variadic_args_t tag, std.allocator_FNELicense* _Val1)
         {
             *(int*)d = 0;
             *(int*)((byte*)d + 4) = 0;
@@ -391,11 +391,11 @@
             return (*(int*)_Last - *(int*)_First) / LicenseRecordSize;
         }
 
-        internal static unsafe void PropagateAllocatorOnCopy(std.ln* _Left, std.ln* _Right, std.bu tag)
+        internal static unsafe void PropagateAllocatorOnCopy(std.allocator_FNELicense* _Left, std.allocator_FNELicense* _Right, std.true_type tag)
         {
         }
 
-        internal static unsafe std.gb* InitFacetPointer(std.gb* d, std._Facet_base* _Ptr)
+        internal static unsafe std._Unique_ptr_base_Facet_base* InitFacetPointer(std._Unique_ptr_base_Facet_base* d, std._Facet_base* _Ptr)
         {
             *(std._Facet_base**)d = _Ptr;
             return d;
@@ -426,40 +426,40 @@
             *_It = _UIt;
         }
 
-        internal static unsafe std.ln* MoveLicenseAllocator(std.ln* _Arg)
+        internal static unsafe std.allocator_FNELicense* MoveLicenseAllocator(std.allocator_FNELicense* _Arg)
         {
             return _Arg;
         }
 
-        internal static unsafe FNELicense* ReleaseLicenseBackout(std.nh* d)
+        internal static unsafe FNELicense* ReleaseLicenseBackout(std._Uninitialized_backout_al_FNELicense* d)
         {
             *(int*)d = *(int*)((byte*)d + 4);
             return *(FNELicense**)((byte*)d + 4);
         }
 
-        internal static unsafe void DestroyLicenseBackout(std.nh* d)
+        internal static unsafe void DestroyLicenseBackout(std._Uninitialized_backout_al_FNELicense* d)
         {
-            big(*(FNELicense**)d, *(FNELicense**)((byte*)d + 4), *(std.ln**)((byte*)d + 8));
+            DestroyLicenseRange(*(FNELicense**)d, *(FNELicense**)((byte*)d + 4), *(std.allocator_FNELicense**)((byte*)d + 8));
         }
 
-        internal static unsafe std.nh* InitLicenseBackout(std.nh* d, FNELicense* _Dest, std.ln* _Al_)
+        internal static unsafe std._Uninitialized_backout_al_FNELicense* InitLicenseBackout(std._Uninitialized_backout_al_FNELicense* d, FNELicense* _Dest, std.allocator_FNELicense* _Al_)
         {
             *(FNELicense**)d = _Dest;
             *(FNELicense**)((byte*)d + 4) = _Dest;
-            *(std.ln**)((byte*)d + 8) = _Al_;
+            *(std.allocator_FNELicense**)((byte*)d + 8) = _Al_;
             return d;
         }
 
-        internal static unsafe std.gd* InitFacetHolder(std.gd* d, std._Zero_then_variadic_args_t tag, std._Facet_base** facet)
+        internal static unsafe std._Compressed_pair_default_delete_Facet_base* InitFacetHolder(std._Compressed_pair_default_delete_Facet_base* d, std._Zero_then_variadic_args_t tag, std._Facet_base** facet)
         {
             *(std._Facet_base**)d = *facet;
             return d;
         }
 
-        internal static unsafe void EmplaceLicenseBackout(std.nh* d, FNELicense* license)
+        internal static unsafe void EmplaceLicenseBackout(std._Uninitialized_backout_al_FNELicense* d, FNELicense* license)
         {
             FNELicense* last = *(FNELicense**)((byte*)d + 4);
-            bmn(last, license);
+            CopyConstructLicense(last, license);
             *(int*)((byte*)d + 4) = *(int*)((byte*)d + 4) + LicenseRecordSize;
         }
 
@@ -473,12 +473,12 @@
             return _Arg;
         }
 
-        internal static unsafe void ConstructLicense(std.ln* allocator, FNELicense* _Ptr, FNELicense* license)
+        internal static unsafe void ConstructLicense(std.allocator_FNELicense* allocator, FNELicense* _Ptr, FNELicense* license)
         {
-            bmn(_Ptr, license);
+            CopyConstructLicense(_Ptr, license);
         }
 
-        internal static unsafe void ShowHelpFile(FNEActivationHelperWin* d, std.dg* helpFilePath)
+        internal static unsafe void ShowHelpFile(FNEActivationHelperWin* d, std.basic_string_char* helpFilePath)
         {
             ShowWebPage(GetString(helpFilePath), false);
         }
@@ -496,17 +496,17 @@
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool LicenseNotEquals(FNELicense* d, FNELicense* rhs)
         {
-            return !bmo(d, rhs);
+            return !LicenseEquals(d, rhs);
         }
 
-        internal static unsafe void SetLicenseFeatureName(FNELicense* d, std.dg* fName)
+        internal static unsafe void SetLicenseFeatureName(FNELicense* d, std.basic_string_char* fName)
         {
-            bee((std.dg*)d, fName);
+            StringAssignOperator((std.basic_string_char*)d, fName);
         }
 
-        internal static unsafe void SetLicenseVendorString(FNELicense* d, std.dg* vendorStr)
+        internal static unsafe void SetLicenseVendorString(FNELicense* d, std.basic_string_char* vendorStr)
         {
-            bee((std.dg*)((byte*)d + 24), vendorStr);
+            StringAssignOperator((std.basic_string_char*)((byte*)d + 24), vendorStr);
         }
 
         internal static unsafe void SetLicenseTimebomb(FNELicense* d, bool* exp)
@@ -564,51 +564,51 @@
             }
         }
 
-        internal static unsafe void PushBackLicense(std.kz* d, FNELicense* _Val)
+        internal static unsafe void PushBackLicense(std.vector_FNELicense* d, FNELicense* _Val)
         {
             EmplaceBackLicense(d, _Val);
         }
 
-        internal static unsafe void EmplaceBackLicense(std.kz* d, FNELicense* license)
+        internal static unsafe void EmplaceBackLicense(std.vector_FNELicense* d, FNELicense* license)
         {
             if (*(int*)((byte*)d + 8) != *(int*)((byte*)d + 4))
             {
-                bmn(*(FNELicense**)((byte*)d + 4), license);
+                CopyConstructLicense(*(FNELicense**)((byte*)d + 4), license);
                 *(int*)((byte*)d + 4) = *(int*)((byte*)d + 4) + LicenseRecordSize;
             }
             else
             {
-                bwc(d, *(FNELicense**)((byte*)d + 4), license);
+                EmplaceLicenseReallocate(d, *(FNELicense**)((byte*)d + 4), license);
             }
         }
 
-        internal static unsafe void EmplaceBackLicenseUnchecked(std.kz* d, FNELicense* license)
+        internal static unsafe void EmplaceBackLicenseUnchecked(std.vector_FNELicense* d, FNELicense* license)
         {
-            bmn(*(FNELicense**)((byte*)d + 4), license);
+            CopyConstructLicense(*(FNELicense**)((byte*)d + 4), license);
             *(int*)((byte*)d + 4) = *(int*)((byte*)d + 4) + LicenseRecordSize;
         }
 
-        internal static unsafe void ReleaseLicenseVectorPair(std.li* d, std.ln* _Al)
+        internal static unsafe void ReleaseLicenseVectorPair(std._Vector_alloc_FNELicense* d, std.allocator_FNELicense* _Al)
         {
         }
 
-        internal static unsafe void OrphanLicenseRange(std.kz* d, FNELicense* first, FNELicense* last)
+        internal static unsafe void OrphanLicenseRange(std.vector_FNELicense* d, FNELicense* first, FNELicense* last)
         {
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool HasUnusedLicenseCapacity(std.kz* d)
+        internal static unsafe bool HasUnusedLicenseCapacity(std.vector_FNELicense* d)
         {
             return *(int*)((byte*)d + 8) != *(int*)((byte*)d + 4);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool CStringEquals(sbyte* _Left, std.dg* _Right)
+        internal static unsafe bool CStringEquals(sbyte* _Left, std.basic_string_char* _Right)
         {
-            return azj(_Right, _Left);
+            return StringContentEquals(_Right, _Left);
         }
 
-        internal static unsafe std.kz* MoveLicenseVectorValue(std.kz* _Val)
+        internal static unsafe std.vector_FNELicense* MoveLicenseVectorValue(std.vector_FNELicense* _Val)
         {
             return _Val;
         }
@@ -618,30 +618,30 @@
             return _Arg;
         }
 
-        internal static unsafe void ConstructLicenseCopy(std.ln* allocator, FNELicense* _Ptr, FNELicense* license)
+        internal static unsafe void ConstructLicenseCopy(std.allocator_FNELicense* allocator, FNELicense* _Ptr, FNELicense* license)
         {
-            bmn(_Ptr, license);
+            CopyConstructLicense(_Ptr, license);
         }
 
-        internal static unsafe void PropagateAllocatorOnMove(std.ln* _Left, std.ln* _Right)
+        internal static unsafe void PropagateAllocatorOnMove(std.allocator_FNELicense* _Left, std.allocator_FNELicense* _Right)
         {
         }
 
-        internal static unsafe FNELicense* UninitializedMoveLicenses(std.kz* d, FNELicense* _First, FNELicense* _Last, FNELicense* _Dest)
+        internal static unsafe FNELicense* UninitializedMoveLicenses(std.vector_FNELicense* d, FNELicense* _First, FNELicense* _Last, FNELicense* _Dest)
         {
             return MoveLicensesUninitialized(_First, _Last, _Dest, default(std._General_ptr_iterator_tag));
         }
 
-        internal static unsafe void UninitializedMoveLicenses(std.kz* d, FNELicense* _First, FNELicense* _Last, FNELicense* _Dest, std.bu tag)
+        internal static unsafe void UninitializedMoveLicenses(std.vector_FNELicense* d, FNELicense* _First, FNELicense* _Last, FNELicense* _Dest, std.true_type tag)
         {
             MoveLicensesUninitialized(_First, _Last, _Dest, default(std._General_ptr_iterator_tag));
         }
 
-        internal static unsafe void PropagateAllocatorOnMove(std.ln* left, std.ln* right, std.ck tag)
+        internal static unsafe void PropagateAllocatorOnMove(std.allocator_FNELicense* left, std.allocator_FNELicense* right, std.false_type tag)
         {
         }
 
-        internal static unsafe void VerifyLicenseRange(FNELicense** first, FNELicense** last, std.ck tag)
+        internal static unsafe void VerifyLicenseRange(FNELicense** first, FNELicense** last, std.false_type tag)
         {
         }
 
@@ -670,17 +670,17 @@
         {
             while (_First != _Last)
             {
-                cta(_Dest, _First);
+                MoveConstructLicense(_Dest, _First);
                 _Dest = (FNELicense*)((byte*)_Dest + LicenseRecordSize);
                 _First = (FNELicense*)((byte*)_First + LicenseRecordSize);
             }
             return _Dest;
         }
 
-        internal static unsafe void MoveIntoLicenseBackout(std.nh* d, FNELicense* license)
+        internal static unsafe void MoveIntoLicenseBackout(std._Uninitialized_backout_al_FNELicense* d, FNELicense* license)
         {
             FNELicense* last = *(FNELicense**)((byte*)d + 4);
-            cta(last, license);
+            MoveConstructLicense(last, license);
             *(int*)((byte*)d + 4) = *(int*)((byte*)d + 4) + LicenseRecordSize;
         }
 
@@ -694,9 +694,9 @@
             return _Arg;
         }
 
-        internal static unsafe void ConstructLicenseMove(std.ln* allocator, FNELicense* _Ptr, FNELicense* license)
+        internal static unsafe void ConstructLicenseMove(std.allocator_FNELicense* allocator, FNELicense* _Ptr, FNELicense* license)
         {
-            cta(_Ptr, license);
+            MoveConstructLicense(_Ptr, license);
         }
 
         internal static unsafe void SelectStandardLevel(ProgInfo* d)
@@ -721,9 +721,9 @@
             return *(int*)((byte*)d + 28);
         }
 
-        internal static unsafe void SetActivationCode(ActivationRegEntry* d, std.dg* ac)
+        internal static unsafe void SetActivationCode(ActivationRegEntry* d, std.basic_string_char* ac)
         {
-            bee((std.dg*)((byte*)d + 24), ac);
+            StringAssignOperator((std.basic_string_char*)((byte*)d + 24), ac);
         }
 
         internal static unsafe void SetTimebombInfo(ActivationRegEntry* d, [MarshalAs(UnmanagedType.U1)] bool hadExpiredLicense, [MarshalAs(UnmanagedType.U1)] bool isTrial, long tb)
@@ -734,15 +734,15 @@
             *(long*)((byte*)d + 152) = tb;
         }
 
-        internal static unsafe void SetActivationEntryKey(ActivationRegEntry* d, std.dg* s)
+        internal static unsafe void SetActivationEntryKey(ActivationRegEntry* d, std.basic_string_char* s)
         {
-            bee((std.dg*)d, s);
+            StringAssignOperator((std.basic_string_char*)d, s);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         internal static bool GetLegacyFlag()
         {
-            return ada;
+            return useLegacyActivation;
         }
 
         internal static unsafe void ActCodeEncrypt(byte* @in, byte* @out, int numBytes)
@@ -760,7 +760,7 @@
             }
         }
 
-        internal static unsafe int GetTimebombStatusFromActCode(std.dg* actcode)
+        internal static unsafe int GetTimebombStatusFromActCode(std.basic_string_char* actcode)
         {
             long timebomb = GetTimebombFromActCode(actcode);
             return GetTimebombStatus(timebomb);
@@ -768,26 +768,26 @@
 
         internal static void BAResetCache()
         {
-            apf = false;
+            activationCacheSet = false;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         internal static bool BAIsCacheSet()
         {
-            return apf;
+            return activationCacheSet;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool IsActivationCacheValid(ProgInfo* whatToActivate, [MarshalAs(UnmanagedType.U1)] bool overrideToUseLegacy)
         {
-            if (!apf || (ada && overrideToUseLegacy))
+            if (!activationCacheSet || (useLegacyActivation && overrideToUseLegacy))
             {
                 return false;
             }
             OfficeVer version = (OfficeVer)(*(int*)((byte*)whatToActivate + 20));
             LevCode level = (LevCode)(*(int*)((byte*)whatToActivate + 16));
             ProdCode product = (ProdCode)(*(int*)((byte*)whatToActivate + 12));
-            return apc == version && ape == level && apg == product;
+            return activationCacheVer == version && activationCacheLev == level && activationCacheProd == product;
         }
 
         internal static unsafe int GetLaunchCountValue(ProgInfo* pi)
@@ -832,41 +832,41 @@
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool SkuIteratorNotEquals(std.ov* d, std.ov* _Right)
+        internal static unsafe bool SkuIteratorNotEquals(std._Vector_const_iterator_SKU_FNELicense* d, std._Vector_const_iterator_SKU_FNELicense* _Right)
         {
             return *(int*)d != *(int*)_Right;
         }
 
-        internal static unsafe SKU_FNELicense* DereferenceSkuIterator(std.ov* d)
+        internal static unsafe SKU_FNELicense* DereferenceSkuIterator(std._Vector_const_iterator_SKU_FNELicense* d)
         {
             return *(SKU_FNELicense**)d;
         }
 
-        internal static unsafe std.ox* SkuVectorEnd(std.ow* d, std.ox* result)
+        internal static unsafe std._Vector_iterator_SKU_FNELicense* SkuVectorEnd(std.vector_SKU_FNELicense* d, std._Vector_iterator_SKU_FNELicense* result)
         {
             SKU_FNELicense* last = *(SKU_FNELicense**)((byte*)d + 4);
             *(SKU_FNELicense**)result = last;
             return result;
         }
 
-        internal static unsafe std.ox* SkuVectorBegin(std.ow* d, std.ox* result)
+        internal static unsafe std._Vector_iterator_SKU_FNELicense* SkuVectorBegin(std.vector_SKU_FNELicense* d, std._Vector_iterator_SKU_FNELicense* result)
         {
             SKU_FNELicense* first = *(SKU_FNELicense**)d;
             *(SKU_FNELicense**)result = first;
             return result;
         }
 
-        internal static unsafe void PushBackSku(std.ow* d, SKU_FNELicense* _Val)
+        internal static unsafe void PushBackSku(std.vector_SKU_FNELicense* d, SKU_FNELicense* _Val)
         {
-            bxu(d, _Val);
+            EmplaceBackSku(d, _Val);
         }
 
-        internal static unsafe void DestroySkuVector(std.ow* d)
+        internal static unsafe void DestroySkuVector(std.vector_SKU_FNELicense* d)
         {
-            byg(d);
+            SkuVectorTidy(d);
         }
 
-        internal static unsafe std.ow* InitSkuVector(std.ow* d)
+        internal static unsafe std.vector_SKU_FNELicense* InitSkuVector(std.vector_SKU_FNELicense* d)
         {
             *(int*)d = 0;
             *(int*)((byte*)d + 4) = 0;
@@ -874,10 +874,10 @@
             return d;
         }
 
-        internal static unsafe uint StringFind(std.dg* d, std.dg* _Right, uint _Off)
+        internal static unsafe uint StringFind(std.basic_string_char* d, std.basic_string_char* _Right, uint _Off)
         {
-            std.fc* text = (std.fc*)d;
-            std.fc* pattern = (std.fc*)_Right;
+            std._String_val_char* text = (std._String_val_char*)d;
+            std._String_val_char* pattern = (std._String_val_char*)_Right;
             sbyte* patternData = (sbyte*)pattern;
             if (16u <= (uint)*(int*)((byte*)pattern + 20))
             {
@@ -888,44 +888,44 @@
             {
                 textData = *(sbyte**)text;
             }
-            return ayn(textData, (uint)*(int*)((byte*)text + 16), _Off, patternData, (uint)*(int*)((byte*)pattern + 16));
+            return TraitsFindSubstring(textData, (uint)*(int*)((byte*)text + 16), _Off, patternData, (uint)*(int*)((byte*)pattern + 16));
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool SkuIteratorEquals(std.ov* d, std.ov* _Right)
+        internal static unsafe bool SkuIteratorEquals(std._Vector_const_iterator_SKU_FNELicense* d, std._Vector_const_iterator_SKU_FNELicense* _Right)
         {
             return *(int*)d == *(int*)_Right;
         }
 
-        internal static unsafe std.ov* IncrementSkuIterator(std.ov* d)
+        internal static unsafe std._Vector_const_iterator_SKU_FNELicense* IncrementSkuIterator(std._Vector_const_iterator_SKU_FNELicense* d)
         {
             *(int*)d = *(int*)d + SkuRecordSize;
             return d;
         }
 
-        internal static unsafe std.ox* InitSkuIterator(std.ox* d, SKU_FNELicense* _Parg, std._Container_base0* _Pvector)
+        internal static unsafe std._Vector_iterator_SKU_FNELicense* InitSkuIterator(std._Vector_iterator_SKU_FNELicense* d, SKU_FNELicense* _Parg, std._Container_base0* _Pvector)
         {
             *(SKU_FNELicense**)d = _Parg;
             return d;
         }
 
-        internal static unsafe SKU_FNELicense** GetSkuLastSlot(std.oy* d)
+        internal static unsafe SKU_FNELicense** GetSkuLastSlot(std._Vector_alloc_SKU_FNELicense* d)
         {
             return (SKU_FNELicense**)((byte*)d + 4);
         }
 
-        internal static unsafe SKU_FNELicense** GetSkuFirstSlot(std.oy* d)
+        internal static unsafe SKU_FNELicense** GetSkuFirstSlot(std._Vector_alloc_SKU_FNELicense* d)
         {
             return (SKU_FNELicense**)d;
         }
 
-        internal static unsafe std.oz* GetSkuVectorPair(std.oy* d)
+        internal static unsafe std._Vector_val_SKU_FNELicense* GetSkuVectorPair(std._Vector_alloc_SKU_FNELicense* d)
         {
-            return (std.oz*)d;
+            return (std._Vector_val_SKU_FNELicense*)d;
         }
 
-        internal static unsafe std.pa* GetSkuVectorStorage(std.oy* d)
+        internal static unsafe std.allocator_SKU_FNELicense* GetSkuVectorStorage(std._Vector_alloc_SKU_FNELicense* d)
         {
-            return (std.pa*)d;
+            return (std.allocator_SKU_FNELicense*)d;
         }
     }

@@ -8,100 +8,100 @@ internal static class std
 {
 	/// <summary>basic_string&lt;char&gt;: 16-byte inline buffer or heap pointer at 0, size at 16, capacity at 20.</summary>
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct dg { }
+	internal struct basic_string_char { }
 	/// <summary>basic_string&lt;wchar_t&gt;: heap from capacity 8.</summary>
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct dv { }
+	internal struct basic_string_wchar { }
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct fc
+	internal struct _String_val_char
 	{
 		[StructLayout(LayoutKind.Sequential, Size = 16)]
 		internal struct _Bxty { }
 	}
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct fb
+	internal struct _String_val_wchar
 	{
 		[StructLayout(LayoutKind.Sequential, Size = 16)]
 		internal struct _Bxty { }
 	}
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct eu { }
+	internal struct _String_alloc_char { }
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct ey { }
+	internal struct _Compressed_pair_String_val_char { }
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct et { }
+	internal struct _String_alloc_wchar { }
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct ex { }
+	internal struct _Compressed_pair_String_val_wchar { }
 
 	/// <summary>Vectors: begin, end and capacity end at 0, 4 and 8.</summary>
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct dq { }
+	internal struct vector_ValidProductAndLevel { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct fe { }
+	internal struct _Vector_alloc_ValidProductAndLevel { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct fk { }
+	internal struct _Compressed_pair_Vector_val_ValidProductAndLevel { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct fl { }
+	internal struct _Vector_val_ValidProductAndLevel { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct ge { }
+	internal struct _Uninitialized_backout_al_ValidProductAndLevel { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct kz { }
+	internal struct vector_FNELicense { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct la { }
+	internal struct vector_basic_string_char { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct lh { }
+	internal struct _Vector_alloc_basic_string_char { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct li { }
+	internal struct _Vector_alloc_FNELicense { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct lj { }
+	internal struct _Vector_val_basic_string_char { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct lk { }
+	internal struct allocator_basic_string_char { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct lm { }
+	internal struct _Vector_val_FNELicense { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct lp { }
+	internal struct _Compressed_pair_Vector_val_basic_string_char { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct lq { }
+	internal struct _Compressed_pair_Vector_val_FNELicense { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct nh { }
+	internal struct _Uninitialized_backout_al_FNELicense { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct ow { }
+	internal struct vector_SKU_FNELicense { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct oy { }
+	internal struct _Vector_alloc_SKU_FNELicense { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct oz { }
+	internal struct _Vector_val_SKU_FNELicense { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct pa { }
+	internal struct allocator_SKU_FNELicense { }
 
 	/// <summary>Iterators: one pointer.</summary>
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct lb { }
+	internal struct _String_const_iterator_char { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct ld { }
+	internal struct _String_iterator_char { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct mp { }
+	internal struct _Vector_const_iterator_FNELicense { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct nf { }
+	internal struct _Vector_iterator_FNELicense { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct ov { }
+	internal struct _Vector_const_iterator_SKU_FNELicense { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct ox { }
+	internal struct _Vector_iterator_SKU_FNELicense { }
 
 	/// <summary>Allocators and tags: empty.</summary>
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	internal struct fi { }
+	internal struct allocator_char { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	internal struct fo { }
+	internal struct allocator_wchar { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	internal struct ff { }
+	internal struct allocator_ValidProductAndLevel { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	internal struct ln { }
+	internal struct allocator_FNELicense { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	internal struct kx { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	internal struct bu { }
+	internal struct true_type { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	internal struct ck { }
+	internal struct false_type { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	internal struct random_access_iterator_tag { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
@@ -126,24 +126,24 @@ internal static class std
 	internal struct _Container_proxy { }
 
 	/// <summary>Closures of the string members' reallocation lambdas.</summary>
-	internal struct ad { internal struct __l2 { internal struct ca { } } }
-	internal struct ae { internal struct __l2 { internal struct bx { } } }
-	internal struct af { internal struct __l2 { internal struct cb { } } }
-	internal struct ag { internal struct __l11 { internal struct kt { } } }
-	internal struct h { internal struct __l2 { internal struct cf { } } }
-	internal struct m { internal struct __l2 { internal struct cd { } } }
-	internal struct w { internal struct __l2 { internal struct bz { } } }
-	internal struct z { internal struct __l2 { internal struct ku { } } }
+	internal struct basic_string_char_push_back_lambda { internal struct __l2 { internal struct ca { } } }
+	internal struct basic_string_wchar_push_back_lambda { internal struct __l2 { internal struct bx { } } }
+	internal struct basic_string_char_replace_lambda { internal struct __l2 { internal struct cb { } } }
+	internal struct basic_string_char_reserve_lambda { internal struct __l11 { internal struct kt { } } }
+	internal struct basic_string_char_append_lambda { internal struct __l2 { internal struct cf { } } }
+	internal struct basic_string_char_assign_lambda { internal struct __l2 { internal struct cd { } } }
+	internal struct basic_string_wchar_assign_lambda { internal struct __l2 { internal struct bz { } } }
+	internal struct basic_string_char_insert_lambda { internal struct __l2 { internal struct ku { } } }
 
 	/// <summary>basic_streambuf&lt;char&gt;: vptr, the six area pointers' slots, counts, locale.</summary>
 	[StructLayout(LayoutKind.Sequential, Size = 56)]
-	internal struct ep { }
+	internal struct basic_streambuf_char { }
 	[StructLayout(LayoutKind.Sequential, Size = 56)]
-	internal struct ek { }
+	internal struct basic_stringbuf_char { }
 	/// <summary>basic_filebuf&lt;char&gt;: a streambuf, then _Pcvt 56, _Mychar 60, _Wrotesome 61,
 	/// _State 64, _Closef 72, _Myfile 76, saved eback/egptr 80/84.</summary>
 	[StructLayout(LayoutKind.Sequential, Size = 88)]
-	internal struct ng
+	internal struct basic_filebuf_char
 	{
 		internal enum _Initfl { _Newfl, _Openfl, _Closefl }
 	}
@@ -151,18 +151,18 @@ internal static class std
 	internal struct ios_base { }
 	/// <summary>basic_ios&lt;char&gt;.</summary>
 	[StructLayout(LayoutKind.Sequential, Size = 72)]
-	internal struct eq { }
+	internal struct basic_ios_char { }
 	/// <summary>basic_ostream, basic_istream, basic_iostream: the virtual base pointer and count.</summary>
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct en
+	internal struct basic_ostream_char
 	{
 		[StructLayout(LayoutKind.Sequential, Size = 8)]
 		internal struct sentry { }
 	}
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
-	internal struct em { }
+	internal struct basic_istream_char { }
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct eo { }
+	internal struct basic_iostream_char { }
 	/// <summary>Stream objects with their buffer, their basic_ios at 80, 104 or 112.</summary>
 	[StructLayout(LayoutKind.Sequential, Size = 152)]
 	internal struct dr { }
@@ -174,27 +174,27 @@ internal static class std
 	internal struct ne { }
 	/// <summary>fpos: offset, file position, conversion state.</summary>
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct el { }
+	internal struct fpos_Mbstatet { }
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	internal struct ec { }
+	internal struct exception { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	internal struct exception_ptr { }
 	/// <summary>codecvt&lt;char&gt; and codecvt&lt;wchar_t&gt;.</summary>
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	internal struct codecvt_base { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct ea { }
+	internal struct codecvt_char { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct dj { }
+	internal struct codecvt_wchar { }
 	/// <summary>Facet holders: one pointer.</summary>
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct ga { }
+	internal struct unique_ptr_Facet_base { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct gb { }
+	internal struct _Unique_ptr_base_Facet_base { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct gc { }
+	internal struct default_delete_Facet_base { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct gd { }
+	internal struct _Compressed_pair_default_delete_Facet_base { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	internal struct _Facet_base { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)]

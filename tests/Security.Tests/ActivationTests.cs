@@ -71,18 +71,18 @@ public unsafe class ActivationTests
 		Assert.False(Module1.BAIsCacheSet());
 		ProgInfo* pi = Prog(ProdCode.MsWord, LevCode.MsPersonal, OfficeVer.MsOffice2016, 7);
 		Assert.False(Module1.IsActivationCacheValid(pi, false));
-		Module1.apf = true;
-		Module1.apg = ProdCode.MsWord;
-		Module1.ape = LevCode.MsPersonal;
-		Module1.apc = OfficeVer.MsOffice2016;
+		Module1.activationCacheSet = true;
+		Module1.activationCacheProd = ProdCode.MsWord;
+		Module1.activationCacheLev = LevCode.MsPersonal;
+		Module1.activationCacheVer = OfficeVer.MsOffice2016;
 		Assert.True(Module1.BAIsCacheSet());
 		Assert.True(Module1.IsActivationCacheValid(pi, true));
 		Assert.False(Module1.IsActivationCacheValid(Prog(ProdCode.MsWord, LevCode.MsPersonal, OfficeVer.MsOffice2019, 7), false));
-		Module1.ada = true;
+		Module1.useLegacyActivation = true;
 		Assert.True(Module1.GetLegacyFlag());
 		Assert.False(Module1.IsActivationCacheValid(pi, true));
 		Assert.True(Module1.IsActivationCacheValid(pi, false));
-		Module1.ada = false;
+		Module1.useLegacyActivation = false;
 		Module1.BAResetCache();
 		Assert.False(Module1.IsActivationCacheValid(pi, false));
 	}
@@ -91,13 +91,13 @@ public unsafe class ActivationTests
 	public void RegistryBranchesAndCallHomeTime()
 	{
 		Registry.CurrentUser.CreateSubKey("Software").Close();
-		Module1.aeq = 0;
+		Module1.writeableRegistryBranch = 0;
 		RegistryKey branch = Module1.GetWriteableRegistryBranch();
 		Assert.NotNull(branch);
-		Assert.Equal(branch == Registry.LocalMachine ? 1 : 2, Module1.aeq);
-		Module1.aeq = 3;
+		Assert.Equal(branch == Registry.LocalMachine ? 1 : 2, Module1.writeableRegistryBranch);
+		Module1.writeableRegistryBranch = 3;
 		Assert.Null(Module1.GetWriteableRegistryBranch());
-		Module1.aeq = 2;
+		Module1.writeableRegistryBranch = 2;
 		Assert.Same(Registry.CurrentUser, Module1.GetWriteableRegistryBranch());
 
 		string path = Module1.SecurityKeyRoot + "\\" + OfficeVer.MsOffice2021;
@@ -129,7 +129,7 @@ public unsafe class ActivationTests
 	public void LaunchCountReadsBackFromTheProductKey()
 	{
 		Registry.CurrentUser.CreateSubKey("Software").Close();
-		Module1.aeq = 0;
+		Module1.writeableRegistryBranch = 0;
 		RegistryKey branch = Module1.GetWriteableRegistryBranch();
 		ProgInfo* pi = Prog(ProdCode.MsVisio, LevCode.MsProfessional, OfficeVer.MsOffice2013, 4242);
 		string path = Module1.CreateSecurityKeyString(ProdCode.MsVisio, LevCode.MsProfessional, OfficeVer.MsOffice2013, 4242);

@@ -11,7 +11,7 @@ internal static unsafe class Native
 		Module1.memset(p, 0, (uint)size);
 		foreach (int offset in strings)
 		{
-			Module1.axn((std.dg*)(p + offset));
+			Module1.StringInitEmpty((std.basic_string_char*)(p + offset));
 		}
 		return p;
 	}
@@ -21,10 +21,10 @@ internal static unsafe class Native
 		return (sbyte*)Marshal.StringToHGlobalAnsi(s);
 	}
 
-	public static std.dg* Str(string s)
+	public static std.basic_string_char* Str(string s)
 	{
-		std.dg* d = (std.dg*)Alloc(24, 0);
-		Module1.bee(d, Ansi(s));
+		std.basic_string_char* d = (std.basic_string_char*)Alloc(24, 0);
+		Module1.StringAssignOperator(d, Ansi(s));
 		return d;
 	}
 }

@@ -6,90 +6,90 @@ public unsafe class NativeTests
 	[Fact]
 	public void NarrowStringsGrowPastTheInlineBuffer()
 	{
-		std.dg* s = Native.Str("hello");
-		Module1.bec(s, Native.Ansi("-world"));
+		std.basic_string_char* s = Native.Str("hello");
+		Module1.StringAppend(s, Native.Ansi("-world"));
 		Assert.Equal("hello-world", Module1.GetString(s));
-		Assert.Equal(15u, Module1.bjc(s));
-		Module1.bec(s, Native.Ansi(" and a long tail"));
+		Assert.Equal(15u, Module1.StringCapacity(s));
+		Module1.StringAppend(s, Native.Ansi(" and a long tail"));
 		Assert.Equal("hello-world and a long tail", Module1.GetString(s));
-		Assert.True(Module1.bjc(s) >= 27u);
-		Module1.bje(s, 5u, Native.Ansi(", big"));
+		Assert.True(Module1.StringCapacity(s) >= 27u);
+		Module1.StringInsert(s, 5u, Native.Ansi(", big"));
 		Assert.Equal("hello, big-world and a long tail", Module1.GetString(s));
-		Module1.awk(s, 0u, 5u, Native.Ansi("Hi"));
+		Module1.StringReplace(s, 0u, 5u, Native.Ansi("Hi"));
 		Assert.Equal("Hi, big-world and a long tail", Module1.GetString(s));
-		Module1.awk(s, 4u, 3u, Native.Ansi("enormous, gigantic and truly oversized"));
+		Module1.StringReplace(s, 4u, 3u, Native.Ansi("enormous, gigantic and truly oversized"));
 		Assert.Equal("Hi, enormous, gigantic and truly oversized-world and a long tail", Module1.GetString(s));
-		Module1.bmg(s, (sbyte)'!');
-		Assert.Equal(65u, Module1.bdx(s));
-		Assert.Equal((sbyte)'!', *(Module1.bmd(s) - 1));
-		Module1.axr(s, Native.Ansi("short"));
+		Module1.StringPushBack(s, (sbyte)'!');
+		Assert.Equal(65u, Module1.StringSize(s));
+		Assert.Equal((sbyte)'!', *(Module1.StringEnd(s) - 1));
+		Module1.StringAssign(s, Native.Ansi("short"));
 		Assert.Equal("short", Module1.GetString(s));
 	}
 
 	[Fact]
 	public void InsertingAStringIntoItselfReadsItsOldText()
 	{
-		std.dg* s = Native.Str("abc");
-		Module1.bje(s, 1u, s);
+		std.basic_string_char* s = Native.Str("abc");
+		Module1.StringInsert(s, 1u, s);
 		Assert.Equal("aabcbc", Module1.GetString(s));
 	}
 
 	[Fact]
 	public void FindReportsThePositionOrNotFound()
 	{
-		std.dg* s = Native.Str("the quick brown fox jumps");
-		Assert.Equal(10u, Module1.awj(s, Native.Ansi("brown"), 0u));
-		Assert.Equal(uint.MaxValue, Module1.awj(s, Native.Ansi("brown"), 11u));
-		Assert.Equal(uint.MaxValue, Module1.awj(s, Native.Ansi("cat"), 0u));
-		Assert.Equal(16u, Module1.awj(s, (sbyte)'f', 3u));
+		std.basic_string_char* s = Native.Str("the quick brown fox jumps");
+		Assert.Equal(10u, Module1.StringFindChars(s, Native.Ansi("brown"), 0u));
+		Assert.Equal(uint.MaxValue, Module1.StringFindChars(s, Native.Ansi("brown"), 11u));
+		Assert.Equal(uint.MaxValue, Module1.StringFindChars(s, Native.Ansi("cat"), 0u));
+		Assert.Equal(16u, Module1.StringFindChars(s, (sbyte)'f', 3u));
 		Assert.Equal(4u, Module1.StringFind(s, Native.Str("quick"), 0u));
-		Assert.True(Module1.aym(s, Native.Ansi("the quick brown fox jumps")));
-		Assert.False(Module1.aym(s, Native.Ansi("the quick")));
+		Assert.True(Module1.StringEquals(s, Native.Ansi("the quick brown fox jumps")));
+		Assert.False(Module1.StringEquals(s, Native.Ansi("the quick")));
 	}
 
 	[Fact]
 	public void InsertPastTheSizeIsAnInvalidPosition()
 	{
-		std.dg* s = Native.Str("abc");
-		Assert.Throws<ArgumentOutOfRangeException>(() => Module1.bje(s, 4u, Native.Ansi("x")));
-		Assert.Throws<ArgumentOutOfRangeException>(() => Module1.awk(s, 9u, 1u, Native.Ansi("x")));
+		std.basic_string_char* s = Native.Str("abc");
+		Assert.Throws<ArgumentOutOfRangeException>(() => Module1.StringInsert(s, 4u, Native.Ansi("x")));
+		Assert.Throws<ArgumentOutOfRangeException>(() => Module1.StringReplace(s, 9u, 1u, Native.Ansi("x")));
 		Assert.Equal("abc", Module1.GetString(s));
 	}
 
 	[Fact]
 	public void WideStringsAssignAndGrow()
 	{
-		std.dv* w = (std.dv*)Native.Alloc(24);
-		Module1.bfi(w);
+		std.basic_string_wchar* w = (std.basic_string_wchar*)Native.Alloc(24);
+		Module1.InitEmptyWideString(w);
 		fixed (char* text = "wide")
 		{
-			Module1.bfl(w, text);
+			Module1.WideStringAssign(w, text);
 		}
 		foreach (char c in " text!")
 		{
-			Module1.bds(w, c);
+			Module1.WideStringAppendChar(w, c);
 		}
 		Assert.Equal("wide text!", Module1.wGetString(w));
-		Assert.True(Module1.bgp((std.fb*)w));
-		Assert.Equal(10u, Module1.bgz(Module1.bmb(w)));
+		Assert.True(Module1.WideStringUsesHeap((std._String_val_wchar*)w));
+		Assert.Equal(10u, Module1.WideCharTraitsLength(Module1.WideStringData(w)));
 	}
 
 	[Fact]
 	public void LargeBlocksAreAlignedAndComeBackToAvk()
 	{
-		byte* p = (byte*)Module1.azc(5000u);
+		byte* p = (byte*)Module1.AllocateBlock(5000u);
 		Assert.Equal(0u, (uint)p % 32u);
 		uint raw = *(uint*)(p - 4);
 		void* q = p;
 		uint size = 5000u;
-		Module1.avk(&q, &size);
+		Module1.RecoverAlignedBlock(&q, &size);
 		Assert.Equal(raw, (uint)q);
 		Assert.Equal(5035u, size);
 		Assert.InRange((uint)p - raw, 4u, 35u);
 		Module1.delete(q, size);
-		Assert.True(Module1.azc(0u) == null);
+		Assert.True(Module1.AllocateBlock(0u) == null);
 		Assert.True(Module1.AllocateLicenses(null, 0u) == null);
-		char* w = Module1.bjf(null, 4000u);
+		char* w = Module1.AllocateWideChars(null, 4000u);
 		Assert.Equal(0u, (uint)w % 32u);
 		Module1.Deallocate(w, 8000u);
 	}
@@ -114,25 +114,25 @@ public unsafe class NativeTests
 		Module1.SetActivationEntryKey(a, Native.Str("entry"));
 		Module1.SetActivationCode(a, Native.Str("00112233445566778899"));
 		Module1.SetTimebombInfo(a, true, false, 1234567L);
-		UserInfo* user = Module1.bak(a);
-		Module1.bee((std.dg*)user, Native.Ansi("Ada Lovelace"));
-		Module1.blf(b, a);
-		Assert.True(Module1.blg(b, a));
-		Assert.Equal("Ada Lovelace", Module1.GetString((std.dg*)Module1.bak(b)));
-		Assert.True(Module1.bah(b) && Module1.baj(b) && !Module1.bai(b));
-		Assert.False(Module1.bal(b));
-		Assert.True(Module1.bae(Module1.bak(b)));
+		UserInfo* user = Module1.GetActivationUserInfo(a);
+		Module1.StringAssignOperator((std.basic_string_char*)user, Native.Ansi("Ada Lovelace"));
+		Module1.AssignActivationRegEntry(b, a);
+		Assert.True(Module1.ActivationRegEntryEquals(b, a));
+		Assert.Equal("Ada Lovelace", Module1.GetString((std.basic_string_char*)Module1.GetActivationUserInfo(b)));
+		Assert.True(Module1.HasTimebombInfo(b) && Module1.HadExpiredLicense(b) && !Module1.IsTrialActivation(b));
+		Assert.False(Module1.IsActivationCodeEmpty(b));
+		Assert.True(Module1.UserInfoHasDetails(Module1.GetActivationUserInfo(b)));
 
 		*((byte*)b + 145) = 1;
 		Module1.SetActivationEntryKey(b, Native.Str("other"));
-		Assert.True(Module1.blg(b, a));
+		Assert.True(Module1.ActivationRegEntryEquals(b, a));
 		Module1.SetActivationCode(b, Native.Str("ffff"));
-		Assert.True(Module1.bag(b, a));
+		Assert.True(Module1.ActivationRegEntryNotEquals(b, a));
 
 		UserInfo* copy = (UserInfo*)Native.Alloc(96, 0, 24, 48, 72);
-		Assert.False(Module1.bae(copy));
-		Module1.bao(copy, user);
-		Assert.Equal("Ada Lovelace", Module1.GetString((std.dg*)copy));
+		Assert.False(Module1.UserInfoHasDetails(copy));
+		Module1.AssignUserInfo(copy, user);
+		Assert.Equal("Ada Lovelace", Module1.GetString((std.basic_string_char*)copy));
 	}
 
 	private static FNELicense* License(string name, string vendor)
@@ -148,29 +148,29 @@ public unsafe class NativeTests
 	{
 		FNEActivationHelperBase* helper = (FNEActivationHelperBase*)Native.Alloc(120, 32, 56);
 		*((byte*)helper + 4) = 1;
-		std.kz* vec = (std.kz*)((byte*)helper + 8);
+		std.vector_FNELicense* vec = (std.vector_FNELicense*)((byte*)helper + 8);
 		for (int i = 0; i < 7; i++)
 		{
 			Module1.PushBackLicense(vec, License("feature" + i, "vendor string number " + i));
 		}
-		Assert.Equal(7u, Module1.bda(vec));
-		Assert.Equal(7, Module1.boc(helper));
-		Assert.True(Module1.bgc(vec) >= 7u);
-		Assert.Equal("feature3", Module1.GetString(Module1.bmp(Module1.bpb(vec, 3u))));
-		Assert.Equal("vendor string number 6", Module1.GetString(Module1.bmq(Module1.bpb(vec, 6u))));
-		Assert.True(Module1.boo(helper, vec, Native.Str("feature5")));
-		Assert.False(Module1.boo(helper, vec, Native.Str("feature9")));
-		Assert.True(Module1.bon(helper, License("feature2", "vendor string number 2")));
-		Assert.False(Module1.bon(helper, License("feature2", "another vendor")));
-		Assert.True(Module1.LicenseNotEquals(Module1.bpb(vec, 0u), Module1.bpb(vec, 1u)));
-		Module1.baw((FNEActivationHelperWin*)helper);
-		Assert.True(Module1.bpc(vec));
+		Assert.Equal(7u, Module1.LicenseVectorSize(vec));
+		Assert.Equal(7, Module1.GetActivatedLicenseCount(helper));
+		Assert.True(Module1.GetLicenseVectorCapacity(vec) >= 7u);
+		Assert.Equal("feature3", Module1.GetString(Module1.GetLicenseFeatureName(Module1.LicenseVectorAt(vec, 3u))));
+		Assert.Equal("vendor string number 6", Module1.GetString(Module1.GetLicenseVendorString(Module1.LicenseVectorAt(vec, 6u))));
+		Assert.True(Module1.HasLicenseWithFeatureName(helper, vec, Native.Str("feature5")));
+		Assert.False(Module1.HasLicenseWithFeatureName(helper, vec, Native.Str("feature9")));
+		Assert.True(Module1.HasActivatedLicense(helper, License("feature2", "vendor string number 2")));
+		Assert.False(Module1.HasActivatedLicense(helper, License("feature2", "another vendor")));
+		Assert.True(Module1.LicenseNotEquals(Module1.LicenseVectorAt(vec, 0u), Module1.LicenseVectorAt(vec, 1u)));
+		Module1.DestroyActivationHelperWin((FNEActivationHelperWin*)helper);
+		Assert.True(Module1.LicenseVectorEmpty(vec));
 	}
 
 	[Fact]
 	public void SkuListIteratesOverItsRecords()
 	{
-		std.ow* skus = Module1.InitSkuVector((std.ow*)Native.Alloc(12));
+		std.vector_SKU_FNELicense* skus = Module1.InitSkuVector((std.vector_SKU_FNELicense*)Native.Alloc(12));
 		for (int i = 0; i < 4; i++)
 		{
 			SKU_FNELicense* sku = (SKU_FNELicense*)Native.Alloc(104, 0, 24);
@@ -178,14 +178,14 @@ public unsafe class NativeTests
 			*(int*)((byte*)sku + 88) = i * 10;
 			Module1.PushBackSku(skus, sku);
 		}
-		std.ox it, end;
+		std._Vector_iterator_SKU_FNELicense it, end;
 		Module1.SkuVectorBegin(skus, &it);
 		Module1.SkuVectorEnd(skus, &end);
 		string seen = "";
-		for (; Module1.SkuIteratorNotEquals((std.ov*)&it, (std.ov*)&end); Module1.IncrementSkuIterator((std.ov*)&it))
+		for (; Module1.SkuIteratorNotEquals((std._Vector_const_iterator_SKU_FNELicense*)&it, (std._Vector_const_iterator_SKU_FNELicense*)&end); Module1.IncrementSkuIterator((std._Vector_const_iterator_SKU_FNELicense*)&it))
 		{
-			SKU_FNELicense* sku = Module1.DereferenceSkuIterator((std.ov*)&it);
-			seen += Module1.GetString((std.dg*)sku) + "=" + *(int*)((byte*)sku + 88) + " ";
+			SKU_FNELicense* sku = Module1.DereferenceSkuIterator((std._Vector_const_iterator_SKU_FNELicense*)&it);
+			seen += Module1.GetString((std.basic_string_char*)sku) + "=" + *(int*)((byte*)sku + 88) + " ";
 		}
 		Assert.Equal("sku0=0 sku1=10 sku2=20 sku3=30 ", seen);
 		Module1.DestroySkuVector(skus);
@@ -196,28 +196,28 @@ public unsafe class NativeTests
 	public void ProductListCoverage()
 	{
 		ProgInfo* pi = (ProgInfo*)Native.Alloc(40);
-		Module1.bdn((std.dq*)pi);
+		Module1.InitProductLevelVector((std.vector_ValidProductAndLevel*)pi);
 		ProgInfo.ValidProductAndLevel pair;
-		Module1.bdj((std.dq*)pi, Module1.azv(&pair, ProdCode.MsWord, LevCode.MsPersonal));
-		Module1.bdj((std.dq*)pi, Module1.azv(&pair, ProdCode.MsProject, (LevCode)5));
-		Assert.Equal(2u, Module1.bis((std.dq*)pi));
+		Module1.PushBackProductLevel((std.vector_ValidProductAndLevel*)pi, Module1.InitValidProductAndLevel(&pair, ProdCode.MsWord, LevCode.MsPersonal));
+		Module1.PushBackProductLevel((std.vector_ValidProductAndLevel*)pi, Module1.InitValidProductAndLevel(&pair, ProdCode.MsProject, (LevCode)5));
+		Assert.Equal(2u, Module1.GetProductLevelVectorSize((std.vector_ValidProductAndLevel*)pi));
 
 		Assert.True(Module1.IsValidatedBy(pi, ProdCode.MsProject, (LevCode)5));
-		Assert.Equal(ProdCode.MsProject, Module1.azx(pi));
-		Assert.Equal((LevCode)5, Module1.azy(pi));
-		Module1.awd(pi, ProdCode.MsUnknown);
-		Module1.awe(pi, LevCode.MsUnknown);
+		Assert.Equal(ProdCode.MsProject, Module1.ProgInfoGetProduct(pi));
+		Assert.Equal((LevCode)5, Module1.ProgInfoGetLevel(pi));
+		Module1.ProgInfoSetProduct(pi, ProdCode.MsUnknown);
+		Module1.ProgInfoSetLevel(pi, LevCode.MsUnknown);
 		Assert.False(Module1.IsValidatedBy(pi, ProdCode.MsExcel, LevCode.MsPersonal));
-		Assert.Equal(ProdCode.MsUnknown, Module1.azx(pi));
+		Assert.Equal(ProdCode.MsUnknown, Module1.ProgInfoGetProduct(pi));
 
 		Module1.SelectStandardLevel(pi);
-		Assert.Equal(ProdCode.MsProject, Module1.azx(pi));
+		Assert.Equal(ProdCode.MsProject, Module1.ProgInfoGetProduct(pi));
 
 		Assert.True(Module1.IsValidatedBy(15.0, 16.0));
 		Assert.True(Module1.IsValidatedBy(15.0, 14.995));
 		Assert.False(Module1.IsValidatedBy(17.0, 16.0));
 		Assert.False(Module1.IsValidatedBy(0.0, 0.0));
-		Module1.bbn(pi);
-		Assert.True(Module1.bdi((std.dq*)pi));
+		Module1.DestroyProgInfo(pi);
+		Assert.True(Module1.ProductLevelVectorEmpty((std.vector_ValidProductAndLevel*)pi));
 	}
 }

@@ -63,7 +63,7 @@ public class PagesTests
 			}
 		};
 		timer.Start();
-		DialogResult result = Module1.blz("Activate now?", "Activation", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+		DialogResult result = Module1.ShowTopMostMessageBox("Activate now?", "Activation", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 		Assert.Equal(DialogResult.No, result);
 		Assert.True(topMost);
 	}

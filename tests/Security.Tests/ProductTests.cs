@@ -52,10 +52,10 @@ public unsafe class ProductTests
 	{
 		var reply = new System.Collections.Generic.Dictionary<string, string> { { "id", "old" } };
 		const string text = "<reply><id> 7 </id><status>ok</status><broken>x</reply>";
-		Module1.bma(reply, "id", text);
-		Module1.bma(reply, "status", text);
-		Module1.bma(reply, "broken", text);
-		Module1.bma(reply, "missing", text);
+		Module1.ExtractResponseField(reply, "id", text);
+		Module1.ExtractResponseField(reply, "status", text);
+		Module1.ExtractResponseField(reply, "broken", text);
+		Module1.ExtractResponseField(reply, "missing", text);
 		Assert.Equal("7", reply["id"]);
 		Assert.Equal("ok", reply["status"]);
 		Assert.False(reply.ContainsKey("broken"));
