@@ -1,9 +1,9 @@
 /*
  * Stand-in for the Microsoft C++ runtime (msvcp140.dll): only the
- * basic_streambuf, codecvt, ios and ostream members this library's jobs
- * reach, over MSVC's 32-bit layouts. Not Microsoft's code.
+ * basic_streambuf, codecvt, ios and ostream members this library's code
+ * reaches, over MSVC's 32-bit layouts. Not Microsoft's code.
  *
- * Each export is named after the C# P/Invoke declaration in src/Module1.cs
+ * Each export is named after the C# P/Invoke declaration in src/Module1.NativeImports.cs
  * and does what the C++ standard says the corresponding member does.
  * Virtual calls the real runtime would make (overflow, underflow, sync) are
  * answered as the base basic_streambuf would answer them: EOF, or nothing.
