@@ -330,11 +330,11 @@ internal partial class Module1
 		*((byte*)d + 4) = 1;
 		ForEachTrustedStorageFeature(delegate(flcFeature* feature, flcError* error)
 		{
-			byte* license = stackalloc byte[88];
+			byte* license = stackalloc byte[LicenseRecordSize];
 			sbyte* text = null;
 			tm* expiration = null;
 			int perpetual = 1;
-			memset(license, 0, 88u);
+			memset(license, 0, (uint)LicenseRecordSize);
 			StringInitEmpty((std.basic_string_char*)license);
 			StringInitEmpty((std.basic_string_char*)(license + 24));
 			if (FlcFeatureGetName(feature, &text, error) != 0)
@@ -365,7 +365,7 @@ internal partial class Module1
 				}
 				PushBackLicense((std.vector_FNELicense*)((byte*)d + 8), (FNELicense*)license);
 			}
-			DestroyLicenseRange((FNELicense*)license, (FNELicense*)(license + 88), null);
+			DestroyLicenseRange((FNELicense*)license, (FNELicense*)(license + LicenseRecordSize), null);
 			return false;
 		});
 	}
@@ -373,7 +373,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool LicenseVectorContains(std.vector_FNELicense* d, FNELicense* lic)
 	{
-		for (FNELicense* ptr = *(FNELicense**)d; ptr != *(FNELicense**)((byte*)d + 4); ptr = (FNELicense*)((byte*)ptr + 88))
+		for (FNELicense* ptr = *(FNELicense**)d; ptr != *(FNELicense**)((byte*)d + 4); ptr = (FNELicense*)((byte*)ptr + LicenseRecordSize))
 		{
 			if (LicenseEquals(ptr, lic))
 			{
@@ -386,7 +386,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool LicenseVectorContainsFeature(std.vector_FNELicense* d, std.basic_string_char* featureName)
 	{
-		for (FNELicense* ptr = *(FNELicense**)d; ptr != *(FNELicense**)((byte*)d + 4); ptr = (FNELicense*)((byte*)ptr + 88))
+		for (FNELicense* ptr = *(FNELicense**)d; ptr != *(FNELicense**)((byte*)d + 4); ptr = (FNELicense*)((byte*)ptr + LicenseRecordSize))
 		{
 			if (StringContentEquals((std.basic_string_char*)ptr, featureName))
 			{

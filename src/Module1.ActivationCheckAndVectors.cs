@@ -245,7 +245,7 @@ internal partial class Module1
     /// </summary>
     unsafe internal static uint LicenseVectorSize(std.vector_FNELicense* d)
     {
-        uint e = (uint)((*(int*)(((nint)d + 4)) - *(int*)d) / 88);
+        uint e = (uint)((*(int*)(((nint)d + 4)) - *(int*)d) / LicenseRecordSize);
         return e;
     }
     unsafe internal static void DestroyLicenseVector(std.vector_FNELicense* d)
@@ -834,7 +834,7 @@ internal partial class Module1
     /// </summary>
     unsafe internal static uint GetLicenseVectorCapacity(std.vector_FNELicense* d)
     {
-        uint e = (uint)((*(int*)((nint)d + 8) - *(int*)d) / 88);
+        uint e = (uint)((*(int*)((nint)d + 8) - *(int*)d) / LicenseRecordSize);
         return e;
     }
     /// <summary>

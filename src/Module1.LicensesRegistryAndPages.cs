@@ -1142,7 +1142,7 @@ internal partial class Module1
 	{
 		checked
 		{
-			*(int*)d = *(int*)d + 88;
+			*(int*)d = *(int*)d + LicenseRecordSize;
 		}
 		return d;
 	}
@@ -1165,7 +1165,7 @@ internal partial class Module1
 	{
 		checked
 		{
-			*(int*)d = *(int*)d + 88;
+			*(int*)d = *(int*)d + LicenseRecordSize;
 		}
 		return d;
 	}
@@ -1177,7 +1177,7 @@ internal partial class Module1
 
 	internal unsafe static FNELicense* LicenseVectorAt(std.vector_FNELicense* d, uint _Pos)
 	{
-		return (FNELicense*)(*(byte**)d + unchecked((int)(_Pos * 88u)));
+		return (FNELicense*)(*(byte**)d + unchecked((int)(_Pos * (uint)LicenseRecordSize)));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

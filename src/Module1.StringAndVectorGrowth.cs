@@ -308,7 +308,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyLicenseRange(FNELicense* _First, FNELicense* _Last, std.allocator_FNELicense* _Al)
 	{
-		for (; _First != _Last; _First = (FNELicense*)((byte*)_First + 88))
+		for (; _First != _Last; _First = (FNELicense*)((byte*)_First + LicenseRecordSize))
 		{
 			StringTidy((std.basic_string_char*)_First);
 			StringTidy((std.basic_string_char*)((byte*)_First + 24));
@@ -345,11 +345,11 @@ internal partial class Module1
 		FNELicense* at = (FNELicense*)((byte*)ptr + ((byte*)_Where - (byte*)first));
 		CopyConstructLicense(at, _Val);
 		MoveLicensesUninitialized(first, _Where, ptr, default(std._General_ptr_iterator_tag));
-		MoveLicensesUninitialized(_Where, last, (FNELicense*)((byte*)at + 88), default(std._General_ptr_iterator_tag));
+		MoveLicensesUninitialized(_Where, last, (FNELicense*)((byte*)at + LicenseRecordSize), default(std._General_ptr_iterator_tag));
 		LicenseVectorTidy(d);
 		*(FNELicense**)d = ptr;
-		*(byte**)((byte*)d + 4) = (byte*)ptr + (size + 1u) * 88u;
-		*(byte**)((byte*)d + 8) = (byte*)ptr + newCap * 88u;
+		*(byte**)((byte*)d + 4) = (byte*)ptr + (size + 1u) * (uint)LicenseRecordSize;
+		*(byte**)((byte*)d + 8) = (byte*)ptr + newCap * (uint)LicenseRecordSize;
 	}
 
 	/// <summary>
@@ -359,34 +359,34 @@ internal partial class Module1
 	{
 		byte* first = *(byte**)d;
 		byte* end = *(byte**)((byte*)d + 4);
-		uint size = (uint)((end - first) / 104);
-		uint cap = (uint)((*(byte**)((byte*)d + 8) - first) / 104);
+		uint size = (uint)((end - first) / SkuRecordSize);
+		uint cap = (uint)((*(byte**)((byte*)d + 8) - first) / SkuRecordSize);
 		uint newCap = VectorGrowth(cap, size);
 		byte* ptr = null;
 		if (cap == size)
 		{
-			ptr = (byte*)AllocateBlock(newCap * 104u);
-			end = ptr + size * 104u;
+			ptr = (byte*)AllocateBlock(newCap * (uint)SkuRecordSize);
+			end = ptr + size * (uint)SkuRecordSize;
 		}
 		CopyConstructLicense((FNELicense*)end, (FNELicense*)_Val);
-		memcpy(end + 88, (byte*)_Val + 88, 16u);
+		memcpy(end + LicenseRecordSize, (byte*)_Val + LicenseRecordSize, 16u);
 		if (ptr != null)
 		{
 			for (uint i = 0u; i < size; i++)
 			{
-				MoveConstructLicense((FNELicense*)(ptr + i * 104u), (FNELicense*)(first + i * 104u));
-				memcpy(ptr + i * 104u + 88u, first + i * 104u + 88u, 16u);
+				MoveConstructLicense((FNELicense*)(ptr + i * (uint)SkuRecordSize), (FNELicense*)(first + i * (uint)SkuRecordSize));
+				memcpy(ptr + i * (uint)SkuRecordSize + LicenseRecordSize, first + i * (uint)SkuRecordSize + LicenseRecordSize, 16u);
 			}
 			SkuVectorTidy(d);
 			*(byte**)d = ptr;
-			*(byte**)((byte*)d + 8) = ptr + newCap * 104u;
+			*(byte**)((byte*)d + 8) = ptr + newCap * (uint)SkuRecordSize;
 		}
-		*(byte**)((byte*)d + 4) = end + 104;
+		*(byte**)((byte*)d + 4) = end + SkuRecordSize;
 	}
 
 	internal unsafe static void SkuVectorTidy(std.vector_SKU_FNELicense* d)
 	{
-		for (byte* ptr = *(byte**)d; ptr != *(byte**)((byte*)d + 4); ptr += 104)
+		for (byte* ptr = *(byte**)d; ptr != *(byte**)((byte*)d + 4); ptr += SkuRecordSize)
 		{
 			StringTidy((std.basic_string_char*)ptr);
 			StringTidy((std.basic_string_char*)(ptr + 24));
