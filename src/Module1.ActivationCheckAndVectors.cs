@@ -47,8 +47,7 @@ internal partial class Module1
                 }
             }
         }
-        bool f = e != 0;
-        return f;
+        return e != 0;
     }
     /// <summary>
     /// Returns the negation of ActivationRegEntryEquals for the two entries.
@@ -65,8 +64,7 @@ internal partial class Module1
         {
             f = 0;
         }
-        bool e = f != 0;
-        return e;
+        return f != 0;
     }
     /// <summary>
     /// The flags at offsets 144, 145 and 146 are single bytes, and any non-zero value counts as
@@ -75,20 +73,17 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool HasTimebombInfo(ActivationRegEntry* d)
     {
-        bool e = *(byte*)((nint)d + 144) != 0;
-        return e;
+        return *(byte*)((nint)d + 144) != 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool IsTrialActivation(ActivationRegEntry* d)
     {
-        bool e = *(byte*)((nint)d + 145) != 0;
-        return e;
+        return *(byte*)((nint)d + 145) != 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool HadExpiredLicense(ActivationRegEntry* d)
     {
-        bool e = *(byte*)((nint)d + 146) != 0;
-        return e;
+        return *(byte*)((nint)d + 146) != 0;
     }
     /// <summary>
     /// The user details are embedded at offset 48 of the entry, so the returned pointer stays valid
@@ -96,8 +91,7 @@ internal partial class Module1
     /// </summary>
     unsafe internal static UserInfo* GetActivationUserInfo(ActivationRegEntry* d)
     {
-        UserInfo* e = (UserInfo*)((nint)d + 48);
-        return e;
+        return (UserInfo*)((nint)d + 48);
     }
     /// <summary>
     /// True when the string 24 bytes into the entry has size 0.
@@ -114,8 +108,7 @@ internal partial class Module1
         {
             f = 0;
         }
-        bool e = f != 0;
-        return e;
+        return f != 0;
     }
     /// <summary>
     /// Copies the four 24-byte strings in place, one field at a time. Returns d so that copies can
@@ -127,8 +120,7 @@ internal partial class Module1
         StringAssignOperator((std.basic_string_char*)((nint)d + 24), (std.basic_string_char*)((nint)A_0 + 24));
         StringAssignOperator((std.basic_string_char*)((nint)d + 48), (std.basic_string_char*)((nint)A_0 + 48));
         StringAssignOperator((std.basic_string_char*)((nint)d + 72), (std.basic_string_char*)((nint)A_0 + 72));
-        UserInfo* e = d;
-        return e;
+        return d;
     }
     unsafe internal static void DestroyActivationHelperWin(FNEActivationHelperWin* d)
     {
@@ -141,8 +133,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool AcceptAnyUrl(string url, [MarshalAs(UnmanagedType.U1)] bool initial)
     {
-        bool d = true;
-        return d;
+        return true;
     }
     unsafe internal static void DestroyProgInfo(ProgInfo* d)
     {
@@ -206,13 +197,11 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool IsProductActivated(ActivateCheck* d, [MarshalAs(UnmanagedType.U1)] bool fastFNECheck)
     {
-        bool e = IsProductActivated((ProgInfo*)((nint)d + 96), fastFNECheck);
-        return e;
+        return IsProductActivated((ProgInfo*)((nint)d + 96), fastFNECheck);
     }
     unsafe internal static SKUActivated GetActivatedSku(ActivateCheck* d, [MarshalAs(UnmanagedType.U1)] bool fastFNECheck)
     {
-        SKUActivated e = GetActivatedSku((ProgInfo*)((nint)d + 96), fastFNECheck);
-        return e;
+        return GetActivatedSku((ProgInfo*)((nint)d + 96), fastFNECheck);
     }
     /// <summary>
     /// Product, level and office version are ints at offsets 12, 16 and 20 of that ProgInfo. They
@@ -245,8 +234,7 @@ internal partial class Module1
     /// </summary>
     unsafe internal static uint LicenseVectorSize(std.vector_FNELicense* d)
     {
-        uint e = (uint)((*(int*)(((nint)d + 4)) - *(int*)d) / LicenseRecordSize);
-        return e;
+        return (uint)((*(int*)(((nint)d + 4)) - *(int*)d) / LicenseRecordSize);
     }
     unsafe internal static void DestroyLicenseVector(std.vector_FNELicense* d)
     {
@@ -268,8 +256,7 @@ internal partial class Module1
     /// </summary>
     unsafe internal static std.basic_string_char* StringVectorAt(std.vector_basic_string_char* d, uint _Pos)
     {
-        std.basic_string_char* e = (std.basic_string_char*)(*(nint*)d + (int)(_Pos * 24u));
-        return e;
+        return (std.basic_string_char*)(*(nint*)d + (int)(_Pos * 24u));
     }
     /// <summary>
     /// Empty when the begin and end pointers match, which is also the case for a freshly zeroed
@@ -287,18 +274,15 @@ internal partial class Module1
         {
             f = 0;
         }
-        bool e = f != 0;
-        return e;
+        return f != 0;
     }
     unsafe internal static std.basic_string_char* StringVectorEnd(std.vector_basic_string_char* d)
     {
-        std.basic_string_char* e = *(std.basic_string_char**)((nint)d + 4);
-        return e;
+        return *(std.basic_string_char**)((nint)d + 4);
     }
     unsafe internal static std.basic_string_char* StringVectorBegin(std.vector_basic_string_char* d)
     {
-        std.basic_string_char* e = *(std.basic_string_char**)d;
-        return e;
+        return *(std.basic_string_char**)d;
     }
     unsafe internal static void DestroyStringVector(std.vector_basic_string_char* d)
     {
@@ -316,8 +300,7 @@ internal partial class Module1
         {
             f = 0;
         }
-        bool e = f != 0;
-        return e;
+        return f != 0;
     }
     unsafe internal static void PushBackProductLevel(std.vector_ValidProductAndLevel* d, ProgInfo.ValidProductAndLevel* _Val)
     {
@@ -336,19 +319,16 @@ internal partial class Module1
     }
     unsafe internal static sbyte* GetStringIteratorPointer(std._String_const_iterator_char* d)
     {
-        sbyte* e = *(sbyte**)d;
-        return e;
+        return *(sbyte**)d;
     }
     unsafe internal static sbyte* GetStringConstIteratorPointer(std._String_iterator_char* d)
     {
-        sbyte* e = *(sbyte**)d;
-        return e;
+        return *(sbyte**)d;
     }
     unsafe internal static std.basic_string_wchar* WideStringAppendChar(std.basic_string_wchar* d, [MarshalAs(UnmanagedType.U2)] char _Ch)
     {
         WideStringPushBack(d, _Ch);
-        std.basic_string_wchar* e = d;
-        return e;
+        return d;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool StringIsEmpty(std.basic_string_char* d)
@@ -362,18 +342,15 @@ internal partial class Module1
         {
             f = 0;
         }
-        bool e = f != 0;
-        return e;
+        return f != 0;
     }
     unsafe internal static uint StringSize(std.basic_string_char* d)
     {
-        uint e = (uint)(*(int*)((nint)d + 16));
-        return e;
+        return (uint)(*(int*)((nint)d + 16));
     }
     unsafe internal static uint StringLength(std.basic_string_char* d)
     {
-        uint e = (uint)(*(int*)((nint)d + 16));
-        return e;
+        return (uint)(*(int*)((nint)d + 16));
     }
     /// <summary>
     /// A string whose capacity at offset 20 is 16 or more keeps its characters behind the pointer
@@ -396,8 +373,7 @@ internal partial class Module1
         {
             e = *(sbyte**)d;
         }
-        sbyte* f = e;
-        return f;
+        return e;
     }
     /// <summary>
     /// Returns a pointer _Off bytes into the characters. _Off is not checked against the size at
@@ -420,8 +396,7 @@ internal partial class Module1
         {
             f = *(sbyte**)e;
         }
-        sbyte* l = (sbyte*)((nint)f + (int)_Off);
-        return l;
+        return (sbyte*)((nint)f + (int)_Off);
     }
     /// <summary>
     /// The result is the start of the characters plus the size at offset 16, which is one past the
@@ -504,8 +479,7 @@ internal partial class Module1
         {
             f = *(sbyte**)e;
         }
-        std.basic_string_char* l = StringAppend(d, f, (uint)(*(int*)(((nint)e + 16))));
-        return l;
+        return StringAppend(d, f, (uint)(*(int*)(((nint)e + 16))));
     }
     unsafe internal static std.basic_string_char* StringAppendOperator(std.basic_string_char* d, sbyte* _Ptr)
     {
@@ -516,8 +490,7 @@ internal partial class Module1
     }
     unsafe internal static std.basic_string_char* StringAppendOperator(std.basic_string_char* d, std.basic_string_char* _Right)
     {
-        std.basic_string_char* e = StringAppend(d, _Right);
-        return e;
+        return StringAppend(d, _Right);
     }
     unsafe internal static std.basic_string_char* StringAssignOperator(std.basic_string_char* d, sbyte* _Ptr)
     {
@@ -553,8 +526,7 @@ internal partial class Module1
             }
             StringAssign(d, f, (uint)(*(int*)(((nint)e + 16))));
         }
-        std.basic_string_char* l = d;
-        return l;
+        return d;
     }
     unsafe internal static void IgnoreWideStringAlloc(std._String_alloc_wchar* d)
     {
@@ -567,33 +539,27 @@ internal partial class Module1
     }
     unsafe internal static std.basic_string_char** GetStringVectorLastSlot(std._Vector_alloc_basic_string_char* d)
     {
-        std.basic_string_char** e = (std.basic_string_char**)((nint)d + 4);
-        return e;
+        return (std.basic_string_char**)((nint)d + 4);
     }
     unsafe internal static std.basic_string_char** GetStringVectorLastSlotConst(std._Vector_alloc_basic_string_char* d)
     {
-        std.basic_string_char** e = (std.basic_string_char**)((nint)d + 4);
-        return e;
+        return (std.basic_string_char**)((nint)d + 4);
     }
     unsafe internal static std.basic_string_char** GetStringVectorFirstSlot(std._Vector_alloc_basic_string_char* d)
     {
-        std.basic_string_char** e = (std.basic_string_char**)d;
-        return e;
+        return (std.basic_string_char**)d;
     }
     unsafe internal static std.basic_string_char** GetStringVectorFirstSlotConst(std._Vector_alloc_basic_string_char* d)
     {
-        std.basic_string_char** e = (std.basic_string_char**)d;
-        return e;
+        return (std.basic_string_char**)d;
     }
     unsafe internal static FNELicense** GetLicenseLastSlot(std._Vector_alloc_FNELicense* d)
     {
-        FNELicense** e = (FNELicense**)((nint)d + 4);
-        return e;
+        return (FNELicense**)((nint)d + 4);
     }
     unsafe internal static FNELicense** GetLicenseFirstSlot(std._Vector_alloc_FNELicense* d)
     {
-        FNELicense** e = (FNELicense**)d;
-        return e;
+        return (FNELicense**)d;
     }
     unsafe internal static std._Vector_alloc_FNELicense* InitLicenseVectorPairDefault(std._Vector_alloc_FNELicense* d)
     {
@@ -604,13 +570,11 @@ internal partial class Module1
     }
     unsafe internal static ProgInfo.ValidProductAndLevel** GetProductLevelLastSlotConst(std._Vector_alloc_ValidProductAndLevel* d)
     {
-        ProgInfo.ValidProductAndLevel** e = (ProgInfo.ValidProductAndLevel**)((nint)d + 4);
-        return e;
+        return (ProgInfo.ValidProductAndLevel**)((nint)d + 4);
     }
     unsafe internal static std.allocator_ValidProductAndLevel* GetProductLevelAllocator(std._Vector_alloc_ValidProductAndLevel* d)
     {
-        std.allocator_ValidProductAndLevel* e = (std.allocator_ValidProductAndLevel*)d;
-        return e;
+        return (std.allocator_ValidProductAndLevel*)d;
     }
     unsafe internal static std._Vector_alloc_ValidProductAndLevel* InitProductLevelVectorPair(std._Vector_alloc_ValidProductAndLevel* d)
     {
@@ -638,27 +602,23 @@ internal partial class Module1
         {
             f = 0;
         }
-        bool e = f != 0;
-        return e;
+        return f != 0;
     }
     unsafe internal static void IgnoreWideStringBuffer(std._String_val_wchar._Bxty* d)
     {
     }
     unsafe internal static std._String_val_wchar* GetWideStringVal(std._String_alloc_wchar* d)
     {
-        std._String_val_wchar* e = (std._String_val_wchar*)d;
-        return e;
+        return (std._String_val_wchar*)d;
     }
     unsafe internal static std.allocator_wchar* GetWideStringAllocator(std._String_alloc_wchar* d)
     {
-        std.allocator_wchar* e = (std.allocator_wchar*)d;
-        return e;
+        return (std.allocator_wchar*)d;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool StreamSentryOk(std.basic_ostream_char.sentry* d)
     {
-        bool e = *(byte*)((nint)d + 4) != 0;
-        return e;
+        return *(byte*)((nint)d + 4) != 0;
     }
     /// <summary>
     /// Moves the stored position back by _Off, done by adding the negated offset; AdvanceStringIterator and AdvanceStringDataIterator move
@@ -667,8 +627,7 @@ internal partial class Module1
     unsafe internal static std._String_const_iterator_char* RetreatStringIterator(std._String_const_iterator_char* d, int _Off)
     {
         *(int*)d = *(int*)d + -_Off;
-        std._String_const_iterator_char* e = d;
-        return e;
+        return d;
     }
     unsafe internal static std._String_const_iterator_char* InitStringIterator(std._String_const_iterator_char* d, sbyte* _Parg, std._Container_base0* _Pstring)
     {
@@ -678,8 +637,7 @@ internal partial class Module1
     unsafe internal static std._String_iterator_char* RetreatStringConstIterator(std._String_iterator_char* d, int _Off)
     {
         *(int*)d = *(int*)d + -_Off;
-        std._String_iterator_char* e = d;
-        return e;
+        return d;
     }
     unsafe internal static std._String_iterator_char* InitStringConstIterator(std._String_iterator_char* d, sbyte* _Parg, std._Container_base0* _Pstring)
     {
@@ -754,8 +712,7 @@ internal partial class Module1
     }
     unsafe internal static std.allocator_char* GetStringAllocator(std.basic_string_char* d, std.allocator_char* e)
     {
-        std.allocator_char* f = e;
-        return f;
+        return e;
     }
     /// <summary>
     /// Builds the old text, then _Ptr, then a zero byte, so _New_ptr needs _Old_size + _Count + 1
@@ -770,56 +727,46 @@ internal partial class Module1
     }
     unsafe internal static char* WideCharTraitsCopy(char* _First1, char* _First2, uint _Count)
     {
-        char* d = (char*)memcpy(_First1, _First2, (uint)(_Count * 2u));
-        return d;
+        return (char*)memcpy(_First1, _First2, (uint)(_Count * 2u));
     }
     unsafe internal static std.basic_string_char** GetStringVectorCapacityEndSlot(std._Vector_alloc_basic_string_char* d)
     {
-        std.basic_string_char** e = (std.basic_string_char**)((nint)d + 8);
-        return e;
+        return (std.basic_string_char**)((nint)d + 8);
     }
     unsafe internal static std._Vector_val_basic_string_char* GetStringVectorData(std._Vector_alloc_basic_string_char* d)
     {
-        std._Vector_val_basic_string_char* e = (std._Vector_val_basic_string_char*)d;
-        return e;
+        return (std._Vector_val_basic_string_char*)d;
     }
     unsafe internal static std._Vector_val_basic_string_char* GetStringVectorDataConst(std._Vector_alloc_basic_string_char* d)
     {
-        std._Vector_val_basic_string_char* e = (std._Vector_val_basic_string_char*)d;
-        return e;
+        return (std._Vector_val_basic_string_char*)d;
     }
     unsafe internal static std.allocator_basic_string_char* GetStringVectorAllocator(std._Vector_alloc_basic_string_char* d)
     {
-        std.allocator_basic_string_char* e = (std.allocator_basic_string_char*)d;
-        return e;
+        return (std.allocator_basic_string_char*)d;
     }
     unsafe internal static void IgnoreStringVectorPair(std._Vector_alloc_basic_string_char* d)
     {
     }
     unsafe internal static FNELicense** GetLicenseCapacityEndSlot(std._Vector_alloc_FNELicense* d)
     {
-        FNELicense** e = (FNELicense**)((nint)d + 8);
-        return e;
+        return (FNELicense**)((nint)d + 8);
     }
     unsafe internal static FNELicense** GetLicenseLastSlotConst(std._Vector_alloc_FNELicense* d)
     {
-        FNELicense** e = (FNELicense**)((nint)d + 4);
-        return e;
+        return (FNELicense**)((nint)d + 4);
     }
     unsafe internal static FNELicense** GetLicenseFirstSlotConst(std._Vector_alloc_FNELicense* d)
     {
-        FNELicense** e = (FNELicense**)d;
-        return e;
+        return (FNELicense**)d;
     }
     unsafe internal static std._Vector_val_FNELicense* GetLicenseVectorData(std._Vector_alloc_FNELicense* d)
     {
-        std._Vector_val_FNELicense* e = (std._Vector_val_FNELicense*)d;
-        return e;
+        return (std._Vector_val_FNELicense*)d;
     }
     unsafe internal static std.allocator_FNELicense* GetLicensePairAllocator(std._Vector_alloc_FNELicense* d)
     {
-        std.allocator_FNELicense* e = (std.allocator_FNELicense*)d;
-        return e;
+        return (std.allocator_FNELicense*)d;
     }
     unsafe internal static void IgnoreLicenseVectorPair(std._Vector_alloc_FNELicense* d)
     {
@@ -834,41 +781,34 @@ internal partial class Module1
     /// </summary>
     unsafe internal static uint GetLicenseVectorCapacity(std.vector_FNELicense* d)
     {
-        uint e = (uint)((*(int*)((nint)d + 8) - *(int*)d) / LicenseRecordSize);
-        return e;
+        return (uint)((*(int*)((nint)d + 8) - *(int*)d) / LicenseRecordSize);
     }
     /// <summary>
     /// Capacity in 24-byte string slots; 72 bytes of storage holds 3.
     /// </summary>
     unsafe internal static uint GetStringVectorCapacity(std.vector_basic_string_char* d)
     {
-        uint e = (uint)((*(int*)((nint)d + 8) - *(int*)d) / 24);
-        return e;
+        return (uint)((*(int*)((nint)d + 8) - *(int*)d) / 24);
     }
     unsafe internal static std.allocator_ValidProductAndLevel* GetProductLevelStorageAllocator(std._Compressed_pair_Vector_val_ValidProductAndLevel* d)
     {
-        std.allocator_ValidProductAndLevel* e = (std.allocator_ValidProductAndLevel*)d;
-        return e;
+        return (std.allocator_ValidProductAndLevel*)d;
     }
     unsafe internal static ProgInfo.ValidProductAndLevel** GetProductLevelCapacityEndSlot(std._Vector_alloc_ValidProductAndLevel* d)
     {
-        ProgInfo.ValidProductAndLevel** e = (ProgInfo.ValidProductAndLevel**)((nint)d + 8);
-        return e;
+        return (ProgInfo.ValidProductAndLevel**)((nint)d + 8);
     }
     unsafe internal static ProgInfo.ValidProductAndLevel** GetProductLevelCapacityEndSlotConst(std._Vector_alloc_ValidProductAndLevel* d)
     {
-        ProgInfo.ValidProductAndLevel** e = (ProgInfo.ValidProductAndLevel**)((nint)d + 8);
-        return e;
+        return (ProgInfo.ValidProductAndLevel**)((nint)d + 8);
     }
     unsafe internal static ProgInfo.ValidProductAndLevel** GetProductLevelFirstSlotConst(std._Vector_alloc_ValidProductAndLevel* d)
     {
-        ProgInfo.ValidProductAndLevel** e = (ProgInfo.ValidProductAndLevel**)d;
-        return e;
+        return (ProgInfo.ValidProductAndLevel**)d;
     }
     unsafe internal static std._Vector_val_ValidProductAndLevel* GetProductLevelVectorDataConst(std._Vector_alloc_ValidProductAndLevel* d)
     {
-        std._Vector_val_ValidProductAndLevel* e = (std._Vector_val_ValidProductAndLevel*)d;
-        return e;
+        return (std._Vector_val_ValidProductAndLevel*)d;
     }
     unsafe internal static void IgnoreProductLevelVectorPair(std._Vector_alloc_ValidProductAndLevel* d)
     {
@@ -878,18 +818,15 @@ internal partial class Module1
     /// </summary>
     unsafe internal static uint GetProductLevelVectorCapacity(std.vector_ValidProductAndLevel* d)
     {
-        uint e = (uint)(*(int*)((nint)d + 8) - *(int*)d >> 3);
-        return e;
+        return (uint)(*(int*)((nint)d + 8) - *(int*)d >> 3);
     }
     unsafe internal static std._String_val_wchar* GetWideStringPairValue(std._Compressed_pair_String_val_wchar* d)
     {
-        std._String_val_wchar* e = (std._String_val_wchar*)d;
-        return e;
+        return (std._String_val_wchar*)d;
     }
     unsafe internal static std.allocator_wchar* GetWideStringPairAllocator(std._Compressed_pair_String_val_wchar* d)
     {
-        std.allocator_wchar* e = (std.allocator_wchar*)d;
-        return e;
+        return (std.allocator_wchar*)d;
     }
     /// <summary>
     /// The wide form moves to heap storage at capacity 8 rather than 16. Eight two-byte chars fill
@@ -907,8 +844,7 @@ internal partial class Module1
         {
             f = 0;
         }
-        bool e = f != 0;
-        return e;
+        return f != 0;
     }
     unsafe internal static char* GetWideStringValueData(std._String_val_wchar* d)
     {
@@ -926,13 +862,11 @@ internal partial class Module1
         {
             e = *(char**)d;
         }
-        char* f = e;
-        return f;
+        return e;
     }
     unsafe internal static std._String_val_wchar* GetWideStringBaseValueConst(std._String_alloc_wchar* d)
     {
-        std._String_val_wchar* e = (std._String_val_wchar*)d;
-        return e;
+        return (std._String_val_wchar*)d;
     }
     unsafe internal static void IgnoreWideStringBase(std._String_alloc_wchar* d)
     {
@@ -940,14 +874,12 @@ internal partial class Module1
     unsafe internal static std._String_const_iterator_char* AdvanceStringIterator(std._String_const_iterator_char* d, int _Off)
     {
         *(int*)d = *(int*)d + _Off;
-        std._String_const_iterator_char* e = d;
-        return e;
+        return d;
     }
     unsafe internal static std._String_iterator_char* AdvanceStringDataIterator(std._String_iterator_char* d, int _Off)
     {
         *(int*)d = *(int*)d + _Off;
-        std._String_iterator_char* e = d;
-        return e;
+        return d;
     }
     unsafe internal static void WideCharTraitsAssign(char* _Left, char* _Right)
     {
@@ -959,68 +891,55 @@ internal partial class Module1
     /// </summary>
     unsafe internal static char* WideCharTraitsMove(char* _First1, char* _First2, uint _Count)
     {
-        char* d = (char*)memmove(_First1, _First2, (uint)(_Count * 2u));
-        return d;
+        return (char*)memmove(_First1, _First2, (uint)(_Count * 2u));
     }
     unsafe internal static uint WideCharTraitsLength(char* _First)
     {
-        uint d = wcslen(_First);
-        return d;
+        return wcslen(_First);
     }
     unsafe internal static std._Vector_val_basic_string_char* GetStringVectorStorageData(std._Compressed_pair_Vector_val_basic_string_char* d)
     {
-        std._Vector_val_basic_string_char* e = (std._Vector_val_basic_string_char*)d;
-        return e;
+        return (std._Vector_val_basic_string_char*)d;
     }
     unsafe internal static std._Vector_val_basic_string_char* GetStringVectorStorageDataConst(std._Compressed_pair_Vector_val_basic_string_char* d)
     {
-        std._Vector_val_basic_string_char* e = (std._Vector_val_basic_string_char*)d;
-        return e;
+        return (std._Vector_val_basic_string_char*)d;
     }
     unsafe internal static std.allocator_basic_string_char* GetStringVectorStorageAllocator(std._Compressed_pair_Vector_val_basic_string_char* d)
     {
-        std.allocator_basic_string_char* e = (std.allocator_basic_string_char*)d;
-        return e;
+        return (std.allocator_basic_string_char*)d;
     }
     unsafe internal static std.basic_string_char** GetStringVectorCapacityEndSlotConst(std._Vector_alloc_basic_string_char* d)
     {
-        std.basic_string_char** e = (std.basic_string_char**)((nint)d + 8);
-        return e;
+        return (std.basic_string_char**)((nint)d + 8);
     }
     unsafe internal static std._Vector_val_FNELicense* GetLicenseStorageData(std._Compressed_pair_Vector_val_FNELicense* d)
     {
-        std._Vector_val_FNELicense* e = (std._Vector_val_FNELicense*)d;
-        return e;
+        return (std._Vector_val_FNELicense*)d;
     }
     unsafe internal static std.allocator_FNELicense* GetLicenseStorageAllocator(std._Compressed_pair_Vector_val_FNELicense* d)
     {
-        std.allocator_FNELicense* e = (std.allocator_FNELicense*)d;
-        return e;
+        return (std.allocator_FNELicense*)d;
     }
     unsafe internal static FNELicense** GetLicenseCapacityEndSlotConst(std._Vector_alloc_FNELicense* d)
     {
-        FNELicense** e = (FNELicense**)((nint)d + 8);
-        return e;
+        return (FNELicense**)((nint)d + 8);
     }
     unsafe internal static std._Vector_val_FNELicense* GetLicenseVectorDataConst(std._Vector_alloc_FNELicense* d)
     {
-        std._Vector_val_FNELicense* e = (std._Vector_val_FNELicense*)d;
-        return e;
+        return (std._Vector_val_FNELicense*)d;
     }
     unsafe internal static std._Vector_val_ValidProductAndLevel* GetProductLevelStorageDataConst(std._Compressed_pair_Vector_val_ValidProductAndLevel* d)
     {
-        std._Vector_val_ValidProductAndLevel* e = (std._Vector_val_ValidProductAndLevel*)d;
-        return e;
+        return (std._Vector_val_ValidProductAndLevel*)d;
     }
     unsafe internal static std._String_val_wchar* GetWideStringPairValueConst(std._Compressed_pair_String_val_wchar* d)
     {
-        std._String_val_wchar* e = (std._String_val_wchar*)d;
-        return e;
+        return (std._String_val_wchar*)d;
     }
     unsafe internal static std._Vector_val_FNELicense* GetLicenseStorageDataConst(std._Compressed_pair_Vector_val_FNELicense* d)
     {
-        std._Vector_val_FNELicense* e = (std._Vector_val_FNELicense*)d;
-        return e;
+        return (std._Vector_val_FNELicense*)d;
     }
     /// <summary>
     /// Returns the inverse of StringContentEquals, while StringEquals returns StringContentEquals unchanged.
@@ -1037,14 +956,12 @@ internal partial class Module1
         {
             e = 0;
         }
-        bool d = e != 0;
-        return d;
+        return e != 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool StringEquals(std.basic_string_char* _Left, std.basic_string_char* _Right)
     {
-        bool d = StringContentEquals(_Left, _Right);
-        return d;
+        return StringContentEquals(_Left, _Right);
     }
     /// <summary>
     /// Writes exactly the stored size, so zero bytes inside the string are written too and the
@@ -1074,48 +991,39 @@ internal partial class Module1
     }
     unsafe internal static ProgInfo.ValidProductAndLevel* ForwardProductLevel(ProgInfo.ValidProductAndLevel* _Arg)
     {
-        ProgInfo.ValidProductAndLevel* d = _Arg;
-        return d;
+        return _Arg;
     }
     unsafe internal static ProgInfo.ValidProductAndLevel* GetProductLevelAddress(ProgInfo.ValidProductAndLevel* _Ptr)
     {
-        ProgInfo.ValidProductAndLevel* d = _Ptr;
-        return d;
+        return _Ptr;
     }
     unsafe internal static std.allocator_wchar* ForwardWideStringAllocator(std.allocator_wchar* _Arg)
     {
-        std.allocator_wchar* d = _Arg;
-        return d;
+        return _Arg;
     }
     unsafe internal static std.basic_string_wchar* ForwardWideString(std.basic_string_wchar* _Arg)
     {
-        std.basic_string_wchar* d = _Arg;
-        return d;
+        return _Arg;
     }
     unsafe internal static std._String_val_char* AddressOfStringValue(std._String_val_char* _Val)
     {
-        std._String_val_char* d = _Val;
-        return d;
+        return _Val;
     }
     unsafe internal static sbyte* GetCharAddress(sbyte* _Ptr)
     {
-        sbyte* d = _Ptr;
-        return d;
+        return _Ptr;
     }
     unsafe internal static sbyte* GetCharAddressConst(sbyte* _Ptr)
     {
-        sbyte* d = _Ptr;
-        return d;
+        return _Ptr;
     }
     unsafe internal static std.basic_string_char* AddressOfString(std.basic_string_char* _Val)
     {
-        std.basic_string_char* d = _Val;
-        return d;
+        return _Val;
     }
     unsafe internal static std.basic_string_char* AddressOfStringConst(std.basic_string_char* _Val)
     {
-        std.basic_string_char* d = _Val;
-        return d;
+        return _Val;
     }
     unsafe internal static std._Compressed_pair_Vector_val_FNELicense* InitEmptyLicenseStorage(std._Compressed_pair_Vector_val_FNELicense* d, std._Zero_then_variadic_args_t A_0)
     {
@@ -1133,8 +1041,7 @@ internal partial class Module1
     }
     unsafe internal static char* GetWideCharAddress(char* _Ptr)
     {
-        char* d = _Ptr;
-        return d;
+        return _Ptr;
     }
     unsafe internal static void PropagateCharAllocator(std.allocator_char* _Left, std.allocator_char* _Right)
     {
@@ -1144,16 +1051,14 @@ internal partial class Module1
     }
     unsafe internal static char** AddressOfWideCharPointer(char** _Val)
     {
-        char** d = _Val;
-        return d;
+        return _Val;
     }
     unsafe internal static void DestroyWideCharPointer(std.allocator_wchar* __unnamed000, char** _Ptr)
     {
     }
     unsafe internal static std._String_val_wchar* AddressOfWideStringValue(std._String_val_wchar* _Val)
     {
-        std._String_val_wchar* d = _Val;
-        return d;
+        return _Val;
     }
     unsafe internal static std._Vector_val_FNELicense* InitLicenseVectorData(std._Vector_val_FNELicense* d)
     {
@@ -1175,16 +1080,14 @@ internal partial class Module1
     }
     unsafe internal static ProgInfo.ValidProductAndLevel* MoveProductLevelRange(std.vector_ValidProductAndLevel* d, ProgInfo.ValidProductAndLevel* _First, ProgInfo.ValidProductAndLevel* _Last, ProgInfo.ValidProductAndLevel* _Dest)
     {
-        ProgInfo.ValidProductAndLevel* e = MoveProductLevels(_First, _Last, _Dest, (std.allocator_ValidProductAndLevel*)d);
-        return e;
+        return MoveProductLevels(_First, _Last, _Dest, (std.allocator_ValidProductAndLevel*)d);
     }
     /// <summary>
     /// Entries are 8 bytes, so shifting by 3 divides by 8; 40 bytes means 5 entries.
     /// </summary>
     unsafe internal static uint GetProductLevelVectorSize(std.vector_ValidProductAndLevel* d)
     {
-        uint e = (uint)((*(int*)((nint)d + 4) - *(int*)d) >> 3);
-        return e;
+        return (uint)((*(int*)((nint)d + 4) - *(int*)d) >> 3);
     }
     /// <summary>
     /// Allocates raw storage for _Count 8-byte entries without constructing any of them. Nothing is

@@ -5,8 +5,7 @@ internal partial class Module1
 {
 	internal unsafe static void* @new(uint _Size, void* _Where)
 	{
-		void* result = _Where;
-		return result;
+		return _Where;
 	}
 
 	internal unsafe static void DestroyExceptionPtr(std.exception_ptr* _Ptr)
@@ -23,38 +22,32 @@ internal partial class Module1
 
 	internal static int GetIntMaxValue()
 	{
-		int result = int.MaxValue;
-		return result;
+		return int.MaxValue;
 	}
 
 	internal unsafe static int CharTraitsCompare(sbyte* _First1, sbyte* _First2, uint _Count)
 	{
-		int result = Module1.memcmp((void*)_First1, (void*)_First2, _Count);
-		return result;
+		return Module1.memcmp(_First1, _First2, _Count);
 	}
 
 	internal unsafe static uint CharTraitsLength(sbyte* _First)
 	{
-		uint result = Module1.strlen(_First);
-		return result;
+		return Module1.strlen(_First);
 	}
 
 	internal unsafe static sbyte* CharTraitsCopy(sbyte* _First1, sbyte* _First2, uint _Count)
 	{
-		sbyte* result = (sbyte*)Module1.memcpy((void*)_First1, (void*)_First2, _Count);
-		return result;
+		return (sbyte*)Module1.memcpy(_First1, _First2, _Count);
 	}
 
 	internal unsafe static sbyte* CharTraitsFind(sbyte* _First, uint _Count, sbyte* _Ch)
 	{
-		sbyte* result = (sbyte*)Module1.memchr((void*)_First, (int)(*_Ch), _Count);
-		return result;
+		return (sbyte*)Module1.memchr(_First, (int)(*_Ch), _Count);
 	}
 
 	internal unsafe static sbyte* CharTraitsMove(sbyte* _First1, sbyte* _First2, uint _Count)
 	{
-		sbyte* result = (sbyte*)Module1.memmove((void*)_First1, (void*)_First2, _Count);
-		return result;
+		return (sbyte*)Module1.memmove(_First1, _First2, _Count);
 	}
 
 	internal unsafe static void CharTraitsAssign(sbyte* _Left, sbyte* _Right)
@@ -65,27 +58,23 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool CharTraitsEq(sbyte* _Left, sbyte* _Right)
 	{
-		bool result = *_Left == *_Right;
-		return result;
+		return *_Left == *_Right;
 	}
 
 	internal unsafe static sbyte CharTraitsToCharType(int* _Meta)
 	{
-		sbyte result = (sbyte)(*_Meta);
-		return result;
+		return (sbyte)(*_Meta);
 	}
 
 	internal unsafe static int CharTraitsToIntType(sbyte* _Ch)
 	{
-		int result = (int)(byte)(*_Ch);
-		return result;
+		return (int)(byte)(*_Ch);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool CharTraitsEqIntType(int* _Left, int* _Right)
 	{
-		bool result = *_Left == *_Right;
-		return result;
+		return *_Left == *_Right;
 	}
 
 	/// <summary>
@@ -109,8 +98,7 @@ internal partial class Module1
 
 	internal static int CharTraitsEof()
 	{
-		int result = -1;
-		return result;
+		return -1;
 	}
 
 	internal unsafe static void IgnoreContainerBase(std._Container_base0* __unnamed000)
@@ -135,14 +123,12 @@ internal partial class Module1
 
 	internal static uint GetCharAllocationSize(uint _Count)
 	{
-		uint result = _Count;
-		return result;
+		return _Count;
 	}
 
 	internal unsafe static void* DefaultAllocate(uint _Bytes)
 	{
-		void* result = Module1.@new(_Bytes);
-		return result;
+		return Module1.@new(_Bytes);
 	}
 
 	/// <summary>
@@ -168,8 +154,7 @@ internal partial class Module1
 
 	internal static uint ConvertStringSize(uint _Len)
 	{
-		uint result = _Len;
-		return result;
+		return _Len;
 	}
 
 	internal unsafe static std.ios_base* StreamSetFixed(std.ios_base* _Iosbase)
@@ -599,8 +584,7 @@ internal partial class Module1
 		{
 			ptr2 = *(sbyte**)ptr;
 		}
-		uint result = Module1.TraitsFindSubstring(ptr2, *(uint*)((byte*)ptr + 16), _Off, _Ptr, num);
-		return result;
+		return Module1.TraitsFindSubstring(ptr2, *(uint*)((byte*)ptr + 16), _Off, _Ptr, num);
 	}
 
 	internal unsafe static std.basic_string_char* StringReplace(std.basic_string_char* _Left, uint _Off, uint _N0, sbyte* _Ptr)
@@ -672,8 +656,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool StringValueIsLarge(std._String_val_char* pThis)
 	{
-		bool result = 16u <= *(uint*)((byte*)pThis + 20);
-		return result;
+		return 16u <= *(uint*)((byte*)pThis + 20);
 	}
 
 	internal unsafe static sbyte* StringValueData(std._String_val_char* pThis)
@@ -821,8 +804,7 @@ internal partial class Module1
 
 	internal unsafe static long FposToStreamOffset(std.fpos_Mbstatet* p)
 	{
-		long result = *(long*)p + *(long*)((byte*)p + 8);
-		return result;
+		return *(long*)p + *(long*)((byte*)p + 8);
 	}
 
 	internal unsafe static std._Vector_val_ValidProductAndLevel* GetProductLevelVectorData(std._Vector_alloc_ValidProductAndLevel* p)
@@ -861,8 +843,7 @@ internal partial class Module1
 
 	internal unsafe static uint CharAllocatorMaxSize(std.allocator_char* A_0)
 	{
-		uint result = uint.MaxValue;
-		return result;
+		return uint.MaxValue;
 	}
 
 	/// <summary>
@@ -908,8 +889,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool StringEquals(std.basic_string_char* _Left, sbyte* _Right)
 	{
-		bool result = Module1.StringContentEquals(_Left, _Right);
-		return result;
+		return Module1.StringContentEquals(_Left, _Right);
 	}
 
 	internal unsafe static uint TraitsFindSubstring(sbyte* _Haystack, uint _Hay_size, uint _Start_at, sbyte* _Needle, uint _Needle_size)
@@ -1069,8 +1049,7 @@ internal partial class Module1
 		// Equal only when lengths match and the bytes agree; the length check keeps memcmp from
 		// reading past the shorter string.
 		uint num2 = *(uint*)((byte*)ptr + 16);
-		bool flag2 = num2 == num && Module1.memcmp((void*)ptr2, (void*)_Ptr, num2) == 0;
-		return flag2;
+		return num2 == num && Module1.memcmp(ptr2, _Ptr, num2) == 0;
 	}
 
 	internal unsafe static std._String_val_char._Bxty* InitStringBufferUnion(std._String_val_char._Bxty* pThis)
@@ -1122,27 +1101,23 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool TraitsRangesEqual(sbyte* _Left, uint _Left_size, sbyte* _Right, uint _Right_size)
 	{
-		bool result = _Left_size == _Right_size && Module1.memcmp((void*)_Left, (void*)_Right, _Left_size) == 0;
-		return result;
+		return _Left_size == _Right_size && Module1.memcmp(_Left, _Right, _Left_size) == 0;
 	}
 
 	internal unsafe static int CopyFile(sbyte* lpExistingFileName, sbyte* lpNewFileName, int bFailIfExists)
 	{
-		int result = Module1.CopyFileA(lpExistingFileName, lpNewFileName, bFailIfExists);
-		return result;
+		return Module1.CopyFileA(lpExistingFileName, lpNewFileName, bFailIfExists);
 	}
 
 	internal unsafe static char* wmemcpy(char* _S1, char* _S2, uint _N)
 	{
 		// Count is in two-byte characters and turned into bytes for memcpy.
-		char* result = (char*)Module1.memcpy((void*)_S1, (void*)_S2, _N * 2u);
-		return result;
+		return (char*)Module1.memcpy(_S1, _S2, _N * 2u);
 	}
 
 	internal unsafe static char* wmemmove(char* _S1, char* _S2, uint _N)
 	{
-		char* result = (char*)Module1.memmove((void*)_S1, (void*)_S2, _N * 2u);
-		return result;
+		return (char*)Module1.memmove(_S1, _S2, _N * 2u);
 	}
 
 	internal unsafe static void IgnoreIteratorAdopt(std._Iterator_base0* __unnamed000, void* __unnamed001)
