@@ -727,7 +727,7 @@ internal partial class Module1
     }
     unsafe internal static char* WideCharTraitsCopy(char* _First1, char* _First2, uint _Count)
     {
-        return (char*)memcpy(_First1, _First2, (uint)(_Count * 2u));
+        return (char*)memcpy(_First1, _First2, _Count * 2u);
     }
     unsafe internal static std.basic_string_char** GetStringVectorCapacityEndSlot(std._Vector_alloc_basic_string_char* d)
     {
@@ -891,7 +891,7 @@ internal partial class Module1
     /// </summary>
     unsafe internal static char* WideCharTraitsMove(char* _First1, char* _First2, uint _Count)
     {
-        return (char*)memmove(_First1, _First2, (uint)(_Count * 2u));
+        return (char*)memmove(_First1, _First2, _Count * 2u);
     }
     unsafe internal static uint WideCharTraitsLength(char* _First)
     {
