@@ -75,7 +75,7 @@ public unsafe class NativeTests
 	}
 
 	[Fact]
-	public void LargeBlocksAreAlignedAndComeBackToAvk()
+	public void LargeBlocksAreAlignedAndComeBackThroughRecoverAlignedBlock()
 	{
 		byte* p = (byte*)Module1.AllocateBlock(5000u);
 		Assert.Equal(0u, (uint)p % 32u);
