@@ -101,12 +101,12 @@ internal partial class Module1
 		{
 			return -1L;
 		}
-		long num;
-		if (!long.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Integer, CultureInfo.InvariantCulture, out num))
+		long parsedTime;
+		if (!long.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Integer, CultureInfo.InvariantCulture, out parsedTime))
 		{
 			return 1L;
 		}
-		return encrypted ? ScrambleLong(num) : num;
+		return encrypted ? ScrambleLong(parsedTime) : parsedTime;
 	}
 
 	/// <summary>
@@ -131,23 +131,23 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static long GetTimebombFromActCode(std.basic_string_char* actcode)
 	{
-		string text = GetString(actcode);
-		if (text.Length < 16 || text.Length % 2 != 0)
+		string actCodeText = GetString(actcode);
+		if (actCodeText.Length < 16 || actCodeText.Length % 2 != 0)
 		{
 			return -1L;
 		}
-		byte[] code = new byte[text.Length / 2];
+		byte[] code = new byte[actCodeText.Length / 2];
 		for (int i = 0; i < code.Length; i++)
 		{
-			if (!byte.TryParse(text.Substring(i * 2, 2), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out code[i]))
+			if (!byte.TryParse(actCodeText.Substring(i * 2, 2), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out code[i]))
 			{
 				return -1L;
 			}
 		}
 		byte[] plain = new byte[code.Length];
-		fixed (byte* ptr = code, ptr2 = plain)
+		fixed (byte* codePtr = code, plainPtr = plain)
 		{
-			ActCodeEncrypt(ptr, ptr2, code.Length);
+			ActCodeEncrypt(codePtr, plainPtr, code.Length);
 		}
 		return BitConverter.ToInt64(plain, 0);
 	}
@@ -226,15 +226,15 @@ internal partial class Module1
 		ForEachTrustedStorageFeature(delegate(flcFeature* feature, flcError* error)
 		{
 			sbyte* name = null;
-			std.basic_string_char text = default(std.basic_string_char);
-			StringInitEmpty(&text);
+			std.basic_string_char featureNameString = default(std.basic_string_char);
+			StringInitEmpty(&featureNameString);
 			ProdCode prod = ProdCode.MsUnknown;
 			LevCode lev = LevCode.MsUnknown;
 			if (FlcFeatureGetName(feature, &name, error) != 0)
 			{
-				StringAssignOperator(&text, name);
-				found = FeatureNameToProductAndLevel(&text, &prod, &lev) != 0 && IsValidatedBy(pi, prod, lev) && !FNEFeatureExpired(feature, error);
-				StringTidy(&text);
+				StringAssignOperator(&featureNameString, name);
+				found = FeatureNameToProductAndLevel(&featureNameString, &prod, &lev) != 0 && IsValidatedBy(pi, prod, lev) && !FNEFeatureExpired(feature, error);
+				StringTidy(&featureNameString);
 			}
 			return found;
 		});
@@ -282,13 +282,13 @@ internal partial class Module1
 		{
 			return ActivationReturnValue.NotActivated;
 		}
-		std.basic_string_char text = default(std.basic_string_char);
-		StringInitEmpty(&text);
+		std.basic_string_char actCodeString = default(std.basic_string_char);
+		StringInitEmpty(&actCodeString);
 		IntPtr ansi = Marshal.StringToHGlobalAnsi(code);
-		StringAssignOperator(&text, (sbyte*)ansi);
+		StringAssignOperator(&actCodeString, (sbyte*)ansi);
 		Marshal.FreeHGlobal(ansi);
-		int status = GetTimebombStatusFromActCode(&text);
-		StringTidy(&text);
+		int status = GetTimebombStatusFromActCode(&actCodeString);
+		StringTidy(&actCodeString);
 		return (status != -1) ? ActivationReturnValue.Activated : ActivationReturnValue.NotActivated;
 	}
 
@@ -331,19 +331,19 @@ internal partial class Module1
 		ForEachTrustedStorageFeature(delegate(flcFeature* feature, flcError* error)
 		{
 			byte* license = stackalloc byte[LicenseRecordSize];
-			sbyte* text = null;
+			sbyte* featureString = null;
 			tm* expiration = null;
 			int perpetual = 1;
 			memset(license, 0, (uint)LicenseRecordSize);
 			StringInitEmpty((std.basic_string_char*)license);
 			StringInitEmpty((std.basic_string_char*)(license + 24));
-			if (FlcFeatureGetName(feature, &text, error) != 0)
+			if (FlcFeatureGetName(feature, &featureString, error) != 0)
 			{
-				StringAssignOperator((std.basic_string_char*)license, text);
+				StringAssignOperator((std.basic_string_char*)license, featureString);
 			}
-			if (FlcFeatureGetVendorString(feature, &text, error) != 0 && text != null)
+			if (FlcFeatureGetVendorString(feature, &featureString, error) != 0 && featureString != null)
 			{
-				StringAssignOperator((std.basic_string_char*)(license + 24), text);
+				StringAssignOperator((std.basic_string_char*)(license + 24), featureString);
 			}
 			if (FlcFeatureGetExpiration(feature, &expiration, error) != 0 && FlcDateIsPerpetual(expiration, &perpetual, error) != 0 && perpetual == 0)
 			{
@@ -373,9 +373,9 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool LicenseVectorContains(std.vector_FNELicense* d, FNELicense* lic)
 	{
-		for (FNELicense* ptr = *(FNELicense**)d; ptr != *(FNELicense**)((byte*)d + 4); ptr = (FNELicense*)((byte*)ptr + LicenseRecordSize))
+		for (FNELicense* licenseEntry = *(FNELicense**)d; licenseEntry != *(FNELicense**)((byte*)d + 4); licenseEntry = (FNELicense*)((byte*)licenseEntry + LicenseRecordSize))
 		{
-			if (LicenseEquals(ptr, lic))
+			if (LicenseEquals(licenseEntry, lic))
 			{
 				return true;
 			}
@@ -386,9 +386,9 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool LicenseVectorContainsFeature(std.vector_FNELicense* d, std.basic_string_char* featureName)
 	{
-		for (FNELicense* ptr = *(FNELicense**)d; ptr != *(FNELicense**)((byte*)d + 4); ptr = (FNELicense*)((byte*)ptr + LicenseRecordSize))
+		for (FNELicense* licenseEntry = *(FNELicense**)d; licenseEntry != *(FNELicense**)((byte*)d + 4); licenseEntry = (FNELicense*)((byte*)licenseEntry + LicenseRecordSize))
 		{
-			if (StringContentEquals((std.basic_string_char*)ptr, featureName))
+			if (StringContentEquals((std.basic_string_char*)licenseEntry, featureName))
 			{
 				return true;
 			}
@@ -403,20 +403,20 @@ internal partial class Module1
 	/// </summary>
 	internal static string CreateModifiedActivationHTMLPage(string filename, string name, string version, string serial, string company, string email, string faxPage, string emailPage, string actcode)
 	{
-		string text;
+		string pageText;
 		try
 		{
-			text = File.ReadAllText(Path.Combine(Path.GetDirectoryName(new Uri(typeof(Module1).Assembly.CodeBase).LocalPath), "html", filename));
+			pageText = File.ReadAllText(Path.Combine(Path.GetDirectoryName(new Uri(typeof(Module1).Assembly.CodeBase).LocalPath), "html", filename));
 		}
-		catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+		catch (Exception readError) when (readError is IOException || readError is UnauthorizedAccessException)
 		{
 			return "";
 		}
 		Func<string, string> html = WebUtility.HtmlEncode;
-		text = text.Replace("[NAME]", html(name)).Replace("[VERSION]", html(version)).Replace("[SERIAL]", html(serial)).Replace("[COMPANY]", html(company))
+		pageText = pageText.Replace("[NAME]", html(name)).Replace("[VERSION]", html(version)).Replace("[SERIAL]", html(serial)).Replace("[COMPANY]", html(company))
 			.Replace("[EMAIL]", html(email)).Replace("[FAXPAGE]", html(faxPage)).Replace("[EMAILPAGE]", html(emailPage)).Replace("[ACTCODE]", html(actcode));
 		string path = Path.Combine(Path.GetTempPath(), filename);
-		File.WriteAllText(path, text);
+		File.WriteAllText(path, pageText);
 		return path;
 	}
 

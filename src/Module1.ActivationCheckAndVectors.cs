@@ -9,45 +9,45 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool UserInfoHasDetails(UserInfo* d)
     {
-        int l;
+        int companyEmpty;
         if (*(int*)((nint)d + 24 + 16) == 0)
         {
-            l = 1;
+            companyEmpty = 1;
         }
         else
         {
-            l = 0;
+            companyEmpty = 0;
         }
-        int e = 1;
-        if ((byte)l != 0)
+        int hasDetails = 1;
+        if ((byte)companyEmpty != 0)
         {
-            int n;
+            int nameEmpty;
             if (*(int*)((nint)d + 16) == 0)
             {
-                n = 1;
+                nameEmpty = 1;
             }
             else
             {
-                n = 0;
+                nameEmpty = 0;
             }
-            if ((byte)n != 0)
+            if ((byte)nameEmpty != 0)
             {
-                int p;
+                int emailEmpty;
                 if (*(int*)((nint)d + 48 + 16) == 0)
                 {
-                    p = 1;
+                    emailEmpty = 1;
                 }
                 else
                 {
-                    p = 0;
+                    emailEmpty = 0;
                 }
-                if ((byte)p != 0)
+                if ((byte)emailEmpty != 0)
                 {
-                    e = 0;
+                    hasDetails = 0;
                 }
             }
         }
-        return e != 0;
+        return hasDetails != 0;
     }
     /// <summary>
     /// Returns the negation of ActivationRegEntryEquals for the two entries.
@@ -55,16 +55,16 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool ActivationRegEntryNotEquals(ActivationRegEntry* d, ActivationRegEntry* rhs)
     {
-        int f;
+        int notEqual;
         if (!ActivationRegEntryEquals(d, rhs))
         {
-            f = 1;
+            notEqual = 1;
         }
         else
         {
-            f = 0;
+            notEqual = 0;
         }
-        return f != 0;
+        return notEqual != 0;
     }
     /// <summary>
     /// The flags at offsets 144, 145 and 146 are single bytes, and any non-zero value counts as
@@ -99,16 +99,16 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool IsActivationCodeEmpty(ActivationRegEntry* d)
     {
-        int f;
+        int codeEmpty;
         if (*(int*)((nint)d + 24 + 16) == 0)
         {
-            f = 1;
+            codeEmpty = 1;
         }
         else
         {
-            f = 0;
+            codeEmpty = 0;
         }
-        return f != 0;
+        return codeEmpty != 0;
     }
     /// <summary>
     /// Copies the four 24-byte strings in place, one field at a time. Returns d so that copies can
@@ -150,45 +150,45 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool IsStillNotActivated(ActivateCheck* d, [MarshalAs(UnmanagedType.U1)] bool showWarning, [MarshalAs(UnmanagedType.U1)] bool tryToActivate)
     {
-        bool e;
+        bool stillNotActivated;
         if (CheckActivatedAndWarn(d, showWarning) != -1)
         {
-            e = false;
+            stillNotActivated = false;
         }
         else if (!tryToActivate)
         {
-            e = true;
+            stillNotActivated = true;
         }
         else
         {
-            int f;
+            int activationFailed;
             if (!TryToActivate(d))
             {
-                f = 1;
+                activationFailed = 1;
             }
             else
             {
-                f = 0;
+                activationFailed = 0;
             }
-            e = f != 0;
+            stillNotActivated = activationFailed != 0;
         }
-        return e;
+        return stillNotActivated;
     }
     /// <summary>
     /// The static flag useLegacyActivation chooses whether GetLegacyActivationStatus or GetFNEActivationStatus runs; both take the same ActivateCheck.
     /// </summary>
     unsafe internal static ActivationReturnValue GetActivationStatus(ActivateCheck* d)
     {
-        ActivationReturnValue e;
+        ActivationReturnValue activationStatus;
         if (useLegacyActivation)
         {
-            e = GetLegacyActivationStatus(d);
+            activationStatus = GetLegacyActivationStatus(d);
         }
         else
         {
-            e = GetFNEActivationStatus(d);
+            activationStatus = GetFNEActivationStatus(d);
         }
-        return e;
+        return activationStatus;
     }
     /// <summary>
     /// The ProgInfo sits 96 bytes into ActivateCheck, and this overload and GetActivatedSku forward to their
@@ -209,24 +209,24 @@ internal partial class Module1
     /// </summary>
     unsafe internal static ProdCode GetActivateCheckProduct(ActivateCheck* d)
     {
-        ProdCode e;
-        ProdCode f = (ProdCode)(*(int*)((nint)d + 96 + 12));
-        e = f;
-        return e;
+        ProdCode productResult;
+        ProdCode productValue = (ProdCode)(*(int*)((nint)d + 96 + 12));
+        productResult = productValue;
+        return productResult;
     }
     unsafe internal static LevCode GetActivateCheckLevel(ActivateCheck* d)
     {
-        LevCode e;
-        LevCode f = (LevCode)(*(int*)((nint)d + 96 + 16));
-        e = f;
-        return e;
+        LevCode levelResult;
+        LevCode levelValue = (LevCode)(*(int*)((nint)d + 96 + 16));
+        levelResult = levelValue;
+        return levelResult;
     }
     unsafe internal static OfficeVer GetActivateCheckVersion(ActivateCheck* d)
     {
-        OfficeVer e;
-        OfficeVer f = (OfficeVer)(*(int*)((nint)d + 96 + 20));
-        e = f;
-        return e;
+        OfficeVer versionResult;
+        OfficeVer versionValue = (OfficeVer)(*(int*)((nint)d + 96 + 20));
+        versionResult = versionValue;
+        return versionResult;
     }
     /// <summary>
     /// Entries are 88 bytes each. The end pointer at offset 4 minus the begin pointer at offset 0,
@@ -265,16 +265,16 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool StringVectorEmpty(std.vector_basic_string_char* d)
     {
-        int f;
+        int vectorEmpty;
         if (*(int*)d == *(int*)((nint)d + 4))
         {
-            f = 1;
+            vectorEmpty = 1;
         }
         else
         {
-            f = 0;
+            vectorEmpty = 0;
         }
-        return f != 0;
+        return vectorEmpty != 0;
     }
     unsafe internal static std.basic_string_char* StringVectorEnd(std.vector_basic_string_char* d)
     {
@@ -291,16 +291,16 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool ProductLevelVectorEmpty(std.vector_ValidProductAndLevel* d)
     {
-        int f;
+        int vectorEmpty;
         if (*(int*)d == *(int*)((nint)d + 4))
         {
-            f = 1;
+            vectorEmpty = 1;
         }
         else
         {
-            f = 0;
+            vectorEmpty = 0;
         }
-        return f != 0;
+        return vectorEmpty != 0;
     }
     unsafe internal static void PushBackProductLevel(std.vector_ValidProductAndLevel* d, ProgInfo.ValidProductAndLevel* _Val)
     {
@@ -333,16 +333,16 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool StringIsEmpty(std.basic_string_char* d)
     {
-        int f;
+        int stringEmpty;
         if (*(int*)((nint)d + 16) == 0)
         {
-            f = 1;
+            stringEmpty = 1;
         }
         else
         {
-            f = 0;
+            stringEmpty = 0;
         }
-        return f != 0;
+        return stringEmpty != 0;
     }
     unsafe internal static uint StringSize(std.basic_string_char* d)
     {
@@ -359,21 +359,21 @@ internal partial class Module1
     /// </summary>
     unsafe internal static sbyte* GetStringChars(std.basic_string_char* d)
     {
-        sbyte* e = (sbyte*)d;
-        int l;
+        sbyte* stringChars = (sbyte*)d;
+        int usesHeap;
         if (16u <= (uint)(*(int*)((nint)d + 20)))
         {
-            l = 1;
+            usesHeap = 1;
         }
         else
         {
-            l = 0;
+            usesHeap = 0;
         }
-        if ((byte)l != 0)
+        if ((byte)usesHeap != 0)
         {
-            e = *(sbyte**)d;
+            stringChars = *(sbyte**)d;
         }
-        return e;
+        return stringChars;
     }
     /// <summary>
     /// Returns a pointer _Off bytes into the characters. _Off is not checked against the size at
@@ -381,22 +381,22 @@ internal partial class Module1
     /// </summary>
     unsafe internal static sbyte* StringCharAt(std.basic_string_char* d, uint _Off)
     {
-        std._String_val_char* e = (std._String_val_char*)d;
-        sbyte* f = (sbyte*)e;
-        int n;
-        if (16u <= (uint)(*(int*)((nint)e + 20)))
+        std._String_val_char* stringVal = (std._String_val_char*)d;
+        sbyte* stringChars = (sbyte*)stringVal;
+        int usesHeap;
+        if (16u <= (uint)(*(int*)((nint)stringVal + 20)))
         {
-            n = 1;
+            usesHeap = 1;
         }
         else
         {
-            n = 0;
+            usesHeap = 0;
         }
-        if ((byte)n != 0)
+        if ((byte)usesHeap != 0)
         {
-            f = *(sbyte**)e;
+            stringChars = *(sbyte**)stringVal;
         }
-        return (sbyte*)((nint)f + (int)_Off);
+        return (sbyte*)((nint)stringChars + (int)_Off);
     }
     /// <summary>
     /// The result is the start of the characters plus the size at offset 16, which is one past the
@@ -404,49 +404,49 @@ internal partial class Module1
     /// </summary>
     unsafe internal static std._String_const_iterator_char* GetStringEndIterator(std.basic_string_char* d, std._String_const_iterator_char* e)
     {
-        std._String_val_char* f = (std._String_val_char*)d;
-        sbyte* l = (sbyte*)f;
-        int r;
-        if (16u <= (uint)(*(int*)((nint)f + 20)))
+        std._String_val_char* stringVal = (std._String_val_char*)d;
+        sbyte* stringChars = (sbyte*)stringVal;
+        int usesHeap;
+        if (16u <= (uint)(*(int*)((nint)stringVal + 20)))
         {
-            r = 1;
+            usesHeap = 1;
         }
         else
         {
-            r = 0;
+            usesHeap = 0;
         }
-        if ((byte)r != 0)
+        if ((byte)usesHeap != 0)
         {
-            l = *(sbyte**)f;
+            stringChars = *(sbyte**)stringVal;
         }
-        std._String_const_iterator_char* n;
-        sbyte* p = (sbyte*)((nint)l + *(int*)((nint)f + 16));
-        *(sbyte**)e = p;
-        n = e;
-        return n;
+        std._String_const_iterator_char* endIterator;
+        sbyte* endPointer = (sbyte*)((nint)stringChars + *(int*)((nint)stringVal + 16));
+        *(sbyte**)e = endPointer;
+        endIterator = e;
+        return endIterator;
     }
     unsafe internal static std._String_iterator_char* GetStringEndIterator(std.basic_string_char* d, std._String_iterator_char* e)
     {
-        std._String_val_char* f = (std._String_val_char*)d;
-        sbyte* l = (sbyte*)f;
-        int r;
-        if (16u <= (uint)(*(int*)((nint)f + 20)))
+        std._String_val_char* stringVal = (std._String_val_char*)d;
+        sbyte* stringChars = (sbyte*)stringVal;
+        int usesHeap;
+        if (16u <= (uint)(*(int*)((nint)stringVal + 20)))
         {
-            r = 1;
+            usesHeap = 1;
         }
         else
         {
-            r = 0;
+            usesHeap = 0;
         }
-        if ((byte)r != 0)
+        if ((byte)usesHeap != 0)
         {
-            l = *(sbyte**)f;
+            stringChars = *(sbyte**)stringVal;
         }
-        std._String_iterator_char* n;
-        sbyte* p = (sbyte*)((nint)l + *(int*)((nint)f + 16));
-        *(sbyte**)e = p;
-        n = e;
-        return n;
+        std._String_iterator_char* endIterator;
+        sbyte* endPointer = (sbyte*)((nint)stringChars + *(int*)((nint)stringVal + 16));
+        *(sbyte**)e = endPointer;
+        endIterator = e;
+        return endIterator;
     }
     /// <summary>
     /// The length comes from strlen, so _Ptr must be zero-terminated, and anything after its first
@@ -454,39 +454,39 @@ internal partial class Module1
     /// </summary>
     unsafe internal static std.basic_string_char* StringAppend(std.basic_string_char* d, sbyte* _Ptr)
     {
-        std.basic_string_char* e;
-        uint f = strlen(_Ptr);
-        e = StringAppend(d, _Ptr, f);
-        return e;
+        std.basic_string_char* appendResult;
+        uint ptrLength = strlen(_Ptr);
+        appendResult = StringAppend(d, _Ptr, ptrLength);
+        return appendResult;
     }
     /// <summary>
     /// Uses the stored size rather than strlen, so zero bytes inside _Right are appended as well.
     /// </summary>
     unsafe internal static std.basic_string_char* StringAppend(std.basic_string_char* d, std.basic_string_char* _Right)
     {
-        std._String_val_char* e = (std._String_val_char*)_Right;
-        sbyte* f = (sbyte*)e;
-        int n;
-        if (16u <= (uint)(*(int*)((nint)e + 20)))
+        std._String_val_char* rightVal = (std._String_val_char*)_Right;
+        sbyte* rightChars = (sbyte*)rightVal;
+        int usesHeap;
+        if (16u <= (uint)(*(int*)((nint)rightVal + 20)))
         {
-            n = 1;
+            usesHeap = 1;
         }
         else
         {
-            n = 0;
+            usesHeap = 0;
         }
-        if ((byte)n != 0)
+        if ((byte)usesHeap != 0)
         {
-            f = *(sbyte**)e;
+            rightChars = *(sbyte**)rightVal;
         }
-        return StringAppend(d, f, (uint)(*(int*)(((nint)e + 16))));
+        return StringAppend(d, rightChars, (uint)(*(int*)(((nint)rightVal + 16))));
     }
     unsafe internal static std.basic_string_char* StringAppendOperator(std.basic_string_char* d, sbyte* _Ptr)
     {
-        std.basic_string_char* e;
-        uint f = strlen(_Ptr);
-        e = StringAppend(d, _Ptr, f);
-        return e;
+        std.basic_string_char* appendResult;
+        uint ptrLength = strlen(_Ptr);
+        appendResult = StringAppend(d, _Ptr, ptrLength);
+        return appendResult;
     }
     unsafe internal static std.basic_string_char* StringAppendOperator(std.basic_string_char* d, std.basic_string_char* _Right)
     {
@@ -494,10 +494,10 @@ internal partial class Module1
     }
     unsafe internal static std.basic_string_char* StringAssignOperator(std.basic_string_char* d, sbyte* _Ptr)
     {
-        std.basic_string_char* e;
-        uint f = strlen(_Ptr);
-        e = StringAssign(d, _Ptr, f);
-        return e;
+        std.basic_string_char* assignResult;
+        uint ptrLength = strlen(_Ptr);
+        assignResult = StringAssign(d, _Ptr, ptrLength);
+        return assignResult;
     }
     /// <summary>
     /// The identity check keeps StringAssign from reading the source buffer while it rewrites that same
@@ -505,26 +505,26 @@ internal partial class Module1
     /// </summary>
     unsafe internal static std.basic_string_char* StringAssignOperator(std.basic_string_char* d, std.basic_string_char* _Right)
     {
-        std._String_val_char* e;
-        sbyte* f;
+        std._String_val_char* rightVal;
+        sbyte* rightChars;
         if (d != _Right)
         {
-            e = (std._String_val_char*)_Right;
-            f = (sbyte*)e;
-            int n;
-            if (16u <= (uint)(*(int*)((nint)e + 20)))
+            rightVal = (std._String_val_char*)_Right;
+            rightChars = (sbyte*)rightVal;
+            int usesHeap;
+            if (16u <= (uint)(*(int*)((nint)rightVal + 20)))
             {
-                n = 1;
+                usesHeap = 1;
             }
             else
             {
-                n = 0;
+                usesHeap = 0;
             }
-            if ((byte)n != 0)
+            if ((byte)usesHeap != 0)
             {
-                f = *(sbyte**)e;
+                rightChars = *(sbyte**)rightVal;
             }
-            StringAssign(d, f, (uint)(*(int*)(((nint)e + 16))));
+            StringAssign(d, rightChars, (uint)(*(int*)(((nint)rightVal + 16))));
         }
         return d;
     }
@@ -593,16 +593,16 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool HasUnusedProductLevelCapacity(std.vector_ValidProductAndLevel* d)
     {
-        int f;
+        int hasRoom;
         if (*(int*)((nint)d + 8) != *(int*)((nint)d + 4))
         {
-            f = 1;
+            hasRoom = 1;
         }
         else
         {
-            f = 0;
+            hasRoom = 0;
         }
-        return f != 0;
+        return hasRoom != 0;
     }
     unsafe internal static void IgnoreWideStringBuffer(std._String_val_wchar._Bxty* d)
     {
@@ -657,11 +657,11 @@ internal partial class Module1
     /// </summary>
     unsafe internal static void InitEmptyWideString(std.basic_string_wchar* d)
     {
-        std._String_val_wchar* e = (std._String_val_wchar*)d;
-        *(int*)((nint)e + 16) = 0;
-        *(int*)((nint)e + 20) = 7;
-        char f = '\0';
-        *(char*)((nint)e + unchecked(2 * 0)) = f;
+        std._String_val_wchar* stringVal = (std._String_val_wchar*)d;
+        *(int*)((nint)stringVal + 16) = 0;
+        *(int*)((nint)stringVal + 20) = 7;
+        char nullTerminator = '\0';
+        *(char*)((nint)stringVal + unchecked(2 * 0)) = nullTerminator;
     }
     /// <summary>
     /// Copies the old chars, then appends _Ch and a terminator, so _New_ptr needs room for
@@ -672,15 +672,15 @@ internal partial class Module1
     {
         memcpy(_New_ptr, _Old_ptr, (uint)(_Old_size * 2u));
         *(char*)((nint)_New_ptr + (int)(_Old_size * 2u)) = _Ch;
-        char e = '\0';
-        *(char*)((nint)_New_ptr + (int)((_Old_size + 1u) * 2u)) = e;
+        char nullTerminator = '\0';
+        *(char*)((nint)_New_ptr + (int)((_Old_size + 1u) * 2u)) = nullTerminator;
     }
     unsafe internal static std.basic_string_wchar* WideStringAssign(std.basic_string_wchar* d, char* _Ptr)
     {
-        std.basic_string_wchar* e;
-        uint f = wcslen(_Ptr);
-        e = WideStringAssign(d, _Ptr, f);
-        return e;
+        std.basic_string_wchar* assignResult;
+        uint ptrLength = wcslen(_Ptr);
+        assignResult = WideStringAssign(d, _Ptr, ptrLength);
+        return assignResult;
     }
     /// <summary>
     /// _New_ptr needs _Count + 1 chars; the extra one holds the terminator.
@@ -688,8 +688,8 @@ internal partial class Module1
     unsafe internal static void FillWideAssignBuffer(std.basic_string_wchar_assign_lambda.__l2.bz* d, char* _New_ptr, uint _Count, char* _Ptr)
     {
         memcpy(_New_ptr, _Ptr, (uint)(_Count * 2u));
-        char e = '\0';
-        *(char*)((nint)_New_ptr + (int)(_Count * 2u)) = e;
+        char nullTerminator = '\0';
+        *(char*)((nint)_New_ptr + (int)(_Count * 2u)) = nullTerminator;
     }
     /// <summary>
     /// Takes over all 24 bytes of _Right, including any heap pointer, then resets _Right to empty.
@@ -697,18 +697,18 @@ internal partial class Module1
     /// </summary>
     unsafe internal static void WideStringMoveFrom(std.basic_string_wchar* d, std.basic_string_wchar* _Right, std.true_type __unnamed001)
     {
-        std._String_val_wchar* e;
-        char f;
-        byte* l, n;
-        std._String_val_wchar* p = (std._String_val_wchar*)_Right;
-        n = (byte*)d;
-        l = (byte*)p;
-        memcpy(n, l, 24u);
-        e = (std._String_val_wchar*)_Right;
-        *(int*)((nint)e + 16) = 0;
-        *(int*)((nint)e + 20) = 7;
-        f = '\0';
-        *(char*)((nint)e + unchecked(2 * 0)) = f;
+        std._String_val_wchar* rightVal;
+        char nullTerminator;
+        byte* sourceBytes, destBytes;
+        std._String_val_wchar* sourceVal = (std._String_val_wchar*)_Right;
+        destBytes = (byte*)d;
+        sourceBytes = (byte*)sourceVal;
+        memcpy(destBytes, sourceBytes, 24u);
+        rightVal = (std._String_val_wchar*)_Right;
+        *(int*)((nint)rightVal + 16) = 0;
+        *(int*)((nint)rightVal + 20) = 7;
+        nullTerminator = '\0';
+        *(char*)((nint)rightVal + unchecked(2 * 0)) = nullTerminator;
     }
     unsafe internal static std.allocator_char* GetStringAllocator(std.basic_string_char* d, std.allocator_char* e)
     {
@@ -722,8 +722,8 @@ internal partial class Module1
     {
         memcpy(_New_ptr, _Old_ptr, _Old_size);
         memcpy((void*)((nint)_New_ptr + (int)(_Old_size)), _Ptr, _Count);
-        sbyte e = 0;
-        *(sbyte*)((nint)_New_ptr + (int)(_Old_size + _Count)) = e;
+        sbyte nullTerminator = 0;
+        *(sbyte*)((nint)_New_ptr + (int)(_Old_size + _Count)) = nullTerminator;
     }
     unsafe internal static char* WideCharTraitsCopy(char* _First1, char* _First2, uint _Count)
     {
@@ -835,34 +835,34 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool WideStringUsesHeap(std._String_val_wchar* d)
     {
-        int f;
+        int usesHeap;
         if (8u <= (uint)(*(int*)((nint)d + 20)))
         {
-            f = 1;
+            usesHeap = 1;
         }
         else
         {
-            f = 0;
+            usesHeap = 0;
         }
-        return f != 0;
+        return usesHeap != 0;
     }
     unsafe internal static char* GetWideStringValueData(std._String_val_wchar* d)
     {
-        char* e = (char*)d;
-        int l;
+        char* wideChars = (char*)d;
+        int usesHeap;
         if (8u <= (uint)(*(int*)((nint)d + 20)))
         {
-            l = 1;
+            usesHeap = 1;
         }
         else
         {
-            l = 0;
+            usesHeap = 0;
         }
-        if ((byte)l != 0)
+        if ((byte)usesHeap != 0)
         {
-            e = *(char**)d;
+            wideChars = *(char**)d;
         }
-        return e;
+        return wideChars;
     }
     unsafe internal static std._String_val_wchar* GetWideStringBaseValueConst(std._String_alloc_wchar* d)
     {
@@ -947,16 +947,16 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool StringNotEqualsString(std.basic_string_char* _Left, std.basic_string_char* _Right)
     {
-        int e;
+        int notEqual;
         if (!StringContentEquals(_Left, _Right))
         {
-            e = 1;
+            notEqual = 1;
         }
         else
         {
-            e = 0;
+            notEqual = 0;
         }
-        return e != 0;
+        return notEqual != 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool StringEquals(std.basic_string_char* _Left, std.basic_string_char* _Right)
@@ -969,25 +969,25 @@ internal partial class Module1
     /// </summary>
     unsafe internal static std.basic_ostream_char* OutputStreamInsertString(std.basic_ostream_char* _Ostr, std.basic_string_char* _Str)
     {
-        sbyte* d;
-        std.basic_ostream_char* e;
-        uint f = (uint)(*(int*)((nint)_Str + 16));
-        d = (sbyte*)_Str;
-        int l;
+        sbyte* strChars;
+        std.basic_ostream_char* insertResult;
+        uint strSize = (uint)(*(int*)((nint)_Str + 16));
+        strChars = (sbyte*)_Str;
+        int usesHeap;
         if (16u <= (uint)(*(int*)((nint)_Str + 20)))
         {
-            l = 1;
+            usesHeap = 1;
         }
         else
         {
-            l = 0;
+            usesHeap = 0;
         }
-        if ((byte)l != 0)
+        if ((byte)usesHeap != 0)
         {
-            d = *(sbyte**)_Str;
+            strChars = *(sbyte**)_Str;
         }
-        e = OutputStreamInsertChars(_Ostr, d, f);
-        return e;
+        insertResult = OutputStreamInsertChars(_Ostr, strChars, strSize);
+        return insertResult;
     }
     unsafe internal static ProgInfo.ValidProductAndLevel* ForwardProductLevel(ProgInfo.ValidProductAndLevel* _Arg)
     {
@@ -1095,33 +1095,33 @@ internal partial class Module1
     /// </summary>
     unsafe internal static ProgInfo.ValidProductAndLevel* AllocateProductLevels(std.allocator_ValidProductAndLevel* d, uint _Count)
     {
-        uint e;
-        void* f;
-        ProgInfo.ValidProductAndLevel* l;
-        e = _Count * 8u;
+        uint byteCount;
+        void* newBlock;
+        ProgInfo.ValidProductAndLevel* allocatedLevels;
+        byteCount = _Count * 8u;
         // Above 0x1fffffff entries the byte count no longer fits in 32 bits; 0x20000000 * 8 wraps
         // to 0. Saturating to uint.MaxValue stops the request from shrinking to a small or empty
         // block.
         if (0x1fffffffu < _Count)
         {
-            e = uint.MaxValue;
+            byteCount = uint.MaxValue;
         }
         // Requests of 4096 bytes or more go through AllocateAlignedBlock and smaller ones through @new. A zero
         // count returns null without allocating, so callers must accept null when _Count is 0.
-        if (e >= 4096u)
+        if (byteCount >= 4096u)
         {
-            f = AllocateAlignedBlock(e);
+            newBlock = AllocateAlignedBlock(byteCount);
         }
-        else if (e != 0u)
+        else if (byteCount != 0u)
         {
-            f = @new(e);
+            newBlock = @new(byteCount);
         }
         else
         {
-            f = null;
+            newBlock = null;
         }
-        l = (ProgInfo.ValidProductAndLevel*)f;
-        return l;
+        allocatedLevels = (ProgInfo.ValidProductAndLevel*)newBlock;
+        return allocatedLevels;
     }
     unsafe internal static std.allocator_ValidProductAndLevel* InitProductLevelAllocator(std.allocator_ValidProductAndLevel* d)
     {

@@ -220,11 +220,11 @@
 
         internal static unsafe std._String_iterator_char* GetStringDataIterator(std.basic_string_char* d, std._String_iterator_char* e)
         {
-            std._String_val_char* text = (std._String_val_char*)d;
-            sbyte* data = (sbyte*)text;
-            if (16u <= (uint)*(int*)((byte*)text + 20))
+            std._String_val_char* stringVal = (std._String_val_char*)d;
+            sbyte* data = (sbyte*)stringVal;
+            if (16u <= (uint)*(int*)((byte*)stringVal + 20))
             {
-                data = *(sbyte**)text;
+                data = *(sbyte**)stringVal;
             }
             *(sbyte**)e = data;
             return e;
@@ -876,19 +876,19 @@
 
         internal static unsafe uint StringFind(std.basic_string_char* d, std.basic_string_char* _Right, uint _Off)
         {
-            std._String_val_char* text = (std._String_val_char*)d;
+            std._String_val_char* searchedString = (std._String_val_char*)d;
             std._String_val_char* pattern = (std._String_val_char*)_Right;
             sbyte* patternData = (sbyte*)pattern;
             if (16u <= (uint)*(int*)((byte*)pattern + 20))
             {
                 patternData = *(sbyte**)pattern;
             }
-            sbyte* textData = (sbyte*)text;
-            if (16u <= (uint)*(int*)((byte*)text + 20))
+            sbyte* textData = (sbyte*)searchedString;
+            if (16u <= (uint)*(int*)((byte*)searchedString + 20))
             {
-                textData = *(sbyte**)text;
+                textData = *(sbyte**)searchedString;
             }
-            return TraitsFindSubstring(textData, (uint)*(int*)((byte*)text + 16), _Off, patternData, (uint)*(int*)((byte*)pattern + 16));
+            return TraitsFindSubstring(textData, (uint)*(int*)((byte*)searchedString + 16), _Off, patternData, (uint)*(int*)((byte*)pattern + 16));
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

@@ -10,69 +10,69 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool StringContentEquals(std.basic_string_char* d, std.basic_string_char* _Right)
 	{
-		int num;
-		int num2;
-		int num3;
+		int contentsEqual;
+		int rightOnHeap;
+		int leftOnHeap;
 		checked
 		{
-			std._String_val_char* ptr = (std._String_val_char*)d;
-			std._String_val_char* ptr2 = (std._String_val_char*)_Right;
-			sbyte* ptr3 = (sbyte*)ptr2;
+			std._String_val_char* leftString = (std._String_val_char*)d;
+			std._String_val_char* rightString = (std._String_val_char*)_Right;
+			sbyte* rightChars = (sbyte*)rightString;
 			// Capacity at offset 20 of 16 or more means the text lives in a separate buffer whose
 			// pointer sits at offset 0. Below that, the characters are stored inside the object
 			// itself. Offset 16 holds the length.
-			if (checked(unchecked((uint)(*(int*)((byte*)ptr2 + 20))) >= unchecked(16u)))
+			if (checked(unchecked((uint)(*(int*)((byte*)rightString + 20))) >= unchecked(16u)))
 			{
-				num2 = 1;
+				rightOnHeap = 1;
 			}
 			else
 			{
-				num2 = 0;
+				rightOnHeap = 0;
 			}
-			if ((byte)num2 != 0)
+			if ((byte)rightOnHeap != 0)
 			{
-				ptr3 = *(sbyte**)ptr2;
+				rightChars = *(sbyte**)rightString;
 			}
-			sbyte* ptr4 = (sbyte*)ptr;
-			if (checked(unchecked((uint)(*(int*)((byte*)ptr + 20))) >= unchecked(16u)))
+			sbyte* leftChars = (sbyte*)leftString;
+			if (checked(unchecked((uint)(*(int*)((byte*)leftString + 20))) >= unchecked(16u)))
 			{
-				num3 = 1;
+				leftOnHeap = 1;
 			}
 			else
 			{
-				num3 = 0;
+				leftOnHeap = 0;
 			}
-			if ((byte)num3 != 0)
+			if ((byte)leftOnHeap != 0)
 			{
-				ptr4 = *(sbyte**)ptr;
+				leftChars = *(sbyte**)leftString;
 			}
-			uint num4 = (uint)(*(int*)((byte*)ptr2 + 16));
-			uint num5 = (uint)(*(int*)((byte*)ptr + 16));
+			uint rightLength = (uint)(*(int*)((byte*)rightString + 16));
+			uint leftLength = (uint)(*(int*)((byte*)leftString + 16));
 			// Lengths are compared first, so memcmp never reads past the shorter buffer. Embedded
 			// zero bytes take part, unlike a C string compare.
-			if (num5 == num4 && memcmp((void*)ptr4, (void*)ptr3, num5) == 0)
+			if (leftLength == rightLength && memcmp((void*)leftChars, (void*)rightChars, leftLength) == 0)
 			{
-				num = 1;
+				contentsEqual = 1;
 			}
 			else
 			{
-				num = 0;
+				contentsEqual = 0;
 			}
 		}
-		return (byte)num != 0;
+		return (byte)contentsEqual != 0;
 	}
 
 	internal unsafe static void StringReallocCopy(std.basic_string_char_reserve_lambda.__l11.kt* d, sbyte* _New_ptr, sbyte* _Old_ptr, uint _Old_size)
 	{
 		checked
 		{
-			uint num;
+			uint bytesToCopy;
 			unchecked
 			{
 				// The extra byte carries the terminating zero across.
-				num = _Old_size + 1u;
+				bytesToCopy = _Old_size + 1u;
 			}
-			memcpy((void*)_New_ptr, (void*)_Old_ptr, num);
+			memcpy((void*)_New_ptr, (void*)_Old_ptr, bytesToCopy);
 		}
 	}
 
@@ -86,55 +86,55 @@ internal partial class Module1
 
 	internal unsafe static sbyte* StringData(std.basic_string_char* d)
 	{
-		sbyte* ptr = (sbyte*)d;
-		int num;
+		sbyte* charData = (sbyte*)d;
+		int usesHeap;
 		if (checked(unchecked(*(int*)((byte*)d + 20))) >= 16u)
 		{
-			num = 1;
+			usesHeap = 1;
 		}
 		else
 		{
-			num = 0;
+			usesHeap = 0;
 		}
-		if ((byte)num != 0)
+		if ((byte)usesHeap != 0)
 		{
-			ptr = *(sbyte**)d;
+			charData = *(sbyte**)d;
 		}
-		return ptr;
+		return charData;
 	}
 
 	internal unsafe static std.basic_string_char* StringInsert(std.basic_string_char* d, uint _Off, sbyte* _Ptr)
 	{
 		checked
 		{
-			uint num = strlen(_Ptr);
-			return StringInsert(d, _Off, _Ptr, num);
+			uint ptrLength = strlen(_Ptr);
+			return StringInsert(d, _Off, _Ptr, ptrLength);
 		}
 	}
 
 	internal unsafe static std.basic_string_char* StringInsert(std.basic_string_char* d, uint _Off, std.basic_string_char* _Right)
 	{
-		std._String_val_char* ptr = (std._String_val_char*)_Right;
-		sbyte* ptr2 = (sbyte*)ptr;
-		int num;
+		std._String_val_char* rightString = (std._String_val_char*)_Right;
+		sbyte* rightChars = (sbyte*)rightString;
+		int usesHeap;
 		checked
 		{
-			if (unchecked((uint)(*(int*)((byte*)ptr + 20))) >= 16u)
+			if (unchecked((uint)(*(int*)((byte*)rightString + 20))) >= 16u)
 			{
-				num = 1;
+				usesHeap = 1;
 			}
 			else
 			{
-				num = 0;
+				usesHeap = 0;
 			}
 		}
-		if ((byte)num != 0)
+		if ((byte)usesHeap != 0)
 		{
-			ptr2 = *(sbyte**)ptr;
+			rightChars = *(sbyte**)rightString;
 		}
 		checked
 		{
-			return StringInsert(d, _Off, ptr2, unchecked((uint)(*(int*)((byte*)ptr + 16))));
+			return StringInsert(d, _Off, rightChars, unchecked((uint)(*(int*)((byte*)rightString + 16))));
 		}
 	}
 
@@ -142,29 +142,29 @@ internal partial class Module1
 	{
 		checked
 		{
-			uint num = unchecked(_Count * 2u);
+			uint byteCount = unchecked(_Count * 2u);
 			// Counts above 2147483647 would wrap when doubled. Saturating at uint.MaxValue makes
 			// the request oversized instead of too small.
 			if (unchecked(2147483647u) < _Count)
 			{
-				num = uint.MaxValue;
+				byteCount = uint.MaxValue;
 			}
-			void* ptr;
+			void* allocatedBlock;
 			// Requests of 4096 bytes or more go through AllocateAlignedBlock and smaller nonzero ones through @new.
 			// A zero count yields null.
-			if (num >= 4096u)
+			if (byteCount >= 4096u)
 			{
-				ptr = AllocateAlignedBlock(num);
+				allocatedBlock = AllocateAlignedBlock(byteCount);
 			}
-			else if (num != 0u)
+			else if (byteCount != 0u)
 			{
-				ptr = @new(num);
+				allocatedBlock = @new(byteCount);
 			}
 			else
 			{
-				ptr = null;
+				allocatedBlock = null;
 			}
-			return (char*)ptr;
+			return (char*)allocatedBlock;
 		}
 	}
 
@@ -209,14 +209,14 @@ internal partial class Module1
 		{
 			memcpy((void*)_New_ptr, (void*)_Old_ptr, _Off);
 			memcpy((void*)(_New_ptr + (int)_Off), (void*)_Ptr, _Count);
-			uint num;
+			uint tailBytes;
 			unchecked
 			{
 				// The tail length counts the terminator. For old "abcd" (4), _Off 1 and inserted
 				// "XY", it copies 1 + 2 + 4 bytes to give "aXYbcd" plus a zero.
-				num = _Old_size - _Off + 1u;
+				tailBytes = _Old_size - _Off + 1u;
 			}
-			memcpy((void*)(_New_ptr + (int)_Off + (int)_Count), (void*)(_Old_ptr + (int)_Off), num);
+			memcpy((void*)(_New_ptr + (int)_Off + (int)_Count), (void*)(_Old_ptr + (int)_Off), tailBytes);
 		}
 	}
 
@@ -262,8 +262,8 @@ internal partial class Module1
 		{
 			// Pointers are read as 32-bit ints, so this assumes a 32-bit process. The byte gap
 			// divided by 8 is the element count, e.g. 24 bytes apart -> 3.
-			int num = (int)((long)(unchecked(*(int*)_Last) - unchecked(*(int*)_First)) / 8L);
-			result = num;
+			int elementCount = (int)((long)(unchecked(*(int*)_Last) - unchecked(*(int*)_First)) / 8L);
+			result = elementCount;
 		}
 		return result;
 	}
@@ -274,12 +274,12 @@ internal partial class Module1
 		{
 			// Byte size for 8-byte elements, e.g. 3 -> 24. Above 536870911 the product would wrap,
 			// so it saturates at uint.MaxValue; GetProductLevelMaxCount returns that same limit.
-			uint num = unchecked(_Count * 8u);
+			uint byteSize = unchecked(_Count * 8u);
 			if (unchecked(536870911u) < _Count)
 			{
-				num = uint.MaxValue;
+				byteSize = uint.MaxValue;
 			}
-			return num;
+			return byteSize;
 		}
 	}
 
@@ -287,12 +287,12 @@ internal partial class Module1
 	{
 		checked
 		{
-			uint num = unchecked(_Count * 2u);
+			uint byteSize = unchecked(_Count * 2u);
 			if (unchecked(2147483647u) < _Count)
 			{
-				num = uint.MaxValue;
+				byteSize = uint.MaxValue;
 			}
-			return num;
+			return byteSize;
 		}
 	}
 
@@ -321,8 +321,8 @@ internal partial class Module1
 		int result;
 		checked
 		{
-			int num = (int)((long)(unchecked(*(int*)_Last) - unchecked(*(int*)_First)) / 8L);
-			result = num;
+			int elementCount = (int)((long)(unchecked(*(int*)_Last) - unchecked(*(int*)_First)) / 8L);
+			result = elementCount;
 		}
 		return result;
 	}
@@ -398,40 +398,40 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool ActivationRegEntryEquals(ActivationRegEntry* d, ActivationRegEntry* rhs)
 	{
-		int num;
+		int entriesEqual;
 		checked
 		{
 			// Equality covers only the string at 24, bytes 144 and 146 and the long at 152. The
 			// string at 0, byte 145 and the UserInfo at 48 do not take part.
 			if (StringContentEquals((std.basic_string_char*)((byte*)d + 24), (std.basic_string_char*)((byte*)rhs + 24)) && *((byte*)d + 144) == *((byte*)rhs + 144) && *((byte*)d + 146) == *((byte*)rhs + 146) && *(long*)((byte*)d + 152) == *(long*)((byte*)rhs + 152))
 			{
-				num = 1;
+				entriesEqual = 1;
 			}
 			else
 			{
-				num = 0;
+				entriesEqual = 0;
 			}
 		}
-		return (byte)num != 0;
+		return (byte)entriesEqual != 0;
 	}
 
 	internal unsafe static uint StringFindChars(std.basic_string_char* d, sbyte _Ch, uint _Off)
 	{
-		std._String_val_char* ptr = (std._String_val_char*)d;
-		sbyte* ptr2 = (sbyte*)ptr;
-		if (unchecked((uint)(*(int*)((byte*)ptr + 20))) >= 16u)
+		std._String_val_char* stringVal = (std._String_val_char*)d;
+		sbyte* charData = (sbyte*)stringVal;
+		if (unchecked((uint)(*(int*)((byte*)stringVal + 20))) >= 16u)
 		{
-			ptr2 = *(sbyte**)ptr;
+			charData = *(sbyte**)stringVal;
 		}
-		uint num = unchecked((uint)(*(int*)((byte*)ptr + 16)));
+		uint stringLength = unchecked((uint)(*(int*)((byte*)stringVal + 16)));
 		// An offset at or past the length returns uint.MaxValue without searching. Found positions
 		// count from the string start, not from _Off.
-		if (_Off < num)
+		if (_Off < stringLength)
 		{
-			sbyte* ptr3 = (sbyte*)memchr((void*)(ptr2 + (int)_Off), _Ch, num - _Off);
-			if (ptr3 != null)
+			sbyte* matchPointer = (sbyte*)memchr((void*)(charData + (int)_Off), _Ch, stringLength - _Off);
+			if (matchPointer != null)
 			{
-				return (uint)((int)((byte*)ptr3 - (byte*)ptr2));
+				return (uint)((int)((byte*)matchPointer - (byte*)charData));
 			}
 		}
 		return uint.MaxValue;
@@ -449,10 +449,10 @@ internal partial class Module1
 			}
 			else
 			{
-				sbyte* ptr = (sbyte*)memchr((void*)(_Haystack + (int)_Start_at), _Ch, _Hay_size - _Start_at);
-				if (ptr != null)
+				sbyte* matchPointer = (sbyte*)memchr((void*)(_Haystack + (int)_Start_at), _Ch, _Hay_size - _Start_at);
+				if (matchPointer != null)
 				{
-					result = (uint)((int)((byte*)ptr - (byte*)_Haystack));
+					result = (uint)((int)((byte*)matchPointer - (byte*)_Haystack));
 				}
 				else
 				{
@@ -473,106 +473,106 @@ internal partial class Module1
 
 	internal unsafe static string GetString(std.basic_string_char* str)
 	{
-		sbyte* ptr = (sbyte*)str;
-		int num;
+		sbyte* charData = (sbyte*)str;
+		int usesHeap;
 		checked
 		{
 			if (unchecked(*(int*)((byte*)str + 20)) >= 16u)
 			{
-				num = 1;
+				usesHeap = 1;
 			}
 			else
 			{
-				num = 0;
+				usesHeap = 0;
 			}
 		}
-		if ((byte)num != 0)
+		if ((byte)usesHeap != 0)
 		{
-			ptr = *(sbyte**)str;
+			charData = *(sbyte**)str;
 		}
 		// new string(sbyte*) stops at the first zero byte and decodes with the system ANSI code
 		// page, so text after an embedded zero is lost.
-		return new string(ptr);
+		return new string(charData);
 	}
 
 	internal unsafe static string wGetString(std.basic_string_wchar* str)
 	{
-		char* ptr = (char*)str;
-		int num;
+		char* charData = (char*)str;
+		int usesHeap;
 		checked
 		{
 			// Wide strings switch to a separate buffer at capacity 8, since 8 two-byte chars fill
 			// the same 16-byte inline area.
 			if (unchecked(*(int*)((byte*)str + 20)) >= 8u)
 			{
-				num = 1;
+				usesHeap = 1;
 			}
 			else
 			{
-				num = 0;
+				usesHeap = 0;
 			}
 		}
-		if ((byte)num != 0)
+		if ((byte)usesHeap != 0)
 		{
-			ptr = *(char**)str;
+			charData = *(char**)str;
 		}
 		// Stops at the first zero character.
-		return new string(ptr);
+		return new string(charData);
 	}
 
 	internal static void CreateAndShowActivationHTMLPage(string filename, string name, string version, string serial, string company, string email, string actcode)
 	{
-		string text = null;
-		string text3 = null;
+		string emailPagePath = null;
+		string mainPagePath = null;
 		// The fax and email pages are built first because the main page receives their file names.
 		// Any empty result stops before anything is shown.
-		string text6 = CreateModifiedActivationHTMLPage("registerproductfax.html", name, version, serial, company, email, "", "", actcode);
-		if (string.IsNullOrEmpty(text6))
+		string faxPagePath = CreateModifiedActivationHTMLPage("registerproductfax.html", name, version, serial, company, email, "", "", actcode);
+		if (string.IsNullOrEmpty(faxPagePath))
 		{
 			return;
 		}
-		text = CreateModifiedActivationHTMLPage("registerproductemail.html", name, version, serial, company, email, "", "", actcode);
-		if (string.IsNullOrEmpty(text))
+		emailPagePath = CreateModifiedActivationHTMLPage("registerproductemail.html", name, version, serial, company, email, "", "", actcode);
+		if (string.IsNullOrEmpty(emailPagePath))
 		{
 			return;
 		}
-		text3 = CreateModifiedActivationHTMLPage(filename, name, version, serial, company, email, Path.GetFileName(text6), Path.GetFileName(text), actcode);
-		if (string.IsNullOrEmpty(text3))
+		mainPagePath = CreateModifiedActivationHTMLPage(filename, name, version, serial, company, email, Path.GetFileName(faxPagePath), Path.GetFileName(emailPagePath), actcode);
+		if (string.IsNullOrEmpty(mainPagePath))
 		{
 			return;
 		}
-		ShowWebPage(text3, false);
+		ShowWebPage(mainPagePath, false);
 	}
 
 	internal static DialogResult ShowTopMostMessageBox(string s1, string s2, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
 	{
-		Form form = null;
-		form = new Form();
+		Form ownerForm = null;
+		ownerForm = new Form();
 		// The owner form is TopMost so the message box opens above other windows.
-		form.TopMost = true;
-		DialogResult result = MessageBox.Show(form, s1, s2, buttons, icon, defaultButton);
-		form.Dispose();
+		ownerForm.TopMost = true;
+		DialogResult result = MessageBox.Show(ownerForm, s1, s2, buttons, icon, defaultButton);
+		ownerForm.Dispose();
 		return result;
 	}
 
 	internal static void NameSplit(string name, ref string fname, ref string lname)
 	{
-		string text = null;
-		text = name.Trim();
+		string trimmedName = null;
+		trimmedName = name.Trim();
 		// Splits at the last space: "First Middle Last" -> "First Middle" and "Last". With no
-		// space num is -1, so fname is empty and lname is the whole trimmed text.
-		int num = text.LastIndexOf(' ');
+		// space lastSpace is -1, so fname is empty and lname is the whole trimmed text.
+		int lastSpace = trimmedName.LastIndexOf(' ');
 		checked
 		{
-			if (num > 0)
+			if (lastSpace > 0)
 			{
-				fname = text.Substring(0, num);
+				fname = trimmedName.Substring(0, lastSpace);
 			}
 			else
 			{
 				fname = "";
 			}
-			lname = text.Substring(num + 1);
+			lname = trimmedName.Substring(lastSpace + 1);
 		}
 	}
 
@@ -618,81 +618,81 @@ internal partial class Module1
 		RegistryKey result;
 		if (hkcu_first)
 		{
-			RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(pathname);
-			if (registryKey != null)
+			RegistryKey userKey = Registry.CurrentUser.OpenSubKey(pathname);
+			if (userKey != null)
 			{
-				result = registryKey;
+				result = userKey;
 				return result;
 			}
 		}
-		RegistryKey registryKey2 = Registry.LocalMachine.OpenSubKey(pathname);
-		if (registryKey2 == null)
+		RegistryKey machineKey = Registry.LocalMachine.OpenSubKey(pathname);
+		if (machineKey == null)
 		{
 			// With hkcu_first, HKCU was already tried, so null is returned. Otherwise HKCU is the
 			// fallback after HKLM.
-			result = (hkcu_first ? registryKey2 : Registry.CurrentUser.OpenSubKey(pathname));
+			result = (hkcu_first ? machineKey : Registry.CurrentUser.OpenSubKey(pathname));
 		}
 		else
 		{
-			result = registryKey2;
+			result = machineKey;
 		}
 		return result;
 	}
 
 	internal static RegistryKey OpenSubkeyReadonly(string pathname)
 	{
-		RegistryKey registryKey = null;
-		string text = pathname;
+		RegistryKey rootKey = null;
+		string subkeyPath = pathname;
 		// Only the exact, case-sensitive prefixes HKLM\ and HKCU\ (5 chars) are stripped. Any
 		// other path is opened under HKLM unchanged.
-		if (text.StartsWith("HKLM\\"))
+		if (subkeyPath.StartsWith("HKLM\\"))
 		{
-			registryKey = Registry.LocalMachine;
-			text = text.Substring(5);
+			rootKey = Registry.LocalMachine;
+			subkeyPath = subkeyPath.Substring(5);
 		}
-		else if (text.StartsWith("HKCU\\"))
+		else if (subkeyPath.StartsWith("HKCU\\"))
 		{
-			registryKey = Registry.CurrentUser;
-			text = text.Substring(5);
+			rootKey = Registry.CurrentUser;
+			subkeyPath = subkeyPath.Substring(5);
 		}
 		else
 		{
-			registryKey = Registry.LocalMachine;
+			rootKey = Registry.LocalMachine;
 		}
 		RegistryKey result;
-		if (registryKey == null)
+		if (rootKey == null)
 		{
 			result = null;
 		}
 		else
 		{
-			result = registryKey.OpenSubKey(text);
+			result = rootKey.OpenSubKey(subkeyPath);
 		}
 		return result;
 	}
 
 	internal static long GetFNECallHomeTime(OfficeVer ver)
 	{
-		RegistryKey registryKey = null;
-		registryKey = Module1.OpenFNECallHomeSecurityKey(ver);
-		if (registryKey == null)
+		RegistryKey securityKey = null;
+		securityKey = Module1.OpenFNECallHomeSecurityKey(ver);
+		if (securityKey == null)
 		{
 			return -1L;
 		}
-		long timeFromOpenKey = Module1.GetTimeFromOpenKey(registryKey, "FNECallHome", true);
+		long timeFromOpenKey = Module1.GetTimeFromOpenKey(securityKey, "FNECallHome", true);
 		// The key is closed before the value is examined, so no path after opening leaves it open.
-		registryKey.Close();
-		long num;
+		securityKey.Close();
+		long callHomeTime;
 		// Both -1 and 1 from GetTimeFromOpenKey are reported as -1, the same as a missing key.
 		if (timeFromOpenKey == -1L || timeFromOpenKey == 1L)
 		{
-			num = -1L;
+			callHomeTime = -1L;
 		}
 		else
 		{
-			num = timeFromOpenKey;
+			callHomeTime = timeFromOpenKey;
 		}
-		return num;
+		return callHomeTime;
 	}
 
 	internal static void ExtractResponseField(Dictionary<string, string> response, string keyword, string value)
@@ -700,17 +700,17 @@ internal partial class Module1
 		checked
 		{
 			// Opening and closing tags are each found from the start of value, first match only.
-			int num = value.IndexOf("<" + keyword + ">");
-			if (num != -1)
+			int fieldStart = value.IndexOf("<" + keyword + ">");
+			if (fieldStart != -1)
 			{
-				int num2 = value.IndexOf("</" + keyword + ">");
-				if (num2 != -1)
+				int closeTagStart = value.IndexOf("</" + keyword + ">");
+				if (closeTagStart != -1)
 				{
 					// Skips "<" + keyword + ">". For "<id> 7 </id>", start 4 and close 7 give " 7
 					// ", stored as "7". An existing entry is replaced.
-					num += checked(keyword.Length + 2);
+					fieldStart += checked(keyword.Length + 2);
 					response.Remove(keyword);
-					response.Add(keyword, value.Substring(num, num2 - num).Trim());
+					response.Add(keyword, value.Substring(fieldStart, closeTagStart - fieldStart).Trim());
 				}
 			}
 		}
@@ -718,75 +718,75 @@ internal partial class Module1
 
 	internal unsafe static char* WideStringData(std.basic_string_wchar* d)
 	{
-		char* ptr = (char*)d;
-		int num;
+		char* charData = (char*)d;
+		int usesHeap;
 		checked
 		{
 			if (unchecked(*(int*)((byte*)d + 20)) >= 8u)
 			{
-				num = 1;
+				usesHeap = 1;
 			}
 			else
 			{
-				num = 0;
+				usesHeap = 0;
 			}
 		}
-		if ((byte)num != 0)
+		if ((byte)usesHeap != 0)
 		{
-			ptr = *(char**)d;
+			charData = *(char**)d;
 		}
-		return ptr;
+		return charData;
 	}
 
 	internal unsafe static sbyte* StringEnd(std.basic_string_char* d)
 	{
-		std._String_val_char* ptr = (std._String_val_char*)d;
-		sbyte* ptr2 = (sbyte*)ptr;
-		int num;
+		std._String_val_char* stringVal = (std._String_val_char*)d;
+		sbyte* charData = (sbyte*)stringVal;
+		int usesHeap;
 		checked
 		{
-			if (unchecked(*(int*)((byte*)ptr + 20)) >= 16u)
+			if (unchecked(*(int*)((byte*)stringVal + 20)) >= 16u)
 			{
-				num = 1;
+				usesHeap = 1;
 			}
 			else
 			{
-				num = 0;
+				usesHeap = 0;
 			}
 		}
-		if ((byte)num != 0)
+		if ((byte)usesHeap != 0)
 		{
-			ptr2 = *(sbyte**)ptr;
+			charData = *(sbyte**)stringVal;
 		}
 		sbyte* result;
 		checked
 		{
 			// Points one past the last character, at the terminator.
-			result = ptr2 + *(int*)((byte*)ptr + 16);
+			result = charData + *(int*)((byte*)stringVal + 16);
 		}
 		return result;
 	}
 
 	internal unsafe static sbyte* StringCStr(std.basic_string_char* d)
 	{
-		sbyte* ptr = (sbyte*)d;
-		int num;
+		sbyte* charData = (sbyte*)d;
+		int usesHeap;
 		checked
 		{
 			if (unchecked(*(int*)((byte*)d + 20)) >= 16u)
 			{
-				num = 1;
+				usesHeap = 1;
 			}
 			else
 			{
-				num = 0;
+				usesHeap = 0;
 			}
 		}
-		if ((byte)num != 0)
+		if ((byte)usesHeap != 0)
 		{
-			ptr = *(sbyte**)d;
+			charData = *(sbyte**)d;
 		}
-		return ptr;
+		return charData;
 	}
 
 	internal unsafe static std.basic_string_char* StringAppendOperator(std.basic_string_char* d, sbyte _Ch)
@@ -797,24 +797,24 @@ internal partial class Module1
 
 	internal unsafe static char* WideStringValuePointer(std._String_val_wchar* d)
 	{
-		char* ptr = (char*)d;
-		int num;
+		char* charData = (char*)d;
+		int usesHeap;
 		checked
 		{
 			if (unchecked(*(int*)((byte*)d + 20)) >= 8u)
 			{
-				num = 1;
+				usesHeap = 1;
 			}
 			else
 			{
-				num = 0;
+				usesHeap = 0;
 			}
 		}
-		if ((byte)num != 0)
+		if ((byte)usesHeap != 0)
 		{
-			ptr = *(char**)d;
+			charData = *(char**)d;
 		}
-		return ptr;
+		return charData;
 	}
 
 	internal unsafe static void StringPushBackCopy(std.basic_string_char_push_back_lambda.__l2.ca* d, sbyte* _New_ptr, sbyte* _Old_ptr, uint _Old_size, sbyte _Ch)
@@ -825,8 +825,8 @@ internal partial class Module1
 			// terminator.
 			memcpy((void*)_New_ptr, (void*)_Old_ptr, _Old_size);
 			*(sbyte*)(_New_ptr + (int)_Old_size) = _Ch;
-			sbyte b = 0;
-			*(sbyte*)(_New_ptr + (int)_Old_size + 1) = b;
+			sbyte terminatorByte = 0;
+			*(sbyte*)(_New_ptr + (int)_Old_size + 1) = terminatorByte;
 		}
 	}
 
@@ -845,21 +845,21 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool LicenseEquals(FNELicense* d, FNELicense* rhs)
 	{
-		int num;
+		int licensesEqual;
 		checked
 		{
 			// Two licenses match when the strings at offsets 0 and 24 are both equal; other fields
 			// are ignored.
 			if (StringContentEquals((std.basic_string_char*)d, (std.basic_string_char*)rhs) && StringContentEquals((std.basic_string_char*)((byte*)d + 24), (std.basic_string_char*)((byte*)rhs + 24)))
 			{
-				num = 1;
+				licensesEqual = 1;
 			}
 			else
 			{
-				num = 0;
+				licensesEqual = 0;
 			}
 		}
-		return (byte)num != 0;
+		return (byte)licensesEqual != 0;
 	}
 
 	internal unsafe static std.basic_string_char* GetLicenseFeatureName(FNELicense* d)
@@ -907,15 +907,15 @@ internal partial class Module1
 		bool result;
 		checked
 		{
-			int num = fgetc(_File);
+			int nextChar = fgetc(_File);
 			// On EOF, *_Byte is left unchanged.
-			if (num == -1)
+			if (nextChar == -1)
 			{
 				result = false;
 			}
 			else
 			{
-				*_Byte = unchecked((sbyte)num);
+				*_Byte = unchecked((sbyte)nextChar);
 				result = true;
 			}
 		}
@@ -1001,25 +1001,25 @@ internal partial class Module1
 
 	internal unsafe static long GetCurrentLicenseTimebomb(FNEActivationHelperBase* d)
 	{
-		long num = 0L;
-		FNELicense* ptr = GetCurrentLicense(d);
-		byte b;
+		long timebombValue = 0L;
+		FNELicense* currentLicense = GetCurrentLicense(d);
+		byte hasExpiration;
 		checked
 		{
-			b = *((byte*)ptr + 49);
+			hasExpiration = *((byte*)currentLicense + 49);
 		}
 		long result;
 		// Without the flag at byte 49 the result stays 0. Otherwise it comes from the tm at offset
 		// 52.
-		if (b != 0)
+		if (hasExpiration != 0)
 		{
-			FNELicense* ptr2 = GetCurrentLicense(d);
-			num = FNEGetTimebombFromExpirationDate((tm*)((byte*)ptr2 + 52));
-			result = num;
+			FNELicense* expiringLicense = GetCurrentLicense(d);
+			timebombValue = FNEGetTimebombFromExpirationDate((tm*)((byte*)expiringLicense + 52));
+			result = timebombValue;
 		}
 		else
 		{
-			result = num;
+			result = timebombValue;
 		}
 		return result;
 	}
@@ -1031,8 +1031,8 @@ internal partial class Module1
 			LoadFNELicenses(d);
 			// Records are 88 bytes, as IncrementProxyIterator and LicenseVectorAt step by 88, so the begin/end gap at offsets
 			// 8/12 divided by 88 is the count. LoadFNELicenses runs first, as in GetCurrentLicense.
-			long num = (*(int*)((byte*)d + 12) - *(int*)((byte*)d + 8)) / 88L;
-			return (int)num;
+			long licenseCount = (*(int*)((byte*)d + 12) - *(int*)((byte*)d + 8)) / 88L;
+			return (int)licenseCount;
 		}
 	}
 
@@ -1041,8 +1041,8 @@ internal partial class Module1
 		checked
 		{
 			LoadFNELicenses(d);
-			long num = (*(int*)((byte*)d + 24) - *(int*)((byte*)d + 20)) / 88L;
-			return (int)num;
+			long licenseCount = (*(int*)((byte*)d + 24) - *(int*)((byte*)d + 20)) / 88L;
+			return (int)licenseCount;
 		}
 	}
 
@@ -1113,29 +1113,29 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool ProxyIteratorNotEquals(std._Vector_const_iterator_FNELicense* d, std._Vector_const_iterator_FNELicense* _Right)
 	{
-		int num;
+		int samePosition;
 		checked
 		{
 			// Returns true when the positions differ.
 			if (*(int*)d == *(int*)_Right)
 			{
-				num = 1;
+				samePosition = 1;
 			}
 			else
 			{
-				num = 0;
+				samePosition = 0;
 			}
 		}
-		int num2;
-		if ((byte)num == 0)
+		int notEqual;
+		if ((byte)samePosition == 0)
 		{
-			num2 = 1;
+			notEqual = 1;
 		}
 		else
 		{
-			num2 = 0;
+			notEqual = 0;
 		}
-		return (byte)num2 != 0;
+		return (byte)notEqual != 0;
 	}
 
 	internal unsafe static std._Vector_const_iterator_FNELicense* IncrementProxyIterator(std._Vector_const_iterator_FNELicense* d)
@@ -1183,89 +1183,89 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool LicenseVectorEmpty(std.vector_FNELicense* d)
 	{
-		int num;
+		int isEmpty;
 		checked
 		{
 			// Empty when begin (offset 0) equals end (offset 4).
 			if (*(int*)d == *(int*)((byte*)d + 4))
 			{
-				num = 1;
+				isEmpty = 1;
 			}
 			else
 			{
-				num = 0;
+				isEmpty = 0;
 			}
 		}
-		return (byte)num != 0;
+		return (byte)isEmpty != 0;
 	}
 
 	internal unsafe static std._Vector_const_iterator_FNELicense* LicenseVectorEnd(std.vector_FNELicense* d, std._Vector_const_iterator_FNELicense* e)
 	{
 		std._Vector_const_iterator_FNELicense* result = e;
 		// End position comes from offset 4; LicenseVectorBegin reads begin from offset 0.
-		FNELicense* ptr = *(FNELicense**)((byte*)d + 4);
-		*(FNELicense**)e = ptr;
+		FNELicense* endPosition = *(FNELicense**)((byte*)d + 4);
+		*(FNELicense**)e = endPosition;
 		return result;
 	}
 
 	internal unsafe static std._Vector_iterator_FNELicense* LicenseVectorEnd(std.vector_FNELicense* d, std._Vector_iterator_FNELicense* e)
 	{
 		std._Vector_iterator_FNELicense* result = e;
-		FNELicense* ptr = *(FNELicense**)((byte*)d + 4);
-		*(FNELicense**)e = ptr;
+		FNELicense* endPosition = *(FNELicense**)((byte*)d + 4);
+		*(FNELicense**)e = endPosition;
 		return result;
 	}
 
 	internal unsafe static std._Vector_const_iterator_FNELicense* LicenseVectorBegin(std.vector_FNELicense* d, std._Vector_const_iterator_FNELicense* e)
 	{
 		std._Vector_const_iterator_FNELicense* result = e;
-		FNELicense* ptr = *(FNELicense**)d;
-		*(FNELicense**)e = ptr;
+		FNELicense* beginPosition = *(FNELicense**)d;
+		*(FNELicense**)e = beginPosition;
 		return result;
 	}
 
 	internal unsafe static std._Vector_iterator_FNELicense* LicenseVectorBegin(std.vector_FNELicense* d, std._Vector_iterator_FNELicense* e)
 	{
 		std._Vector_iterator_FNELicense* result = e;
-		FNELicense* ptr = *(FNELicense**)d;
-		*(FNELicense**)e = ptr;
+		FNELicense* beginPosition = *(FNELicense**)d;
+		*(FNELicense**)e = beginPosition;
 		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool OutputFileStreamIsOpen(std.ne* d)
 	{
-		int num;
+		int isOpen;
 		checked
 		{
 			if (*(int*)((byte*)d + 80uL) != 0)
 			{
-				num = 1;
+				isOpen = 1;
 			}
 			else
 			{
-				num = 0;
+				isOpen = 0;
 			}
 		}
-		return (byte)num != 0;
+		return (byte)isOpen != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FileIoStreamIsOpen(std.nc* d)
 	{
-		int num;
+		int isOpen;
 		checked
 		{
 			if (*(int*)((byte*)d + 92uL) != 0)
 			{
-				num = 1;
+				isOpen = 1;
 			}
 			else
 			{
-				num = 0;
+				isOpen = 0;
 			}
 		}
-		return (byte)num != 0;
+		return (byte)isOpen != 0;
 	}
 
 	internal unsafe static std.basic_filebuf_char* FileIoStreamGetBuffer(std.nc* d)
@@ -1278,16 +1278,16 @@ internal partial class Module1
 
 	internal unsafe static void FileBufImbue(std.basic_filebuf_char* d, std.locale* _Loc)
 	{
-		std.codecvt_char* ptr = GetCodecvtFacet(_Loc);
+		std.codecvt_char* codecvtFacet = GetCodecvtFacet(_Loc);
 		// When the codecvt needs no conversion, the slot at 56 is cleared so FileBufWriteChars takes the direct
 		// copy path.
-		if (CodecvtAlwaysNoConversionWrapper((std.codecvt_base*)ptr))
+		if (CodecvtAlwaysNoConversionWrapper((std.codecvt_base*)codecvtFacet))
 		{
 			*(int*)((byte*)d + 56) = 0;
 		}
 		else
 		{
-			*(std.codecvt_char**)((byte*)d + 56) = ptr;
+			*(std.codecvt_char**)((byte*)d + 56) = codecvtFacet;
 			StreamBufferInitWrapper((std.basic_streambuf_char*)d);
 		}
 	}
@@ -1296,18 +1296,18 @@ internal partial class Module1
 	{
 		if (*(int*)((byte*)d + 76) != 0)
 		{
-			int num;
+			int bufferMode;
 			// A null buffer with zero count asks setvbuf for mode 4, MSVC's unbuffered mode;
 			// anything else uses mode 0, full buffering.
 			if (_Buffer == null && _Count == 0L)
 			{
-				num = 4;
+				bufferMode = 4;
 			}
 			else
 			{
-				num = 0;
+				bufferMode = 0;
 			}
-			if (setvbuf(*(_iobuf**)((byte*)d + 76), _Buffer, num, unchecked((uint)_Count)) == 0)
+			if (setvbuf(*(_iobuf**)((byte*)d + 76), _Buffer, bufferMode, unchecked((uint)_Count)) == 0)
 			{
 				FileBufInit(d, *(_iobuf**)((byte*)d + 76), std.basic_filebuf_char._Initfl._Openfl);
 				return (std.basic_streambuf_char*)d;
@@ -1328,24 +1328,24 @@ internal partial class Module1
 			}
 			else
 			{
-				long num = _Count;
-				long num2 = StreamBufferAvailableWrapper((std.basic_streambuf_char*)d);
+				long requestedCount = _Count;
+				long bufferedCount = StreamBufferAvailableWrapper((std.basic_streambuf_char*)d);
 				// The free put area is filled first and the rest goes to fwrite. For 10 bytes with
 				// 4 free, 4 go to the buffer and 6 are written.
-				if (0L < _Count && 0L < num2)
+				if (0L < _Count && 0L < bufferedCount)
 				{
-					if (_Count < num2)
+					if (_Count < bufferedCount)
 					{
-						num2 = _Count;
+						bufferedCount = _Count;
 					}
-					sbyte* ptr = PutBufferCurrentWrapper((std.basic_streambuf_char*)d);
-					memcpy((void*)ptr, (void*)_Ptr, (uint)num2);
-					_Ptr += (int)num2;
+					sbyte* putPointer = PutBufferCurrentWrapper((std.basic_streambuf_char*)d);
+					memcpy((void*)putPointer, (void*)_Ptr, (uint)bufferedCount);
+					_Ptr += (int)bufferedCount;
 					unchecked
 					{
-						_Count -= num2;
+						_Count -= bufferedCount;
 					}
-					AdvancePutPointerWrapper((std.basic_streambuf_char*)d, (int)num2);
+					AdvancePutPointerWrapper((std.basic_streambuf_char*)d, (int)bufferedCount);
 				}
 				if (0L < _Count && *(int*)((byte*)d + 76) != 0)
 				{
@@ -1356,7 +1356,7 @@ internal partial class Module1
 				}
 				// Returns the bytes accepted; a short fwrite leaves _Count above zero and lowers
 				// the result.
-				result = num - _Count;
+				result = requestedCount - _Count;
 			}
 			return result;
 		}

@@ -70,16 +70,16 @@ internal partial class Module1
 	{
 		if (_Count <= *(uint*)((byte*)d + 20))
 		{
-			sbyte* ptr = GetStringChars(d);
+			sbyte* stringData = GetStringChars(d);
 			*(uint*)((byte*)d + 16) = _Count;
-			memmove(ptr, _Ptr, _Count);
-			*(ptr + _Count) = 0;
+			memmove(stringData, _Ptr, _Count);
+			*(stringData + _Count) = 0;
 			return d;
 		}
 		uint old;
-		sbyte* ptr2 = StringGrow(d, _Count, &old);
-		StringAssignIntoNewBuffer(null, ptr2, _Count, _Ptr);
-		StringAdopt(d, ptr2, old);
+		sbyte* newBuffer = StringGrow(d, _Count, &old);
+		StringAssignIntoNewBuffer(null, newBuffer, _Count, _Ptr);
+		StringAdopt(d, newBuffer, old);
 		return d;
 	}
 
@@ -88,16 +88,16 @@ internal partial class Module1
 		uint size = *(uint*)((byte*)d + 16);
 		if (_Count <= *(uint*)((byte*)d + 20) - size)
 		{
-			sbyte* ptr = GetStringChars(d);
+			sbyte* stringData = GetStringChars(d);
 			*(uint*)((byte*)d + 16) = size + _Count;
-			memmove(ptr + size, _Ptr, _Count);
-			*(ptr + size + _Count) = 0;
+			memmove(stringData + size, _Ptr, _Count);
+			*(stringData + size + _Count) = 0;
 			return d;
 		}
 		uint old;
-		sbyte* ptr2 = StringGrow(d, size + _Count, &old);
-		StringAppendToNewBuffer(null, ptr2, (16u <= old) ? *(sbyte**)d : (sbyte*)d, size, _Ptr, _Count);
-		StringAdopt(d, ptr2, old);
+		sbyte* newBuffer = StringGrow(d, size + _Count, &old);
+		StringAppendToNewBuffer(null, newBuffer, (16u <= old) ? *(sbyte**)d : (sbyte*)d, size, _Ptr, _Count);
+		StringAdopt(d, newBuffer, old);
 		return d;
 	}
 
@@ -119,8 +119,8 @@ internal partial class Module1
 			_N0 = size - _Off;
 		}
 		uint suffix = size - _N0 - _Off + 1u;
-		sbyte* ptr = GetStringChars(d);
-		sbyte* at = ptr + _Off;
+		sbyte* stringData = GetStringChars(d);
+		sbyte* at = stringData + _Off;
 		if (_Count <= _N0)
 		{
 			memmove(at, _Ptr, _Count);
@@ -134,7 +134,7 @@ internal partial class Module1
 			*(uint*)((byte*)d + 16) = size + growth;
 			sbyte* suffixAt = at + _N0;
 			uint before = _Count;
-			if (!(_Ptr + _Count <= suffixAt || _Ptr > ptr + size))
+			if (!(_Ptr + _Count <= suffixAt || _Ptr > stringData + size))
 			{
 				before = (suffixAt <= _Ptr) ? 0u : (uint)(suffixAt - _Ptr);
 			}
@@ -144,9 +144,9 @@ internal partial class Module1
 			return d;
 		}
 		uint old;
-		sbyte* ptr2 = StringGrow(d, size + growth, &old);
-		StringReplaceIntoNewBuffer(null, ptr2, (16u <= old) ? *(sbyte**)d : (sbyte*)d, size, _Off, _N0, _Ptr, _Count);
-		StringAdopt(d, ptr2, old);
+		sbyte* newBuffer = StringGrow(d, size + growth, &old);
+		StringReplaceIntoNewBuffer(null, newBuffer, (16u <= old) ? *(sbyte**)d : (sbyte*)d, size, _Off, _N0, _Ptr, _Count);
+		StringAdopt(d, newBuffer, old);
 		return d;
 	}
 
@@ -155,16 +155,16 @@ internal partial class Module1
 		uint size = *(uint*)((byte*)d + 16);
 		if (size < *(uint*)((byte*)d + 20))
 		{
-			sbyte* ptr = GetStringChars(d);
+			sbyte* stringData = GetStringChars(d);
 			*(uint*)((byte*)d + 16) = size + 1u;
-			*(ptr + size) = _Ch;
-			*(ptr + size + 1) = 0;
+			*(stringData + size) = _Ch;
+			*(stringData + size + 1) = 0;
 			return;
 		}
 		uint old;
-		sbyte* ptr2 = StringGrow(d, size + 1u, &old);
-		StringPushBackCopy(null, ptr2, (16u <= old) ? *(sbyte**)d : (sbyte*)d, size, _Ch);
-		StringAdopt(d, ptr2, old);
+		sbyte* newBuffer = StringGrow(d, size + 1u, &old);
+		StringPushBackCopy(null, newBuffer, (16u <= old) ? *(sbyte**)d : (sbyte*)d, size, _Ch);
+		StringAdopt(d, newBuffer, old);
 	}
 
 	/// <summary>
@@ -197,16 +197,16 @@ internal partial class Module1
 	{
 		if (_Count <= *(uint*)((byte*)d + 20))
 		{
-			char* ptr = WideStringData(d);
+			char* wideData = WideStringData(d);
 			*(uint*)((byte*)d + 16) = _Count;
-			WideCharTraitsMove(ptr, _Ptr, _Count);
-			*(ptr + _Count) = '\0';
+			WideCharTraitsMove(wideData, _Ptr, _Count);
+			*(wideData + _Count) = '\0';
 			return d;
 		}
 		uint old;
-		char* ptr2 = WideStringGrow(d, _Count, &old);
-		FillWideAssignBuffer(null, ptr2, _Count, _Ptr);
-		WideStringAdopt(d, ptr2, old);
+		char* newBuffer = WideStringGrow(d, _Count, &old);
+		FillWideAssignBuffer(null, newBuffer, _Count, _Ptr);
+		WideStringAdopt(d, newBuffer, old);
 		return d;
 	}
 
@@ -215,16 +215,16 @@ internal partial class Module1
 		uint size = *(uint*)((byte*)d + 16);
 		if (size < *(uint*)((byte*)d + 20))
 		{
-			char* ptr = WideStringData(d);
+			char* wideData = WideStringData(d);
 			*(uint*)((byte*)d + 16) = size + 1u;
-			*(ptr + size) = _Ch;
-			*(ptr + size + 1) = '\0';
+			*(wideData + size) = _Ch;
+			*(wideData + size + 1) = '\0';
 			return;
 		}
 		uint old;
-		char* ptr2 = WideStringGrow(d, size + 1u, &old);
-		FillWidePushBackBuffer(null, ptr2, (8u <= old) ? *(char**)d : (char*)d, size, _Ch);
-		WideStringAdopt(d, ptr2, old);
+		char* newBuffer = WideStringGrow(d, size + 1u, &old);
+		FillWidePushBackBuffer(null, newBuffer, (8u <= old) ? *(char**)d : (char*)d, size, _Ch);
+		WideStringAdopt(d, newBuffer, old);
 	}
 
 	/// <summary>
@@ -275,13 +275,13 @@ internal partial class Module1
 		uint size = GetProductLevelVectorSize(d);
 		uint cap = GetProductLevelVectorCapacity(d);
 		uint newCap = VectorGrowth(cap, size);
-		ProgInfo.ValidProductAndLevel* ptr = AllocateProductLevels((std.allocator_ValidProductAndLevel*)d, newCap);
-		*(long*)((byte*)ptr + size * 8u) = *(long*)_Val;
-		MoveProductLevels(*(ProgInfo.ValidProductAndLevel**)d, *(ProgInfo.ValidProductAndLevel**)((byte*)d + 4), ptr, (std.allocator_ValidProductAndLevel*)d);
+		ProgInfo.ValidProductAndLevel* newStorage = AllocateProductLevels((std.allocator_ValidProductAndLevel*)d, newCap);
+		*(long*)((byte*)newStorage + size * 8u) = *(long*)_Val;
+		MoveProductLevels(*(ProgInfo.ValidProductAndLevel**)d, *(ProgInfo.ValidProductAndLevel**)((byte*)d + 4), newStorage, (std.allocator_ValidProductAndLevel*)d);
 		VectorFree(d);
-		*(ProgInfo.ValidProductAndLevel**)d = ptr;
-		*(byte**)((byte*)d + 4) = (byte*)ptr + (size + 1u) * 8u;
-		*(byte**)((byte*)d + 8) = (byte*)ptr + newCap * 8u;
+		*(ProgInfo.ValidProductAndLevel**)d = newStorage;
+		*(byte**)((byte*)d + 4) = (byte*)newStorage + (size + 1u) * 8u;
+		*(byte**)((byte*)d + 8) = (byte*)newStorage + newCap * 8u;
 	}
 
 	/// <summary>
@@ -323,9 +323,9 @@ internal partial class Module1
 
 	internal unsafe static void StringVectorTidy(std.vector_basic_string_char* d)
 	{
-		for (std.basic_string_char* ptr = StringVectorBegin(d); ptr != StringVectorEnd(d); ptr = (std.basic_string_char*)((byte*)ptr + 24))
+		for (std.basic_string_char* stringEntry = StringVectorBegin(d); stringEntry != StringVectorEnd(d); stringEntry = (std.basic_string_char*)((byte*)stringEntry + 24))
 		{
-			StringTidy(ptr);
+			StringTidy(stringEntry);
 		}
 		VectorFree(d);
 	}
@@ -341,15 +341,15 @@ internal partial class Module1
 		uint size = LicenseVectorSize(d);
 		uint cap = GetLicenseVectorCapacity(d);
 		uint newCap = VectorGrowth(cap, size);
-		FNELicense* ptr = AllocateLicenses((std.allocator_FNELicense*)d, newCap);
-		FNELicense* at = (FNELicense*)((byte*)ptr + ((byte*)_Where - (byte*)first));
+		FNELicense* newStorage = AllocateLicenses((std.allocator_FNELicense*)d, newCap);
+		FNELicense* at = (FNELicense*)((byte*)newStorage + ((byte*)_Where - (byte*)first));
 		CopyConstructLicense(at, _Val);
-		MoveLicensesUninitialized(first, _Where, ptr, default(std._General_ptr_iterator_tag));
+		MoveLicensesUninitialized(first, _Where, newStorage, default(std._General_ptr_iterator_tag));
 		MoveLicensesUninitialized(_Where, last, (FNELicense*)((byte*)at + LicenseRecordSize), default(std._General_ptr_iterator_tag));
 		LicenseVectorTidy(d);
-		*(FNELicense**)d = ptr;
-		*(byte**)((byte*)d + 4) = (byte*)ptr + (size + 1u) * (uint)LicenseRecordSize;
-		*(byte**)((byte*)d + 8) = (byte*)ptr + newCap * (uint)LicenseRecordSize;
+		*(FNELicense**)d = newStorage;
+		*(byte**)((byte*)d + 4) = (byte*)newStorage + (size + 1u) * (uint)LicenseRecordSize;
+		*(byte**)((byte*)d + 8) = (byte*)newStorage + newCap * (uint)LicenseRecordSize;
 	}
 
 	/// <summary>
@@ -362,34 +362,34 @@ internal partial class Module1
 		uint size = (uint)((end - first) / SkuRecordSize);
 		uint cap = (uint)((*(byte**)((byte*)d + 8) - first) / SkuRecordSize);
 		uint newCap = VectorGrowth(cap, size);
-		byte* ptr = null;
+		byte* newStorage = null;
 		if (cap == size)
 		{
-			ptr = (byte*)AllocateBlock(newCap * (uint)SkuRecordSize);
-			end = ptr + size * (uint)SkuRecordSize;
+			newStorage = (byte*)AllocateBlock(newCap * (uint)SkuRecordSize);
+			end = newStorage + size * (uint)SkuRecordSize;
 		}
 		CopyConstructLicense((FNELicense*)end, (FNELicense*)_Val);
 		memcpy(end + LicenseRecordSize, (byte*)_Val + LicenseRecordSize, 16u);
-		if (ptr != null)
+		if (newStorage != null)
 		{
 			for (uint i = 0u; i < size; i++)
 			{
-				MoveConstructLicense((FNELicense*)(ptr + i * (uint)SkuRecordSize), (FNELicense*)(first + i * (uint)SkuRecordSize));
-				memcpy(ptr + i * (uint)SkuRecordSize + LicenseRecordSize, first + i * (uint)SkuRecordSize + LicenseRecordSize, 16u);
+				MoveConstructLicense((FNELicense*)(newStorage + i * (uint)SkuRecordSize), (FNELicense*)(first + i * (uint)SkuRecordSize));
+				memcpy(newStorage + i * (uint)SkuRecordSize + LicenseRecordSize, first + i * (uint)SkuRecordSize + LicenseRecordSize, 16u);
 			}
 			SkuVectorTidy(d);
-			*(byte**)d = ptr;
-			*(byte**)((byte*)d + 8) = ptr + newCap * (uint)SkuRecordSize;
+			*(byte**)d = newStorage;
+			*(byte**)((byte*)d + 8) = newStorage + newCap * (uint)SkuRecordSize;
 		}
 		*(byte**)((byte*)d + 4) = end + SkuRecordSize;
 	}
 
 	internal unsafe static void SkuVectorTidy(std.vector_SKU_FNELicense* d)
 	{
-		for (byte* ptr = *(byte**)d; ptr != *(byte**)((byte*)d + 4); ptr += SkuRecordSize)
+		for (byte* skuEntry = *(byte**)d; skuEntry != *(byte**)((byte*)d + 4); skuEntry += SkuRecordSize)
 		{
-			StringTidy((std.basic_string_char*)ptr);
-			StringTidy((std.basic_string_char*)(ptr + 24));
+			StringTidy((std.basic_string_char*)skuEntry);
+			StringTidy((std.basic_string_char*)(skuEntry + 24));
 		}
 		VectorFree(d);
 	}

@@ -90,8 +90,8 @@ internal partial class Module1
 		}
 		else
 		{
-			bool flag = value == 0;
-			result = (flag ? 1 : 0);
+			bool eofIsZero = value == 0;
+			result = (eofIsZero ? 1 : 0);
 		}
 		return result;
 	}
@@ -139,17 +139,17 @@ internal partial class Module1
 		*_Bytes += 35u;
 		// Recover the raw pointer stored just below the aligned block and the byte count added on
 		// allocation, so the caller frees the original block with the original size.
-		uint num = (uint)(*(int*)((byte*)*_Ptr - 4));
-		uint num2 = (uint)(*(int*)_Ptr) - num;
+		uint rawPointer = (uint)(*(int*)((byte*)*_Ptr - 4));
+		uint alignGap = (uint)(*(int*)_Ptr) - rawPointer;
 		// The gap between the aligned and raw pointers must be 4..35 bytes, the only range the
 		// aligning allocator can produce; anything else means the block was not made there and the
 		// process is stopped.
-		bool flag = num2 < 4u || num2 > 35u;
-		if (flag)
+		bool outOfRange = alignGap < 4u || alignGap > 35u;
+		if (outOfRange)
 		{
 			Module1._invalid_parameter_noinfo_noreturn();
 		}
-		*(int*)_Ptr = (int)num;
+		*(int*)_Ptr = (int)rawPointer;
 	}
 
 	internal static uint ConvertStringSize(uint _Len)
@@ -189,10 +189,10 @@ internal partial class Module1
 	/// </summary>
 	internal static double VersionCodeToVersionDouble(OfficeVer ver)
 	{
-		OfficeVer officeVer = ver;
-		OfficeVer officeVer2 = officeVer;
+		OfficeVer verCopy = ver;
+		OfficeVer verSwitch = verCopy;
 		double result;
-		switch (officeVer2)
+		switch (verSwitch)
 		{
 		case OfficeVer.MsOffice35:
 			result = 3.5;
@@ -265,86 +265,86 @@ internal partial class Module1
 	/// </summary>
 	internal static OfficeVer VersionDoubleToVersionCode(double ver)
 	{
-		bool flag = ver < 8.5;
+		bool below8Point5 = ver < 8.5;
 		OfficeVer result;
-		if (flag)
+		if (below8Point5)
 		{
 			result = OfficeVer.MsOffice97;
 		}
 		else
 		{
-			bool flag2 = ver < 9.5;
-			if (flag2)
+			bool below9Point5 = ver < 9.5;
+			if (below9Point5)
 			{
 				result = OfficeVer.MsOffice2000;
 			}
 			else
 			{
-				bool flag3 = ver < 10.5;
-				if (flag3)
+				bool below10Point5 = ver < 10.5;
+				if (below10Point5)
 				{
 					result = OfficeVer.MsOfficeXp;
 				}
 				else
 				{
-					bool flag4 = ver < 11.5;
-					if (flag4)
+					bool below11Point5 = ver < 11.5;
+					if (below11Point5)
 					{
 						result = OfficeVer.MsOffice2003;
 					}
 					else
 					{
-						bool flag5 = ver < 12.5;
-						if (flag5)
+						bool below12Point5 = ver < 12.5;
+						if (below12Point5)
 						{
 							result = OfficeVer.MsOffice2007;
 						}
 						else
 						{
-							bool flag6 = ver < 13.5;
-							if (flag6)
+							bool below13Point5 = ver < 13.5;
+							if (below13Point5)
 							{
 								result = OfficeVer.MsOffice2010;
 							}
 							else
 							{
-								bool flag7 = ver < 14.5;
-								if (flag7)
+								bool below14Point5 = ver < 14.5;
+								if (below14Point5)
 								{
 									result = OfficeVer.MsOffice2013;
 								}
 								else
 								{
-									bool flag8 = ver < 15.5;
-									if (flag8)
+									bool below15Point5 = ver < 15.5;
+									if (below15Point5)
 									{
 										result = OfficeVer.MsOffice2016;
 									}
 									else
 									{
-										bool flag9 = ver < 16.5;
-										if (flag9)
+										bool below16Point5 = ver < 16.5;
+										if (below16Point5)
 										{
 											result = OfficeVer.MsOffice2019;
 										}
 										else
 										{
-											bool flag10 = ver < 17.5;
-											if (flag10)
+											bool below17Point5 = ver < 17.5;
+											if (below17Point5)
 											{
 												result = OfficeVer.MsOfficeAll;
 											}
 											else
 											{
-												bool flag11 = ver < 18.5;
-												if (flag11)
+												bool below18Point5 = ver < 18.5;
+												if (below18Point5)
 												{
 													result = OfficeVer.MsOffice365;
 												}
 												else
 												{
-													bool flag12 = ver < 19.5;
-													if (flag12)
+													bool below19Point5 = ver < 19.5;
+													if (below19Point5)
 													{
 														result = OfficeVer.MsOffice2021;
 													}
@@ -379,23 +379,23 @@ internal partial class Module1
 	/// </summary>
 	internal static SKUActivated ProductAndLevelToSKU(ProdCode prod, LevCode lev)
 	{
-		bool flag = prod == ProdCode.MsOutlook && lev == LevCode.MsPersonal;
+		bool isOutlookPersonal = prod == ProdCode.MsOutlook && lev == LevCode.MsPersonal;
 		SKUActivated result;
-		if (flag)
+		if (isOutlookPersonal)
 		{
 			result = SKUActivated.OutlookPersonal;
 		}
 		else
 		{
-			bool flag2 = prod == ProdCode.MsWord && lev == LevCode.MsPersonal;
-			if (flag2)
+			bool isWordPersonal = prod == ProdCode.MsWord && lev == LevCode.MsPersonal;
+			if (isWordPersonal)
 			{
 				result = SKUActivated.WordPersonal;
 			}
 			else
 			{
-				bool flag3 = prod == ProdCode.MsProject && lev == LevCode.MsProfessional;
-				if (flag3)
+				bool isProjectProfessional = prod == ProdCode.MsProject && lev == LevCode.MsProfessional;
+				if (isProjectProfessional)
 				{
 					result = SKUActivated.ProjectProfessional;
 				}
@@ -414,13 +414,13 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void SKUToProductAndLevel(SKUActivated inSKU, ProdCode* outProd, LevCode* outLev)
 	{
-		SKUActivated skuactivated = inSKU;
-		SKUActivated skuactivated2 = skuactivated;
-		if (skuactivated2 != SKUActivated.OutlookPersonal)
+		SKUActivated skuCopy = inSKU;
+		SKUActivated skuSwitch = skuCopy;
+		if (skuSwitch != SKUActivated.OutlookPersonal)
 		{
-			if (skuactivated2 != SKUActivated.WordPersonal)
+			if (skuSwitch != SKUActivated.WordPersonal)
 			{
-				if (skuactivated2 != SKUActivated.ProjectProfessional)
+				if (skuSwitch != SKUActivated.ProjectProfessional)
 				{
 					*outProd = ProdCode.MsUnknown;
 					*outLev = LevCode.MsUnknown;
@@ -524,20 +524,20 @@ internal partial class Module1
 		// Walk the list of allowed product/level pairs between begin and end pointers in 8-byte
 		// steps; the first pair covered by the candidate parent is written into fields 12 and 16,
 		// and later pairs are not checked.
-		for (ProgInfo.ValidProductAndLevel* ptr = *(ProgInfo.ValidProductAndLevel**)vec; ptr != *(ProgInfo.ValidProductAndLevel**)((byte*)vec + 4); ptr = (ProgInfo.ValidProductAndLevel*)((byte*)ptr + 8))
+		for (ProgInfo.ValidProductAndLevel* pairPtr = *(ProgInfo.ValidProductAndLevel**)vec; pairPtr != *(ProgInfo.ValidProductAndLevel**)((byte*)vec + 4); pairPtr = (ProgInfo.ValidProductAndLevel*)((byte*)pairPtr + 8))
 		{
-			ProgInfo.ValidProductAndLevel* ptr2 = ptr;
-			ProdCode c = (ProdCode)(*(int*)ptr2);
-			ProdCode potentialParentProd2 = potentialParentProd;
-			LevCode c2 = (LevCode)(*(int*)((byte*)ptr2 + 4));
-			LevCode potentialParentLev2 = potentialParentLev;
-			bool flag = Module1.IsValidatedBy(c, c2, potentialParentProd2, potentialParentLev2);
-			if (flag)
+			ProgInfo.ValidProductAndLevel* currentPair = pairPtr;
+			ProdCode allowedProd = (ProdCode)(*(int*)currentPair);
+			ProdCode parentProd = potentialParentProd;
+			LevCode allowedLev = (LevCode)(*(int*)((byte*)currentPair + 4));
+			LevCode parentLev = potentialParentLev;
+			bool pairCovered = Module1.IsValidatedBy(allowedProd, allowedLev, parentProd, parentLev);
+			if (pairCovered)
 			{
-				ProdCode prodCode = (ProdCode)(*(int*)ptr2);
-				*(int*)((byte*)whatToActivate + 12) = (int)prodCode;
-				LevCode levCode = (LevCode)(*(int*)((byte*)ptr2 + 4));
-				*(int*)((byte*)whatToActivate + 16) = (int)levCode;
+				ProdCode matchedProd = (ProdCode)(*(int*)currentPair);
+				*(int*)((byte*)whatToActivate + 12) = (int)matchedProd;
+				LevCode matchedLev = (LevCode)(*(int*)((byte*)currentPair + 4));
+				*(int*)((byte*)whatToActivate + 16) = (int)matchedLev;
 				return true;
 			}
 		}
@@ -552,8 +552,8 @@ internal partial class Module1
 		// still counts as covered; a newer version never is.
 		if (verToBeChecked - 0.01 <= potentialParentVer)
 		{
-			bool flag = !Module1.IsUnknownVersion(potentialParentVer);
-			result = flag;
+			bool parentKnown = !Module1.IsUnknownVersion(potentialParentVer);
+			result = parentKnown;
 		}
 		else
 		{
@@ -574,43 +574,43 @@ internal partial class Module1
 
 	internal unsafe static uint StringFindChars(std.basic_string_char* pThis, sbyte* _Ptr, uint _Off)
 	{
-		std._String_val_char* ptr = (std._String_val_char*)pThis;
-		uint num = Module1.strlen(_Ptr);
-		sbyte* ptr2 = (sbyte*)ptr;
+		std._String_val_char* stringVal = (std._String_val_char*)pThis;
+		uint needleLength = Module1.strlen(_Ptr);
+		sbyte* stringData = (sbyte*)stringVal;
 		// The string keeps its text inline while the capacity at offset 20 is below 16, otherwise
 		// the first field points to a heap buffer.
-		bool flag = 16u <= *(uint*)((byte*)ptr + 20);
-		if (flag)
+		bool usesHeap = 16u <= *(uint*)((byte*)stringVal + 20);
+		if (usesHeap)
 		{
-			ptr2 = *(sbyte**)ptr;
+			stringData = *(sbyte**)stringVal;
 		}
-		return Module1.TraitsFindSubstring(ptr2, *(uint*)((byte*)ptr + 16), _Off, _Ptr, num);
+		return Module1.TraitsFindSubstring(stringData, *(uint*)((byte*)stringVal + 16), _Off, _Ptr, needleLength);
 	}
 
 	internal unsafe static std.basic_string_char* StringReplace(std.basic_string_char* _Left, uint _Off, uint _N0, sbyte* _Ptr)
 	{
-		uint num = Module1.strlen(_Ptr);
-		return Module1.StringReplace(_Left, _Off, _N0, _Ptr, num);
+		uint insertLength = Module1.strlen(_Ptr);
+		return Module1.StringReplace(_Left, _Off, _N0, _Ptr, insertLength);
 	}
 
 	internal unsafe static int StringBufPutBackFail(std.basic_stringbuf_char* p, int _Meta)
 	{
 		int value = -1;
-		sbyte* ptr = Module1.GetBufferCurrentWrapper((std.basic_streambuf_char*)p);
+		sbyte* getPointer = Module1.GetBufferCurrentWrapper((std.basic_streambuf_char*)p);
 		// Putting back a character is possible only if there is a current read position past the
 		// buffer start and the character is end-of-file, matches the previous byte, or mode bit 2
 		// is clear.
-		bool flag = ptr != null && (ulong)ptr > (ulong)Module1.GetBufferBeginWrapper((std.basic_streambuf_char*)p)
-			&& (-1 == _Meta || (sbyte)_Meta == *(ptr - 1) || (*(int*)((byte*)p + 60) & 2) == 0);
+		bool canPutBack = getPointer != null && (ulong)getPointer > (ulong)Module1.GetBufferBeginWrapper((std.basic_streambuf_char*)p)
+			&& (-1 == _Meta || (sbyte)_Meta == *(getPointer - 1) || (*(int*)((byte*)p + 60) & 2) == 0);
 		int result;
-		if (flag)
+		if (canPutBack)
 		{
 			Module1.AdvanceGetPointerWrapper((std.basic_streambuf_char*)p, -1);
-			bool flag6 = -1 != _Meta;
-			if (flag6)
+			bool notEof = -1 != _Meta;
+			if (notEof)
 			{
-				sbyte value2 = (sbyte)_Meta;
-				*Module1.GetBufferCurrentWrapper((std.basic_streambuf_char*)p) = value2;
+				sbyte putBackChar = (sbyte)_Meta;
+				*Module1.GetBufferCurrentWrapper((std.basic_streambuf_char*)p) = putBackChar;
 			}
 			// An end-of-file argument is reported as 0 so the caller does not read it as failure.
 			result = ((_Meta != -1) ? _Meta : ((value == 0) ? 1 : 0));
@@ -661,24 +661,24 @@ internal partial class Module1
 
 	internal unsafe static sbyte* StringValueData(std._String_val_char* pThis)
 	{
-		sbyte* ptr = (sbyte*)pThis;
-		bool flag = 16u <= *(uint*)((byte*)pThis + 20);
-		if (flag)
+		sbyte* stringData = (sbyte*)pThis;
+		bool usesHeap = 16u <= *(uint*)((byte*)pThis + 20);
+		if (usesHeap)
 		{
-			ptr = *(sbyte**)pThis;
+			stringData = *(sbyte**)pThis;
 		}
-		return ptr;
+		return stringData;
 	}
 
 	internal unsafe static sbyte* StringValueDataConst(std._String_val_char* pThis)
 	{
-		sbyte* ptr = (sbyte*)pThis;
-		bool flag = 16u <= *(uint*)((byte*)pThis + 20);
-		if (flag)
+		sbyte* stringData = (sbyte*)pThis;
+		bool usesHeap = 16u <= *(uint*)((byte*)pThis + 20);
+		if (usesHeap)
 		{
-			ptr = *(sbyte**)pThis;
+			stringData = *(sbyte**)pThis;
 		}
-		return ptr;
+		return stringData;
 	}
 
 	internal unsafe static std.allocator_char* CopyCharAllocator(std.allocator_char* pThis, std.allocator_char* _Al)
@@ -716,18 +716,18 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void StringInitEmpty(std.basic_string_char* pThis)
 	{
-		std._String_val_char* ptr = (std._String_val_char*)pThis;
-		*(uint*)((byte*)ptr + 16) = 0u;
-		*(uint*)((byte*)ptr + 20) = 15u;
-		sbyte b = 0;
-		*(sbyte*)ptr = b;
+		std._String_val_char* stringVal = (std._String_val_char*)pThis;
+		*(uint*)((byte*)stringVal + 16) = 0u;
+		*(uint*)((byte*)stringVal + 20) = 15u;
+		sbyte nulChar = 0;
+		*(sbyte*)stringVal = nulChar;
 	}
 
 	internal unsafe static uint* MaxUInt(uint* _Left, uint* _Right)
 	{
-		bool flag = *_Left < *_Right;
+		bool leftSmaller = *_Left < *_Right;
 		uint* result;
-		if (flag)
+		if (leftSmaller)
 		{
 			result = _Right;
 		}
@@ -749,31 +749,31 @@ internal partial class Module1
 
 	internal unsafe static std.basic_string_char* StringAssign(std.basic_string_char* _Left, sbyte* _Ptr)
 	{
-		uint num = Module1.strlen(_Ptr);
-		return Module1.StringAssign(_Left, _Ptr, num);
+		uint textLength = Module1.strlen(_Ptr);
+		return Module1.StringAssign(_Left, _Ptr, textLength);
 	}
 
 	internal unsafe static void StringAssignIntoNewBuffer(std.basic_string_char_assign_lambda.__l2.cd* __unnamed000, sbyte* _New_ptr, uint _Count, sbyte* _Ptr)
 	{
 		Module1.memcpy((void*)_New_ptr, (void*)_Ptr, _Count);
-		sbyte b = 0;
-		*(_New_ptr + _Count) = b;
+		sbyte nulChar = 0;
+		*(_New_ptr + _Count) = nulChar;
 	}
 
 	internal unsafe static void StringTakeContents(std.basic_string_char* pThis, std.basic_string_char* _Right, std.true_type __unnamed002)
 	{
-		std._String_val_char* ptr = (std._String_val_char*)pThis;
+		std._String_val_char* destVal = (std._String_val_char*)pThis;
 		std._String_val_char* right = (std._String_val_char*)_Right;
-		byte* desst = (byte*)ptr;
+		byte* desst = (byte*)destVal;
 		byte* srcc = (byte*)right;
 		// Take over all 24 bytes of the source, including any heap pointer, then reset the source
 		// to empty inline so only one object owns the buffer.
 		Module1.memcpy((void*)desst, (void*)srcc, 24u);
-		std._String_val_char* ptr2 = (std._String_val_char*)_Right;
-		*(uint*)((byte*)ptr2 + 16) = 0u;
-		*(uint*)((byte*)ptr2 + 20) = 15u;
-		sbyte b = 0;
-		*(sbyte*)ptr2 = b;
+		std._String_val_char* sourceVal = (std._String_val_char*)_Right;
+		*(uint*)((byte*)sourceVal + 16) = 0u;
+		*(uint*)((byte*)sourceVal + 20) = 15u;
+		sbyte nulChar = 0;
+		*(sbyte*)sourceVal = nulChar;
 	}
 
 	/// <summary>
@@ -781,25 +781,25 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static sbyte* AllocateChars(std.allocator_char* A_0, uint _Count)
 	{
-		void* ptr;
-		bool flag = _Count >= 4096u;
-		if (flag)
+		void* allocatedBlock;
+		bool isLarge = _Count >= 4096u;
+		if (isLarge)
 		{
-			ptr = Module1.AllocateAlignedBlock(_Count);
+			allocatedBlock = Module1.AllocateAlignedBlock(_Count);
 		}
 		else
 		{
-			bool flag2 = _Count > 0u;
-			if (flag2)
+			bool nonZero = _Count > 0u;
+			if (nonZero)
 			{
-				ptr = Module1.@new(_Count);
+				allocatedBlock = Module1.@new(_Count);
 			}
 			else
 			{
-				ptr = null;
+				allocatedBlock = null;
 			}
 		}
-		return (sbyte*)ptr;
+		return (sbyte*)allocatedBlock;
 	}
 
 	internal unsafe static long FposToStreamOffset(std.fpos_Mbstatet* p)
@@ -834,8 +834,8 @@ internal partial class Module1
 
 	internal unsafe static void StringCheckOffset(std._String_val_char* pThis, uint _Off)
 	{
-		bool flag = *(uint*)((byte*)pThis + 16) < _Off;
-		if (flag)
+		bool offsetPastEnd = *(uint*)((byte*)pThis + 16) < _Off;
+		if (offsetPastEnd)
 		{
 			Module1.ThrowInvalidStringPosition();
 		}
@@ -852,28 +852,28 @@ internal partial class Module1
 	/// </summary>
 	internal static int StringBufStateFromMode(int _Mode)
 	{
-		int num = 0;
-		bool flag = (_Mode & 1) == 0;
-		if (flag)
+		int stateFlags = 0;
+		bool bit1Clear = (_Mode & 1) == 0;
+		if (bit1Clear)
 		{
-			num |= 4;
+			stateFlags |= 4;
 		}
-		bool flag2 = (_Mode & 2) == 0;
-		if (flag2)
+		bool bit2Clear = (_Mode & 2) == 0;
+		if (bit2Clear)
 		{
-			num |= 2;
+			stateFlags |= 2;
 		}
-		bool flag3 = (_Mode & 8) != 0;
-		if (flag3)
+		bool bit8Set = (_Mode & 8) != 0;
+		if (bit8Set)
 		{
-			num |= 8;
+			stateFlags |= 8;
 		}
-		bool flag4 = (_Mode & 4) != 0;
-		if (flag4)
+		bool bit4Set = (_Mode & 4) != 0;
+		if (bit4Set)
 		{
-			num |= 16;
+			stateFlags |= 16;
 		}
-		return num;
+		return stateFlags;
 	}
 
 	internal unsafe static std.allocator_char* InitCharAllocator(std.allocator_char* pThis)
@@ -896,17 +896,17 @@ internal partial class Module1
 	{
 		// Written as a subtraction after the size check so it cannot wrap; a needle that does not
 		// fit from the start position gives uint.MaxValue, the not-found value.
-		bool flag = _Needle_size > _Hay_size || _Start_at > _Hay_size - _Needle_size;
+		bool cannotFit = _Needle_size > _Hay_size || _Start_at > _Hay_size - _Needle_size;
 		uint result;
-		if (flag)
+		if (cannotFit)
 		{
 			result = uint.MaxValue;
 		}
 		else
 		{
 			// An empty needle matches at the start position itself.
-			bool flag2 = _Needle_size == 0u;
-			if (flag2)
+			bool emptyNeedle = _Needle_size == 0u;
+			if (emptyNeedle)
 			{
 				result = _Start_at;
 			}
@@ -914,26 +914,26 @@ internal partial class Module1
 			{
 				// End pointer is one past the last position where a full needle could still start,
 				// so memchr never looks for a first byte whose match would overrun the haystack.
-				sbyte* ptr = _Haystack + (int)(_Hay_size - _Needle_size) + 1;
-				sbyte* ptr2 = _Haystack + (int)_Start_at;
+				sbyte* searchEnd = _Haystack + (int)(_Hay_size - _Needle_size) + 1;
+				sbyte* cursor = _Haystack + (int)_Start_at;
 				result = uint.MaxValue;
 				for (;;)
 				{
 					// Jump to the next occurrence of the needle's first byte, then confirm the
 					// whole needle with memcmp; on a mismatch step one byte and continue.
-					ptr2 = (sbyte*)Module1.memchr((void*)ptr2, (int)(*_Needle), (uint)(ptr - ptr2));
-					bool flag3 = ptr2 == null;
-					if (flag3)
+					cursor = (sbyte*)Module1.memchr((void*)cursor, (int)(*_Needle), (uint)(searchEnd - cursor));
+					bool notFound = cursor == null;
+					if (notFound)
 					{
 						break;
 					}
-					bool flag4 = Module1.memcmp((void*)ptr2, (void*)_Needle, _Needle_size) == 0;
-					if (flag4)
+					bool fullMatch = Module1.memcmp((void*)cursor, (void*)_Needle, _Needle_size) == 0;
+					if (fullMatch)
 					{
-						result = (uint)(ptr2 - _Haystack);
+						result = (uint)(cursor - _Haystack);
 						break;
 					}
-					ptr2++;
+					cursor++;
 				}
 			}
 		}
@@ -942,9 +942,9 @@ internal partial class Module1
 
 	internal unsafe static uint* MinUInt(uint* _Left, uint* _Right)
 	{
-		bool flag = *_Right < *_Left;
+		bool rightSmaller = *_Right < *_Left;
 		uint* result;
-		if (flag)
+		if (rightSmaller)
 		{
 			result = _Right;
 		}
@@ -972,9 +972,9 @@ internal partial class Module1
 
 	internal unsafe static sbyte** MaxCharPointer(sbyte** _Left, sbyte** _Right)
 	{
-		bool flag = *_Left < *_Right;
+		bool leftSmaller = *_Left < *_Right;
 		sbyte** result;
-		if (flag)
+		if (leftSmaller)
 		{
 			result = _Right;
 		}
@@ -1014,16 +1014,16 @@ internal partial class Module1
 		// Blocks of 4096 bytes or more go through the 32-byte-aligned path, smaller ones through
 		// plain new; a zero count yields null with no allocation, and the freeing side must apply
 		// the same 4096 split.
-		bool flag = _Bytes >= 4096u;
+		bool isLarge = _Bytes >= 4096u;
 		void* result;
-		if (flag)
+		if (isLarge)
 		{
 			result = Module1.AllocateAlignedBlock(_Bytes);
 		}
 		else
 		{
-			bool flag2 = _Bytes > 0u;
-			if (flag2)
+			bool nonZero = _Bytes > 0u;
+			if (nonZero)
 			{
 				result = Module1.@new(_Bytes);
 			}
@@ -1038,18 +1038,18 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool StringContentEquals(std.basic_string_char* pThis, sbyte* _Ptr)
 	{
-		std._String_val_char* ptr = (std._String_val_char*)pThis;
-		uint num = Module1.strlen(_Ptr);
-		sbyte* ptr2 = (sbyte*)ptr;
-		bool flag = 16u <= *(uint*)((byte*)ptr + 20);
-		if (flag)
+		std._String_val_char* stringVal = (std._String_val_char*)pThis;
+		uint otherLength = Module1.strlen(_Ptr);
+		sbyte* stringData = (sbyte*)stringVal;
+		bool usesHeap = 16u <= *(uint*)((byte*)stringVal + 20);
+		if (usesHeap)
 		{
-			ptr2 = *(sbyte**)ptr;
+			stringData = *(sbyte**)stringVal;
 		}
 		// Equal only when lengths match and the bytes agree; the length check keeps memcmp from
 		// reading past the shorter string.
-		uint num2 = *(uint*)((byte*)ptr + 16);
-		return num2 == num && Module1.memcmp(ptr2, _Ptr, num2) == 0;
+		uint ownLength = *(uint*)((byte*)stringVal + 16);
+		return ownLength == otherLength && Module1.memcmp(stringData, _Ptr, ownLength) == 0;
 	}
 
 	internal unsafe static std._String_val_char._Bxty* InitStringBufferUnion(std._String_val_char._Bxty* pThis)
@@ -1072,25 +1072,25 @@ internal partial class Module1
 		// Over-allocate by 35 bytes so there is room to align to 32 and keep the raw pointer in
 		// front; if the addition wraps, request uint.MaxValue so the allocation fails instead of
 		// returning a block that is too small.
-		uint num = _Bytes + 35u;
-		bool flag = num <= _Bytes;
-		if (flag)
+		uint paddedSize = _Bytes + 35u;
+		bool wrapped = paddedSize <= _Bytes;
+		if (wrapped)
 		{
-			num = uint.MaxValue;
+			paddedSize = uint.MaxValue;
 		}
-		void* ptr;
-		ptr = Module1.@new(num);
-		bool flag2 = ptr == null;
-		if (flag2)
+		void* rawBlock;
+		rawBlock = Module1.@new(paddedSize);
+		bool allocFailed = rawBlock == null;
+		if (allocFailed)
 		{
 			Module1._invalid_parameter_noinfo_noreturn();
 		}
 		// Round up to the next 32-byte boundary: adding 35 then clearing the low five bits leaves
 		// at least 4 bytes below the result to hold the raw pointer. Example: raw 0x1004 gives
 		// 0x1027 & ~31 = 0x1020, and the raw pointer is stored at 0x101C.
-		void* ptr2 = (void*)((uint)ptr + 35u & 4294967264u);
-		*(int*)((byte*)ptr2 - 4) = (int)ptr;
-		return ptr2;
+		void* alignedBlock = (void*)((uint)rawBlock + 35u & 4294967264u);
+		*(int*)((byte*)alignedBlock - 4) = (int)rawBlock;
+		return alignedBlock;
 	}
 
 	internal unsafe static std.allocator_char* ForwardCharAllocatorArgument(std.allocator_char* _Arg)
